@@ -1,0 +1,7 @@
+internal interface IValidationCodeProvider
+{
+    /// <summary>
+    /// Read and write, so holders can replace the code.
+    /// </summary>
+    string ValidationCode { get; set; }
+}
