@@ -36,12 +36,12 @@ namespace RalraVia.SummaryTapeV5
         private string _tempDisplay = " HH:mm:ss 999999 9999 9999 999999 999999999 ";
         private string _tempDisplayBeginning = " HH:mm:ss 999999 9999 9999 999999 ";
 
-        private SoundPlayer _askIce = new SoundPlayer(SoundResources.AskIceberg());
-        private SoundPlayer _bidIce = new SoundPlayer(SoundResources.BidIceberg());
-        private SoundPlayer _askBigOrder = new SoundPlayer(SoundResources.AskLargeOrder());
-        private SoundPlayer _bidBigOrder = new SoundPlayer(SoundResources.BidLargeOrder());
-        private SoundPlayer _bearDiv = new SoundPlayer(SoundResources.BearishDivergence());
-        private SoundPlayer _bullDiv = new SoundPlayer(SoundResources.BullishDivergence());
+        private SoundPlayer _askIce = new SoundPlayer(SoundResources.AskIce());
+        private SoundPlayer _bidIce = new SoundPlayer(SoundResources.BidIce());
+        private SoundPlayer _askBigOrder = new SoundPlayer(SoundResources.AskVolume());
+        private SoundPlayer _bidBigOrder = new SoundPlayer(SoundResources.BidVolume());
+        private SoundPlayer _bearDiv = new SoundPlayer(SoundResources.BearDivergence());
+        private SoundPlayer _bullDiv = new SoundPlayer(SoundResources.BullDivergence());
         private ToolStripEx toolStripEx;
         private ToolStripButton settingsButton;
         private ToolStripSeparator toolStripSeparator2;

@@ -184,7 +184,7 @@ namespace RalraVia.SummaryTapeV5
                 maxPrintsNumericUpDown.Maximum = decimal.MaxValue;
                 // Only the Cumulative button is set here. Any other delta type leaves both buttons
                 // unchecked until the user picks one.
-                if (m_jtsummary.Data.DType == SummaryDeltaType.Cumulative)
+                if (m_jtsummary.Data.DType == (int)SummaryDeltaType.Cumulative)
                     cummulativeRadioButton.Checked = true;
                 else
                     cummulativeRadioButton.Checked = false;
@@ -674,7 +674,7 @@ namespace RalraVia.SummaryTapeV5
                     deltaType = SummaryDeltaType.Cumulative;
                 else
                     deltaType = SummaryDeltaType.NonCumulative;
-                m_jtsummary.Data.DType = deltaType;
+                m_jtsummary.Data.DType = (int)deltaType;
                 m_jtPersistence.Settings = m_jtsummary.Data;
             }
         }
