@@ -344,8 +344,13 @@ namespace RalraVia.SummaryTapeV5
         private void playSound(string fileName)
         {
             // SND_ASYNC returns immediately, and a new call cuts off any sound still playing; the
-            // return value is not checked.
-            bool Success = PlaySound(fileName, UIntPtr.Zero, (uint)(SoundFlags.SND_FILENAME | SoundFlags.SND_ASYNC));
+            // return value is not checked. Where winmm is missing (Mono) the sound is skipped, so
+            // the alert and the row update that called this still complete.
+            try
+            {
+                bool Success = PlaySound(fileName, UIntPtr.Zero, (uint)(SoundFlags.SND_FILENAME | SoundFlags.SND_ASYNC));
+            }
+            catch (Exception ex) { ex.ToString(); }
         }
 
         private void ApplySettings()
