@@ -23,7 +23,17 @@ namespace ChartHost
             // As on the platform, an error in an indicator is logged, not fatal.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             Application.ThreadException += (s, e) => Console.Error.WriteLine("Indicator error: " + e.Exception);
-            Application.Run(new ChartWindow(args[0], MarketDataFile.Read(args[1]), workspace, speed));
+            ChartWindow window;
+            try
+            {
+                window = new ChartWindow(args[0], MarketDataFile.Read(args[1]), workspace, speed);
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine(ex.Message);
+                return 1;
+            }
+            Application.Run(window);
             return 0;
         }
 
