@@ -36,12 +36,12 @@ namespace RalraVia.SummaryTapeV5
         private string _tempDisplay = " HH:mm:ss 999999 9999 9999 999999 999999999 ";
         private string _tempDisplayBeginning = " HH:mm:ss 999999 9999 9999 999999 ";
 
-        private SoundPlayer _askIce = new SoundPlayer(SoundResources.AskIceberg());
-        private SoundPlayer _bidIce = new SoundPlayer(SoundResources.BidIceberg());
-        private SoundPlayer _askBigOrder = new SoundPlayer(SoundResources.AskLargeOrder());
-        private SoundPlayer _bidBigOrder = new SoundPlayer(SoundResources.BidLargeOrder());
-        private SoundPlayer _bearDiv = new SoundPlayer(SoundResources.BearishDivergence());
-        private SoundPlayer _bullDiv = new SoundPlayer(SoundResources.BullishDivergence());
+        private SoundPlayer _askIce = new SoundPlayer(SoundResources.AskIce());
+        private SoundPlayer _bidIce = new SoundPlayer(SoundResources.BidIce());
+        private SoundPlayer _askBigOrder = new SoundPlayer(SoundResources.AskVolume());
+        private SoundPlayer _bidBigOrder = new SoundPlayer(SoundResources.BidVolume());
+        private SoundPlayer _bearDiv = new SoundPlayer(SoundResources.BearDivergence());
+        private SoundPlayer _bullDiv = new SoundPlayer(SoundResources.BullDivergence());
         private ToolStripEx toolStripEx;
         private ToolStripButton settingsButton;
         private ToolStripSeparator toolStripSeparator2;
@@ -344,8 +344,13 @@ namespace RalraVia.SummaryTapeV5
         private void playSound(string fileName)
         {
             // SND_ASYNC returns immediately, and a new call cuts off any sound still playing; the
-            // return value is not checked.
-            bool Success = PlaySound(fileName, UIntPtr.Zero, (uint)(SoundFlags.SND_FILENAME | SoundFlags.SND_ASYNC));
+            // return value is not checked. Where winmm is missing (Mono) the sound is skipped, so
+            // the alert and the row update that called this still complete.
+            try
+            {
+                bool Success = PlaySound(fileName, UIntPtr.Zero, (uint)(SoundFlags.SND_FILENAME | SoundFlags.SND_ASYNC));
+            }
+            catch (Exception ex) { ex.ToString(); }
         }
 
         private void ApplySettings()
