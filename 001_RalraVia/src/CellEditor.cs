@@ -24,7 +24,6 @@ internal class CellEditor : System.Windows.Forms.TextBox
 
 	public CellEditor(RalraVia.QualaVia.JTGrid ownerGrid, RalraVia.QualaVia.JTCell editedCell)
 	{
-		InitializationHelper.Prepare();
 		grid = null;
 		cell = null;
 		grid = ownerGrid;

@@ -2,6 +2,7 @@ using RalraVia.QualaVia;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
+using License = NinjaTrader.Cbi.License;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1359,7 +1360,7 @@ namespace NinjaTrader.Indicator
 					if (gridReady && base.CurrentBar == base.Bars.Count - 2 && !positionsLoaded && !base.Historical)
 					{
 						positionsLoaded = true;
-						depthAndSales.method_10(sessionHigh, sessionLow);
+						depthAndSales.ForwardPriceRange(sessionHigh, sessionLow);
 						depthAndSales.ClearGridPositions();
 						SetCurrentPosition(false);
 					}
@@ -1397,7 +1398,7 @@ namespace NinjaTrader.Indicator
 						if (depthAndSales.GetResetOnStartup())
 						{
 							gridReady = false;
-							depthAndSales.method_11(base.Close[0]);
+							depthAndSales.ForwardGridPrice(base.Close[0]);
 							depthAndSales.RestoreLastTradeDetails();
 							gridReady = true;
 						}

@@ -1165,7 +1165,7 @@ namespace NinjaTrader.Indicator
                     if (isReady && CurrentBar == Bars.Count - 2 && !candleFeaturesSet && !Historical)
                     {
                         candleFeaturesSet = true; 
-                        jtdepthAndSales.InitCandleFeatures(sessionHigh, sessionLow);
+                        jtdepthAndSales.ForwardPriceRange(sessionHigh, sessionLow);
                         jtdepthAndSales.ClearGridPositions();
                         SetCurrentPosition(false);
                     }
@@ -1200,7 +1200,7 @@ namespace NinjaTrader.Indicator
 
                         if (jtdepthAndSales.GetResetOnStartup())
                         {
-                            isReady = false; jtdepthAndSales.SetCandleFeatures(Close[0]);
+                            isReady = false; jtdepthAndSales.ForwardGridPrice(Close[0]);
                             jtdepthAndSales.RestoreLastTradeDetails(); isReady = true;
                         }
                     }

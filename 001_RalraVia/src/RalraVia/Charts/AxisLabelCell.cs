@@ -10,8 +10,6 @@ using Point = System.Drawing.Point;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
 
-using RalraVia.Screener;
-using RalraVia.Parsers;
 
 namespace RalraVia.Charts
 {

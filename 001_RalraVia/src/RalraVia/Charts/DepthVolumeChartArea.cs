@@ -327,7 +327,7 @@ namespace RalraVia.Charts
 				 array[i] = new SolidBrush(ShadeColor(BidSideColor, (float)shade));
 				 shade += step;
 			 }
-			 BidLevelBrush = array.Reverse().ToArray();
+			 BidLevelBrush = Enumerable.Reverse(array).ToArray();
 		 }
          /// <summary>
          /// Same scale as the bid side, built from AskSideColor. It runs from the constructor
@@ -343,7 +343,7 @@ namespace RalraVia.Charts
                  array[i] = new SolidBrush(ShadeColor(AskSideColor, (float)shade));
 				 shade += step;
 			 }
-             AskLevelBrush = array.Reverse().ToArray();
+             AskLevelBrush = Enumerable.Reverse(array).ToArray();
 		 }
 
          /// <summary>
@@ -967,7 +967,7 @@ namespace RalraVia.Charts
 									int level = -1;
 									Brush volumeBrush = this.GetVolumeBrush(isBid, double.IsNaN(point.VolumeSdv) ? ((decimal)point.VolumeAvg) : ((decimal)point.VolumeSdv), (decimal)point.Volume[priceIndex].Value, (decimal)point.VolumeAvg, ref level);
 									cell.VolumeBrush = volumeBrush;
-									cell.IsBid = new bool?(isBid);
+									cell.IsBid = isBid;
 									cell.VolumeValue = point.Volume[priceIndex].Value;
 									cell.IsCurrentDataPoint = point.IsCurrentDataPoint;
 									cell.IsBreakColumn = false;

@@ -8,7 +8,6 @@ using Action = System.Action;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
 
-using RalraVia.Parsers;
 
 namespace RalraVia.Charts
     {

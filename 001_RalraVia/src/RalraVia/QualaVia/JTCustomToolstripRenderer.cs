@@ -35,7 +35,6 @@ namespace RalraVia.QualaVia
 
         public JTCustomToolstripRenderer() : base()
         {
-            InitializationHelper.Prepare();
         }
     }
 }

@@ -208,7 +208,7 @@ namespace RalraVia.QualaVia
                     depthGrid.LaunchTradingWindow();
                     break;
                 case "Trading Window Orientation":
-                    gform1_0.ToggleButton();
+                    tradingInterface.ToggleButton();
                     break;
                 case "Launch Strength Meter":
                     depthGrid.LaunchStrengthMeter();
@@ -225,54 +225,54 @@ namespace RalraVia.QualaVia
                         depthGrid.StrengthMeter.ResetTradeStrength();
                     break;
                 case "Quantity 1 Button":
-                    gform1_0.QuantityOneButton();
+                    tradingInterface.QuantityOneButton();
                     break;
                 case "Quantity 2 Button":
-                    gform1_0.QuantityTwoButton();
+                    tradingInterface.QuantityTwoButton();
                     break;
                 case "Quantity 3 Button":
-                    gform1_0.QuantityThreeButton();
+                    tradingInterface.QuantityThreeButton();
                     break;
                 case "Quantity 4 Button":
-                    gform1_0.QuantityFourButton();
+                    tradingInterface.QuantityFourButton();
                     break;
                 case "Quantity 5 Button":
-                    gform1_0.QuantityFiveButton();
+                    tradingInterface.QuantityFiveButton();
                     break;
                 case "S2P Button":
-                    // Passes false to method_27 and method_28, as every shortcut call of these
+                    // Passes false to ToggleS2P and ToggleL2P, as every shortcut call of these
                     // methods does here.
-                    gform1_0.method_27(false);
+                    tradingInterface.ToggleS2P(false);
                     break;
                 case "L2P Button":
-                    gform1_0.method_28(false);
+                    tradingInterface.ToggleL2P(false);
                     break;
                 case "OCO Button":
-                    gform1_0.OcoButton();
+                    tradingInterface.OcoButton();
                     break;
                 case "Buy Market Button":
-                    gform1_0.BuyMarketButton();
+                    tradingInterface.BuyMarketButton();
                     break;
                 case "Sell Market Button":
-                    gform1_0.SellMarketButton();
+                    tradingInterface.SellMarketButton();
                     break;
                 case "Lift Offer Button":
-                    gform1_0.LiftOfferButton();
+                    tradingInterface.LiftOfferButton();
                     break;
                 case "Hit Bid Button":
-                    gform1_0.HitBidButton();
+                    tradingInterface.HitBidButton();
                     break;
                 case "Join Bid Button":
-                    gform1_0.JoinBidButton();
+                    tradingInterface.JoinBidButton();
                     break;
                 case "Join Offer Button":
-                    gform1_0.JoinOfferButton();
+                    tradingInterface.JoinOfferButton();
                     break;
                 case "Flat Button":
-                    gform1_0.FlattenButton();
+                    tradingInterface.FlattenButton();
                     break;
                 case "Cancel Button":
-                    gform1_0.CancelAllButton();
+                    tradingInterface.CancelAllButton();
                     break;
                 case "Page Up":
                     depthGrid.PageUp();
@@ -445,28 +445,28 @@ namespace RalraVia.QualaVia
         }
 
         /// <summary>
-        /// Column index 6.
+        /// Column index 5, the one PopulateSettings reads.
         /// </summary>
         private void bidCurrentColumnCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (isModified) return;
             if (bidCurrentColumnCheckBox.Checked)
-                depthGrid.SwitchColumnOn(6);
+                depthGrid.SwitchColumnOn(5);
             else
-                depthGrid.SwitchColumnOff(6);
+                depthGrid.SwitchColumnOff(5);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
         }
 
         /// <summary>
-        /// Column index 7.
+        /// Column index 8, the one PopulateSettings reads.
         /// </summary>
         private void askCurrentColumnCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (isModified) return;
             if (askCurrentColumnCheckBox.Checked)
-                depthGrid.SwitchColumnOn(7);
+                depthGrid.SwitchColumnOn(8);
             else
-                depthGrid.SwitchColumnOff(7);
+                depthGrid.SwitchColumnOff(8);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
         }
 

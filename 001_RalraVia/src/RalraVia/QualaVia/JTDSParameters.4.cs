@@ -499,7 +499,7 @@ namespace RalraVia.QualaVia
 		private void vWAPColorButton_Click(object sender, System.EventArgs e)
 		{
 			if (colorDialog.ShowDialog() == DialogResult.OK)
-				if (depthGrid.VWAPColor != colorDialog.Color)
+				if (depthGrid.VwapLineColor != colorDialog.Color)
 				{
 					vWAPColorButton.BackColor = colorDialog.Color;
 					vWAPColorNameLabel.Text = GetColorName(colorDialog.Color);

@@ -396,12 +396,12 @@ public partial class JTDSParameters : System.Windows.Forms.Form {
     }
 
     /// <summary>
-    /// Refreshes the account name shown by gform1_0 before the appearance is saved.
+    /// Refreshes the account name shown by tradingInterface before the appearance is saved.
     /// </summary>
     private void hideAccountNameCheckBox_CheckedChanged(object sender, EventArgs e) {
         if (!isModified) {
             depthGrid.Data.HideAccountName = hideAccountNameCheckBox.Checked;
-            gform1_0.UpdateAccountName(hideAccountNameCheckBox.Checked);
+            tradingInterface.UpdateAccountName(hideAccountNameCheckBox.Checked);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
         }
     }
@@ -413,7 +413,7 @@ public partial class JTDSParameters : System.Windows.Forms.Form {
     private void hideAccountDigitsNumericUpDown_ValueChanged(object sender, EventArgs e) {
         if (!isModified) {
             depthGrid.Data.HideAccountDigits = (int)hideAccountDigitsNumericUpDown.Value;
-            gform1_0.UpdateAccountName(depthGrid.Data.HideAccountName);
+            tradingInterface.UpdateAccountName(depthGrid.Data.HideAccountName);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
         }
     }
@@ -630,13 +630,13 @@ public partial class JTDSParameters : System.Windows.Forms.Form {
     }
 
     /// <summary>
-    /// Drops the form's links to the grid, the depth and sales object and gform1_0. Any handler
+    /// Drops the form's links to the grid, the depth and sales object and tradingInterface. Any handler
     /// that fires after this dereferences a null depthGrid.
     /// </summary>
     internal void ReleaseReferences() {
         depthGrid = null;
         depthAndSales = null;
-        gform1_0 = null;
+        tradingInterface = null;
     }
 
     private void EmptyEventHandler(object sender, EventArgs e) {

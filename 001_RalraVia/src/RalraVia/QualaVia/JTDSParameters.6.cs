@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using RalraVia.JTDepthAndSales;
 using NinjaTrader.Cbi;
 
 namespace RalraVia.QualaVia{

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Gui.Chart;
-using System.Windows.Media;
 #endregion
 
 namespace RalraVia.QualaVia

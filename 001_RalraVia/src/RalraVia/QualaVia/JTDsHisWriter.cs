@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Timers;
 using RalraVia.Charts.DepthHistoryChart;
+using DepthLevel = RalraVia.QualaVia.DepthSalesRecord;
 
 #endregion
 

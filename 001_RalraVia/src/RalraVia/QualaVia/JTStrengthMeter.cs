@@ -1772,10 +1772,10 @@ namespace RalraVia.QualaVia
                         jtGrid.JTTradingInterface.QuantityFiveButton();
                         break;
                     case "S2P Button":
-                        jtGrid.JTTradingInterface.StretchToPerimeterButton(false);
+                        jtGrid.JTTradingInterface.ToggleS2P(false);
                         break;
                     case "L2P Button":
-                        jtGrid.JTTradingInterface.LimitToPerimeterButton(false);
+                        jtGrid.JTTradingInterface.ToggleL2P(false);
                         break;
                     case "OCO Button":
                         jtGrid.JTTradingInterface.OcoButton();

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using System.Media;
 
-using RalraVia.Parsers;
 
 namespace RalraVia.Charts.DepthHistoryChart
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NinjaTrader.NinjaScript;
-using JalviMex;
 
 namespace RalraVia.Charts.DepthHistoryChart
 { 
