@@ -195,6 +195,11 @@ namespace RalraVia.QualaVia
         private bool l2pstate = false;
         private bool s2pstate = false;
         /// <summary>
+        /// The L2P big-limit flag read back by the trading window. Like exitOrderState it is not
+        /// written by GetObjectData.
+        /// </summary>
+        private bool boolean_1 = false;
+        /// <summary>
         /// This value is not written by GetObjectData. It is false after every restore and in every
         /// DeepClone result.
         /// </summary>
@@ -1170,6 +1175,9 @@ namespace RalraVia.QualaVia
 
         public bool S2pstate
         { get { return s2pstate; } set { s2pstate = value; } }
+
+        public bool Boolean_1
+        { get { return boolean_1; } set { boolean_1 = value; } }
 
         /// <summary>
         /// Not saved. ExitOrderState reads false after any restore or clone.
