@@ -376,9 +376,7 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void ChangeBidTotals(bool isBid, double price, long volume)
         {
-            price = CleanUpPrice(price);
-            KeepInLadder(price);
-            int row = RowOf(price);
+            int row = RowOf(CleanUpPrice(price));
             if (!IsRow(row))
                 return;
             if (isBid)

@@ -306,9 +306,8 @@ namespace RalraVia.QualaVia
             JTOrderItem item = odcItems[row, 1] ?? odcItems[row, 0];
             if (item == null)
                 return;
-            orderEditRow = row;
-            JTOrderItem edited = new JTOrderItem(item);
-            orderEditor = new JTOrderControl(this, cells[row, (int)Column.LadderPrice], edited);
+            orderEditPrice = PriceOfRow(row);
+            orderEditor = new JTOrderControl(this, cells[row, (int)Column.LadderPrice], new JTOrderItem(item));
             Controls.Add(orderEditor);
             orderEditor.BringToFront();
             orderEditor.Focus();
@@ -327,13 +326,13 @@ namespace RalraVia.QualaVia
                 orderEditor.Dispose();
                 orderEditor = null;
             }
-            int row = orderEditRow;
-            orderEditRow = -1;
-            if (order == null || order.Quantity == 0 || !IsRow(row) || tradingInterface == null)
-                return;
-            int current = OrdersAt(row, order.Direction);
-            if (order.Quantity != current)
-                tradingInterface.ChangeOrdersAtPrice(PriceOfRow(row), order.Quantity - current);
+            int row = RowOf(orderEditPrice);
+            if (order != null && order.Quantity != 0 && IsRow(row) && tradingInterface != null)
+            {
+                int current = OrdersAt(row, order.Direction);
+                if (order.Quantity != current)
+                    tradingInterface.ChangeOrdersAtPrice(orderEditPrice, order.Quantity - current);
+            }
             Focus();
         }
 
@@ -457,7 +456,7 @@ namespace RalraVia.QualaVia
         {
             if (alertEditor != null)
                 EndAlertEditing();
-            alertEditRow = row;
+            alertEditPrice = PriceOfRow(row);
             RenderRow(row);
             alertEditor = new CellEditor(this, cells[row, (int)Column.Alert]);
             Controls.Add(alertEditor);
@@ -466,32 +465,26 @@ namespace RalraVia.QualaVia
         }
 
         /// <summary>
-        /// The alert editor committed its text into the cell: a text sets the alert at the row's
-        /// price, an empty text removes it.
+        /// The alert editor committed its text: a text sets the alert at the edited price, an
+        /// empty text removes it.
         /// </summary>
         public void EndAlertEditing()
         {
             if (alertEditor == null)
                 return;
-            int row = alertEditRow;
-            string text = IsRow(row) ? cells[row, (int)Column.Alert].Contents : "";
+            string text = alertEditor.Text;
             Controls.Remove(alertEditor);
             alertEditor.Dispose();
             alertEditor = null;
-            alertEditRow = -1;
 
-            if (IsRow(row))
+            if (string.IsNullOrEmpty(text))
             {
-                double price = PriceOfRow(row);
-                if (string.IsNullOrEmpty(text))
-                {
-                    data.AlertDictionary.Remove(price);
-                    firedAlerts.Remove(price);
-                    jtPersistence.CurrentAppearance = data;
-                }
-                else
-                    AppendAlert(price, text);
+                data.AlertDictionary.Remove(alertEditPrice);
+                firedAlerts.Remove(alertEditPrice);
+                jtPersistence.CurrentAppearance = data;
             }
+            else
+                AppendAlert(alertEditPrice, text);
             Focus();
             Invalidate();
         }

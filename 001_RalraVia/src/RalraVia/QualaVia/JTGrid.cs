@@ -124,6 +124,7 @@ namespace RalraVia.QualaVia
         private bool meterWasVisible;
         private bool settingsWasVisible;
         private bool closing;
+        private bool loaded;
 
         // mouse state
         private bool orderMoving;
@@ -134,9 +135,9 @@ namespace RalraVia.QualaVia
         private int dragStartY;
         private int dragStartScroll;
         private CellEditor alertEditor;
-        private int alertEditRow = -1;
+        private double alertEditPrice;
         private JTOrderControl orderEditor;
-        private int orderEditRow = -1;
+        private double orderEditPrice;
 
         // shortcut capture
         private string shortcutSequence = "";
@@ -226,8 +227,8 @@ namespace RalraVia.QualaVia
             DoubleBuffered = true;
             KeyPreview = true;
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            MaximizeBox = false;
-            MinimizeBox = true;
+            // the ladder lives as long as its chart, which closes it
+            ControlBox = false;
             ShowInTaskbar = true;
             StartPosition = FormStartPosition.WindowsDefaultLocation;
             Text = instrument;
@@ -456,7 +457,7 @@ namespace RalraVia.QualaVia
 
         private void SaveWindowPosition()
         {
-            if (closing || WindowState != FormWindowState.Normal)
+            if (!loaded || closing || WindowState != FormWindowState.Normal)
                 return;
             jtPersistence.WindowPosition = new int[] { ClientSize.Height, ClientSize.Width, Location.X, Location.Y };
         }
@@ -486,6 +487,7 @@ namespace RalraVia.QualaVia
             ChangeTradingMode(liveMode);
             JTGridTracker.RegisterGrid(this);
             AutoCenter();
+            loaded = true;
         }
 
         protected override void OnMove(EventArgs e)
@@ -505,20 +507,6 @@ namespace RalraVia.QualaVia
             Invalidate();
         }
 
-        /// <summary>
-        /// The ladder lives as long as its chart: the user's close is turned into a minimise.
-        /// </summary>
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            if (!closing && e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                WindowState = FormWindowState.Minimized;
-                return;
-            }
-            closing = true;
-            base.OnFormClosing(e);
-        }
         #endregion
 
         #region Geometry and price
@@ -899,7 +887,7 @@ namespace RalraVia.QualaVia
             if (data.CenterLine)
             {
                 int y = top + ViewHeight / 2;
-                using (Pen pen = new Pen(data.CenterLineColor.GetColor(), 2f))
+                using (Pen pen = new Pen(data.CenterLineColor.GetColor(), 1f))
                     g.DrawLine(pen, 0, y, gridWidth, y);
             }
         }
