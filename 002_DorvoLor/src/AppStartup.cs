@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DorvoLor.Wrapper.Host;
+using static DorvoLor.Wrapper.Host;
 
 internal static class AppStartup {
   [STAThread]

@@ -10,6 +10,11 @@ namespace DorvoLor.Lib
     /// </summary>
     public class HotkeyUserControl : UserControl
     {
+        public HotkeyUserControl()
+        {
+            InitializeComponent();
+        }
+
         public string HotkeyAction
         {
             get

@@ -3,7 +3,8 @@ using System.IO;
 namespace DorvoLor.Lib
 {
     /// <summary>
-    /// Declaration order fixes the numeric values, with Error as zero.
+    /// Declaration order fixes the numeric values, with Error as zero. FATAL sits below Error, so
+    /// it passes every log level.
     /// </summary>
-    public enum LogEntryType { Error, Warning, Info, TradeInfo, ReportInfo, Debug, File }
+    public enum LogEntryType { FATAL = -1, Error, Warning, Info, TradeInfo, ReportInfo, Debug, File }
 }

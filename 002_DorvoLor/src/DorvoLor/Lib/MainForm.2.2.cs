@@ -32,7 +32,7 @@ namespace DorvoLor.Lib
         private void ShowProTrialInfo()
         {
             // The dialog is modal to this form and is disposed when it closes.
-            using (ProTrialInfo proTrialView = new ProTrialInfo(_appInformation))
+            using (ProTrialInfo proTrialView = new ProTrialInfo(productInfo))
             {
                 proTrialView.ShowIcon = false;
                 proTrialView.StartPosition = FormStartPosition.CenterScreen;
@@ -98,14 +98,14 @@ namespace DorvoLor.Lib
                     tradeWorker.Dispose();
                 }
 
-                if (PrintLogFileBackgroundWorker != null)
+                if (scanWorker != null)
                 {
-                    if (PrintLogFileBackgroundWorker.IsBusy)
+                    if (scanWorker.IsBusy)
                     {
-                        PrintLogFileBackgroundWorker.Abort();
+                        scanWorker.Abort();
                     }
 
-                    PrintLogFileBackgroundWorker.Dispose();
+                    scanWorker.Dispose();
                 }
 
                 if (clock != null)
@@ -135,11 +135,11 @@ namespace DorvoLor.Lib
                     oneShot = null;
                 }
 
-                if (receivedDataTimer != null)
+                if (MainUpdateTimer != null)
                 {
-                    receivedDataTimer.Stop();
-                    receivedDataTimer.Dispose();
-                    receivedDataTimer = null;
+                    MainUpdateTimer.Stop();
+                    MainUpdateTimer.Dispose();
+                    MainUpdateTimer = null;
                 }
 
                 // Channels are closed last, after the timers and scheduler have been stopped.
@@ -199,7 +199,7 @@ namespace DorvoLor.Lib
 
             // Outside stereo, the mapping is fixed at bidVolumeState 3 and panMode 3, whatever
             // speakers are chosen.
-            if (!StereoSoundSelectButton.Checked)
+            if (!cbxUseStereoPitchPan.Checked)
             {
                 bidVolumeState = 3;
                 panMode = 3;
@@ -319,7 +319,7 @@ namespace DorvoLor.Lib
             try
             {
                 SettingsHandler.DorvoLorSettingsClass settings = SettingsHandler.OpenSettingsFromXml();
-                string settingToRemove = comboBoxSettingsSelector.SelectedItem.ToString();
+                string settingToRemove = comboBoxSelectSoundProfile.SelectedItem.ToString();
                 // Nothing is saved or reselected when the selected name is not in the file.
                 int foundIndex = settings.SettingsList.FindIndex(q => q.SettingsName == settingToRemove);
                 if (foundIndex >= 0)
@@ -330,7 +330,7 @@ namespace DorvoLor.Lib
                         SettingsHandler.SaveSettingsToXml(settings);
                         // After the save, the selection moves to the profile named by the first
                         // entry of Settings, or to position 0 if that name is gone.
-                        int index = settings.SettingsList.FindIndex(s => s.SettingsName == Settings.SettingsList[0].SettingsName);
+                        int index = settings.SettingsList.FindIndex(s => s.SettingsName == settings.SettingsList[0].SettingsName);
                         if (index >= 0)
                         {
                             SelectSettingsAt(index);
@@ -408,7 +408,7 @@ namespace DorvoLor.Lib
                 // Grid columns are reordered only when a column order exists.
                 if (columnOrder.Count > 0)
                 {
-                    RefreshViewQuotes(columnOrder);
+                    ApplyColumnLayout(columnOrder);
                 }
 
                 AlertsList = sc.AlertsList;
@@ -418,11 +418,11 @@ namespace DorvoLor.Lib
                 ReloadHotkeys();
                 // Control values are restored only after all the properties above have been set.
                 RestoreControlValues();
-                UpdateSoundAssignmentsUI();
+                ApplySpeakerMapping();
 
-                if (DorvoLorAccount)
+                if (monitorFlag)
                 {
-                    if (_appInformation[EncryptedStrings.DecodeString(1336664900)] != "OES Trial")
+                    if (productInfo[EncryptedStrings.DecodeString(1336664900)] != "OES Trial")
                     {
                         SetProFeatures(false);
                     }
@@ -438,7 +438,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                using (About aboutBox = new About(_appInformation))
+                using (About aboutBox = new About(productInfo))
                 {
                     aboutBox.ShowIcon = false;
                     aboutBox.StartPosition = FormStartPosition.CenterScreen;
@@ -457,14 +457,14 @@ namespace DorvoLor.Lib
         {
             // Do any cleanup.
             GlobalHotkeyRegister.Instance.DeregisterForm(this.Handle);
-            if (this.registeredHotkeys.Count > 0 && registeredHotkeys != null)
+            if (this.hotkeyMap.Count > 0 && hotkeyMap != null)
             {
                 // ToList takes a snapshot, so entries can be removed from the dictionary during
                 // the loop. Each key found here is logged as left behind.
-                foreach (KeyValuePair<int, GlobalHotkey> hotkeyPair in registeredHotkeys.ToList())
+                foreach (KeyValuePair<int, GlobalHotkey> hotkeyPair in hotkeyMap.ToList())
                 {
                     hotkeyPair.Value.Unregister();
-                    this.registeredHotkeys.Remove(hotkeyPair.Key);
+                    this.hotkeyMap.Remove(hotkeyPair.Key);
                     this.logger.AddLog(LogEntryType.Debug, String.Format("Global hotkey left behind: {0}", hotkeyPair.Value.GetKeySequence()));
                 }
             }

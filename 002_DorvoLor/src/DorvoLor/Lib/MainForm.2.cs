@@ -67,7 +67,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -108,12 +108,12 @@ namespace DorvoLor.Lib
                 }
                 else
                 {
-                    MainForm.logger.AddLog(LogEntryType.Error, EncryptedStrings.DecodeString(1336639821));
+                    logger.AddLog(LogEntryType.Error, EncryptedStrings.DecodeString(1336639821));
                 }
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -139,12 +139,12 @@ namespace DorvoLor.Lib
                 // final layout.
                 if (this.columnOrder.Count > 0)
                 {
-                    this.ApplyColumnOrder(this.columnOrder);
+                    this.ApplyColumnLayout(this.columnOrder);
                 }
-                this.FormatPriceGrid();
-                this.priceGrid.CellValueChanged += new DataGridViewCellEventHandler(this.PriceGrid_CellValueChanged);
-                this.priceGrid.CurrentCellDirtyStateChanged += new EventHandler(this.PriceGrid_CurrentCellDirtyStateChanged);
-                this.priceGrid.CellPainting += new DataGridViewCellPaintingEventHandler(this.PriceGrid_CellPainting);
+                this.ApplyGridSettings();
+                this.priceGrid.CellValueChanged += new DataGridViewCellEventHandler(this.OnAlertCellClick);
+                this.priceGrid.CurrentCellDirtyStateChanged += new EventHandler(this.CommitGridEdit);
+                this.priceGrid.CellPainting += new DataGridViewCellPaintingEventHandler(this.OnCellPainting);
                 // The grid's own vertical scroll bar is found among its child controls. This lets
                 // the code react to EndScroll, which the grid does not expose.
                 using (enumerator = this.priceGrid.Controls.OfType<VScrollBar>().GetEnumerator())
@@ -220,7 +220,7 @@ namespace DorvoLor.Lib
                             }
                             catch (Exception exception)
                             {
-                                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
                             }
                         };
                     }
@@ -231,7 +231,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception1)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception1);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception1);
             }
         }
 
@@ -244,20 +244,20 @@ namespace DorvoLor.Lib
         {
             try
             {
-                this.priceGrid.CellValueChanged -= new DataGridViewCellEventHandler(this.PriceGrid_CellValueChanged);
-                this.priceGrid.CurrentCellDirtyStateChanged -= new EventHandler(this.PriceGrid_CurrentCellDirtyStateChanged);
-                this.priceGrid.CellPainting -= new DataGridViewCellPaintingEventHandler(this.PriceGrid_CellPainting);
+                this.priceGrid.CellValueChanged -= new DataGridViewCellEventHandler(this.OnAlertCellClick);
+                this.priceGrid.CurrentCellDirtyStateChanged -= new EventHandler(this.CommitGridEdit);
+                this.priceGrid.CellPainting -= new DataGridViewCellPaintingEventHandler(this.OnCellPainting);
                 this.priceRows.Clear();
                 this.AddPriceRows(centerPrice, step);
-                this.priceGrid.CellValueChanged += new DataGridViewCellEventHandler(this.PriceGrid_CellValueChanged);
-                this.priceGrid.CurrentCellDirtyStateChanged += new EventHandler(this.PriceGrid_CurrentCellDirtyStateChanged);
-                this.priceGrid.CellPainting += new DataGridViewCellPaintingEventHandler(this.PriceGrid_CellPainting);
+                this.priceGrid.CellValueChanged += new DataGridViewCellEventHandler(this.OnAlertCellClick);
+                this.priceGrid.CurrentCellDirtyStateChanged += new EventHandler(this.CommitGridEdit);
+                this.priceGrid.CellPainting += new DataGridViewCellPaintingEventHandler(this.OnCellPainting);
                 this.lastRowCount = this.priceGrid.RowCount;
                 this.lastAlertCount = this.AlertsList.Count;
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -291,7 +291,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -333,7 +333,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
                 result = -1;
             }
             return result;
@@ -412,7 +412,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -461,7 +461,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -582,7 +582,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -624,7 +624,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -661,7 +661,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -694,7 +694,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -742,7 +742,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -768,7 +768,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -790,7 +790,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -837,7 +837,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
 
@@ -876,7 +876,7 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                MainForm.logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
+                logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), exception);
             }
         }
     }

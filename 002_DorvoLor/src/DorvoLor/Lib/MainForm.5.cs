@@ -112,7 +112,7 @@ namespace DorvoLor.Lib
             {
                 // Unchecked resets every row's volume to 0 and stops notes; either way queued
                 // animations are dropped.
-                if (fileMenuItem.Checked == false)
+                if (AlwaysOnTopMenuItem.Checked == false)
                 {
                     foreach (PriceData data in priceRows)
                         data.Volume = 0;
@@ -136,7 +136,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                if (viewMenuItem.Checked == false)
+                if (LogScrollCheckBox.Checked == false)
                 {
                     // When the column is missing, neither colour nor alertsEnabled changes, but
                     // settings are still raised.
@@ -205,7 +205,7 @@ namespace DorvoLor.Lib
             {
                 // Forced off before UpdateEqualizerMode so the mode bits built there reflect the
                 // override.
-                if (monitorFlag && ProductInfo[EncryptedStrings.DecodeString(1336664900)] != EncryptedStrings.DecodeString(1336670654))
+                if (monitorFlag && productInfo[EncryptedStrings.DecodeString(1336664900)] != EncryptedStrings.DecodeString(1336670654))
                 {
                     options.VolumeProfileEnabled = false;
                     options.VolumeProfileTextEnabled = false;
@@ -315,10 +315,10 @@ namespace DorvoLor.Lib
                     if (!options.EqualizerEnabled)
                     {
                         animationCells.Clear();
-                        uiTimer.Enabled = false;
+                        MainUpdateTimer.Enabled = false;
                     }
                     else
-                        uiTimer.Enabled = true;
+                        MainUpdateTimer.Enabled = true;
                 } // End: if (priceRows != null && priceRows.Count > 0)
             }
             catch (Exception ex)

@@ -44,12 +44,12 @@ namespace DorvoLor.Lib
                 // entry. FindIndex returns -1 when no profile has that name.
                 int index = scl.FindIndex(delegate(SettingsHandler.SettingsCollection s)
                 {
-                    return s.SettingsName == (string)comboBoxSettingsSelector.SelectedItem;
+                    return s.SettingsName == (string)comboBoxSelectSoundProfile.SelectedItem;
                 });
                 // The "Default" profile can never be removed or edited, so both buttons stay
                 // disabled while it is selected.
-                RemoveButton.Enabled = !comboBoxSettingsSelector.SelectedItem.ToString().Equals("Default") ? true : false;
-                AddCopyEditButton.Enabled = !comboBoxSettingsSelector.SelectedItem.ToString().Equals("Default") ? true : false;
+                buttonDeleteProfile.Enabled = !comboBoxSelectSoundProfile.SelectedItem.ToString().Equals("Default") ? true : false;
+                buttonNewProfile.Enabled = !comboBoxSelectSoundProfile.SelectedItem.ToString().Equals("Default") ? true : false;
                 // An unknown name throws, so the failure ends up in the error log and no profile
                 // values are applied.
                 if (index >= 0)
@@ -61,7 +61,7 @@ namespace DorvoLor.Lib
                 }
                 else
                 {
-                    string s = "SettingsCollection '" + comboBoxSettingsSelector.SelectedText;
+                    string s = "SettingsCollection '" + comboBoxSelectSoundProfile.SelectedText;
                     throw (new InvalidOperationException(s));
                 }
 
@@ -83,7 +83,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                AutoCenter = (int)trackBarVolumeAtPriceAutoCenter.Value;
+                AutoCenter = (int)autoCenterUpDown.Value;
                 // The note range is recomputed before the test tune, so the tune already uses the
                 // new centre value.
                 ComputeNoteRange();
@@ -113,7 +113,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                AlertDuration = (int)AlertDurationTrackBar.Value;
+                AlertDuration = (int)numberNoteDuration.Value;
                 // Plays C4 at highVolume so the user hears the new alert duration straight away.
                 SendNoteMessage(primaryChannel, Midi.Pitch.C4, highVolume, true);
                 OnSettingsChanged(new SettingsChangedEventArgs(""));
@@ -132,14 +132,14 @@ namespace DorvoLor.Lib
                 // before the flip.
                 if (isMuted)
                 {
-                    soundOnOffButton.Image = (Image)IconProvider.SoundOff();
-                    TuneButton.Image = (Image)IconProvider.SoundOff();
+                    MuteButton.Image = (Image)IconProvider.SoundOff();
+                    buttonSoundTestTab.Image = (Image)IconProvider.SoundOff();
                     isMuted = false;
                 }
                 else
                 {
-                    soundOnOffButton.Image = (Image)IconProvider.SoundOn();
-                    TuneButton.Image = (Image)IconProvider.SoundOn();
+                    MuteButton.Image = (Image)IconProvider.SoundOn();
+                    buttonSoundTestTab.Image = (Image)IconProvider.SoundOn();
                     isMuted = true;
                 }
                 OnSettingsChanged(new SettingsChangedEventArgs(""));
@@ -156,21 +156,21 @@ namespace DorvoLor.Lib
             {
                 // Mono and stereo are kept mutually exclusive here. The balance choices can only
                 // be used in mono, and centered is picked as the starting balance.
-                if (MonoSoundSelectButton.Checked == true)
+                if (cbxAlwaysBuyRight.Checked == true)
                 {
-                    StereoSoundSelectButton.Checked = false;
+                    cbxUseStereoPitchPan.Checked = false;
 
-                    PanBalanceCenteredRadioButton.Enabled = true;
-                    PanBalanceLeftRadioButton.Enabled = true;
-                    PanBalanceCenteredRadioButton.Checked = true;
+                    rdoRightSpeakerSelected.Enabled = true;
+                    rdoLeftSpeakerSelected.Enabled = true;
+                    rdoRightSpeakerSelected.Checked = true;
                     MonoSelected = true;
                 }
                 else
                 {
-                    PanBalanceCenteredRadioButton.Checked = false;
-                    PanBalanceCenteredRadioButton.Enabled = false;
-                    PanBalanceLeftRadioButton.Checked = false;
-                    PanBalanceLeftRadioButton.Enabled = false;
+                    rdoRightSpeakerSelected.Checked = false;
+                    rdoRightSpeakerSelected.Enabled = false;
+                    rdoLeftSpeakerSelected.Checked = false;
+                    rdoLeftSpeakerSelected.Enabled = false;
                     // The pan message is skipped while the device is closed or the form is not yet
                     // initialized.
                     if (outputDevice.IsOpen && IsInitialized)
@@ -193,7 +193,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                if (useAutoCenter.Checked)
+                if (autoCenterCheckBox.Checked)
                 {
                     AutoCenterEnabled = true;
                     basePitch = Midi.Pitch.C4; // don't know where else we should do this
@@ -323,19 +323,19 @@ namespace DorvoLor.Lib
             {
                 // Convert.ToInt32 throws on empty or non-numeric text. The handler then logs the
                 // error and leaves MaxVol as it was.
-                MaxVol = Convert.ToInt32(textBoxMaxVol.Text);
+                MaxVol = Convert.ToInt32(textBoxSoundProfileMaxVolumeThreshold.Text);
 
                 // This keeps MinVol <= MidVol <= MaxVol by pulling the lower limits down. For
                 // example, with Max set to 50, Mid 80 and Min 100, both Mid and Min become 50.
-                if (Convert.ToInt32(textBoxMaxVol.Text) < MidVol)
+                if (Convert.ToInt32(textBoxSoundProfileMaxVolumeThreshold.Text) < MidVol)
                 {
-                    textBoxMidVol.Text = Convert.ToString(MaxVol);
+                    textBoxSoundProfileMidVolumeThreshold.Text = Convert.ToString(MaxVol);
                     MidVol = MaxVol;
                 }
 
-                if (Convert.ToInt32(textBoxMaxVol.Text) < MinVol)
+                if (Convert.ToInt32(textBoxSoundProfileMaxVolumeThreshold.Text) < MinVol)
                 {
-                    textBoxMinVol.Text = Convert.ToString(MaxVol);
+                    textBoxSoundProfileMinVolumeThreshold.Text = Convert.ToString(MaxVol);
                     MinVol = MaxVol;
                 }
 
@@ -368,7 +368,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                MidSoundVol = trackBarMidVolEditLabel.Value;
+                MidSoundVol = maxSoundTrackBar.Value;
                 SendNoteMessage(primaryChannel, Midi.Pitch.C4, MidSoundVol, false);
 
                 // defaultVolume is the largest of the three sound volumes. For example, 40, 70 and
@@ -386,7 +386,7 @@ namespace DorvoLor.Lib
         {
             try
             {
-                MinSoundVol = trackBarMinVolEditLabel.Value;
+                MinSoundVol = volMidTrackBar.Value;
                 SendNoteMessage(primaryChannel, Midi.Pitch.C4, MinSoundVol, false);
                 // Same rule as for the mid volume: defaultVolume follows the loudest of the three.
                 defaultVolume = Math.Max(MinSoundVol, Math.Max(MidSoundVol, MaxSoundVol));

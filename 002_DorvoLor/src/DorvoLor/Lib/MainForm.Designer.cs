@@ -325,11 +325,11 @@ namespace DorvoLor.Lib {
                     this.logger.AddLog(LogEntryType.Error, System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 }
             });
-            this.priceGrid.ColumnDisplayIndexChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.MainDataGridColumnDisplayIndexChanged);
+            this.priceGrid.ColumnDisplayIndexChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.NotifyColumnChanged);
             this.priceGrid.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler((object sender, System.Windows.Forms.DataGridViewColumnEventArgs e) => {
                 this.OnSettingsChanged(new Lib.MainForm.SettingsChangedEventArgs(EncryptedStrings.DecodeString(1336639615)));
             });
-            this.priceGrid.CurrentCellDirtyStateChanged += new System.EventHandler(this.MainDataGridCurrentCellDirtyStateChanged);
+            this.priceGrid.CurrentCellDirtyStateChanged += new System.EventHandler(this.CommitGridEdit);
             this.priceGrid.RowHeightChanged += new System.Windows.Forms.DataGridViewRowEventHandler((object sender, System.Windows.Forms.DataGridViewRowEventArgs e) => {
                 try {
                     this.options.RowHeight = e.Row.Height;
@@ -343,7 +343,7 @@ namespace DorvoLor.Lib {
                     this.logger.AddLog(LogEntryType.Error, System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 }
             });
-            this.priceGrid.SelectionChanged += new System.EventHandler(this.MainDataGridSelectionChanged);
+            this.priceGrid.SelectionChanged += new System.EventHandler(this.ClearGridSelection);
             // 
             // Price
             // 
@@ -899,7 +899,7 @@ namespace DorvoLor.Lib {
             this.secondInstrumentBox.Name = EncryptedStrings.DecodeString(1336641996);
             this.secondInstrumentBox.Size = new System.Drawing.Size(102, 21);
             this.secondInstrumentBox.TabIndex = 69;
-            this.secondInstrumentBox.SelectedIndexChanged += new System.EventHandler(this.ComboBoxInstrumentsSelectedIndexChanged);
+            this.secondInstrumentBox.SelectedIndexChanged += new System.EventHandler(this.OnInstrumentSelected);
             // 
             // numberNoteDuration
             // 
@@ -1046,7 +1046,7 @@ namespace DorvoLor.Lib {
             this.intervalBox.Name = EncryptedStrings.DecodeString(1336641840);
             this.intervalBox.Size = new System.Drawing.Size(121, 21);
             this.intervalBox.TabIndex = 53;
-            this.intervalBox.SelectedIndexChanged += new System.EventHandler(this.ComboBoxTradeBidSoundsIndexChanged);
+            this.intervalBox.SelectedIndexChanged += new System.EventHandler(this.OnIntervalSelected);
             // 
             // instrumentBox
             // 
@@ -1085,7 +1085,7 @@ namespace DorvoLor.Lib {
             this.percussionBox.Name = EncryptedStrings.DecodeString(1336641762);
             this.percussionBox.Size = new System.Drawing.Size(121, 21);
             this.percussionBox.TabIndex = 57;
-            this.percussionBox.SelectedIndexChanged += new System.EventHandler(this.ComboBoxTradeOfferSoundsIndexChanged);
+            this.percussionBox.SelectedIndexChanged += new System.EventHandler(this.OnAlertSoundSelected);
             // 
             // LabelSteroMix
             // 
@@ -1330,7 +1330,7 @@ namespace DorvoLor.Lib {
             this.AlwaysOnTopMenuItem.Name = EncryptedStrings.DecodeString(1336642337);
             this.AlwaysOnTopMenuItem.Size = new System.Drawing.Size(172, 22);
             this.AlwaysOnTopMenuItem.Text = EncryptedStrings.DecodeString(1336642242);
-            this.AlwaysOnTopMenuItem.CheckStateChanged += new System.EventHandler(this.OnAlwaysOnTopMenuItemCheckStateChanged);
+            this.AlwaysOnTopMenuItem.CheckStateChanged += new System.EventHandler(this.ResetVolumesOnToggle);
             // 
             // LogScrollCheckBox
             // 
@@ -1340,7 +1340,7 @@ namespace DorvoLor.Lib {
             this.LogScrollCheckBox.Name = EncryptedStrings.DecodeString(1336642263);
             this.LogScrollCheckBox.Size = new System.Drawing.Size(172, 22);
             this.LogScrollCheckBox.Text = EncryptedStrings.DecodeString(1336642293);
-            this.LogScrollCheckBox.CheckStateChanged += new System.EventHandler(this.LogScrollCheckStateChanged);
+            this.LogScrollCheckBox.CheckStateChanged += new System.EventHandler(this.ToggleColumnHighlight);
             // 
             // FilterGridLogMenuItem
             // 
@@ -1383,7 +1383,7 @@ namespace DorvoLor.Lib {
             this.sideBySideMenuItem.Name = EncryptedStrings.DecodeString(1336642122);
             this.sideBySideMenuItem.Size = new System.Drawing.Size(172, 22);
             this.sideBySideMenuItem.Text = EncryptedStrings.DecodeString(1336642147);
-            this.sideBySideMenuItem.CheckStateChanged += new System.EventHandler(this.EnableLoggingMenuItemCheckStateChanged);
+            this.sideBySideMenuItem.CheckStateChanged += new System.EventHandler(this.OnAfiCheckedChanged);
             // 
             // volumeMenuItem
             // 
@@ -1434,8 +1434,8 @@ namespace DorvoLor.Lib {
             this.AlwaysOnTopTrade.Text = EncryptedStrings.DecodeString(1336645029);
             this.AlwaysOnTopTrade.CheckedChanged += new System.EventHandler((object sender, System.EventArgs e) => {
                 try {
-                    this.mTradeTopMost = this.AlwaysOnTopTrade.Checked;
-                    this.TopMost = this.mTradeTopMost;
+                    this.topmostFlag = this.AlwaysOnTopTrade.Checked;
+                    this.TopMost = this.topmostFlag;
                     this.OnSettingsChanged(new Lib.MainForm.SettingsChangedEventArgs(string.Empty));
                 }
                 catch (System.Exception ex) {
@@ -1448,7 +1448,7 @@ namespace DorvoLor.Lib {
             this.ShowChartMenuStripItem.Name = EncryptedStrings.DecodeString(1336644937);
             this.ShowChartMenuStripItem.Size = new System.Drawing.Size(154, 22);
             this.ShowChartMenuStripItem.Text = EncryptedStrings.DecodeString(1336644944);
-            this.ShowChartMenuStripItem.Click += new System.EventHandler(this.ShowChartMenuStripItemClick);
+            this.ShowChartMenuStripItem.Click += new System.EventHandler(this.ShowHotkeyDialog);
             // 
             // OptionsToolStripMenuItem
             // 
@@ -1460,7 +1460,7 @@ namespace DorvoLor.Lib {
                     optionsForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                     optionsForm.ShowDialog(this);
                 }
-                this.ResizeGridStuff();
+                this.ApplyGridSettings();
                 this.OnSettingsChanged(new Lib.MainForm.SettingsChangedEventArgs(EncryptedStrings.DecodeString(1336639576)));
             });
             // 
@@ -1510,7 +1510,7 @@ namespace DorvoLor.Lib {
             // MainUpdateTimer
             // 
             this.MainUpdateTimer.Interval = 10;
-            this.MainUpdateTimer.Tick += new System.EventHandler(this.MainUpdateTimerTick);
+            this.MainUpdateTimer.Tick += new System.EventHandler(this.UpdateAnimationCells);
             // 
             // DorvoLorSettingsClassBindingSource1
             // 
@@ -1632,7 +1632,7 @@ namespace DorvoLor.Lib {
             this.Name = EncryptedStrings.DecodeString(1336644612);
             this.Text = EncryptedStrings.DecodeString(1336644629);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UnregisterHotkeys);
-            this.ResizeEnd += new System.EventHandler(this.MainFormResizeEnd);
+            this.ResizeEnd += new System.EventHandler(this.NotifyPreferenceChanged);
             this.toolStripContainer1.BottomToolStripPanel.ResumeLayout(false);
             this.toolStripContainer1.BottomToolStripPanel.PerformLayout();
             this.toolStripContainer1.ContentPanel.ResumeLayout(false);
@@ -1671,5 +1671,91 @@ namespace DorvoLor.Lib {
             this.ResumeLayout(false);
 
         }
+
+        protected override void Dispose(bool disposing) {
+            if ((disposing && (this.components != null))) {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel times;
+        private System.Windows.Forms.TabControl TabControl;
+        private System.Windows.Forms.TabPage MainTab;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Price;
+        private DorvoLor.Lib.DataGridViewProgressColumn VolPercent;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Muted;
+        private System.Windows.Forms.ContextMenuStrip RightClickMenuStripMainGrid;
+        private System.Windows.Forms.ToolStripMenuItem ResetVPToolStripMenuItem;
+        private System.Windows.Forms.TabPage SettingsTab;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.ComboBox comboBoxSelectSoundProfile;
+        private System.Windows.Forms.BindingSource DorvoLorBindingSource;
+        private System.Windows.Forms.BindingSource DorvoLorSettingsClassBindingSource;
+        private System.Windows.Forms.Button buttonNewProfile;
+        private System.Windows.Forms.Button buttonDeleteProfile;
+        private System.Windows.Forms.Button buttonSaveProfile;
+        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.Label AdvancedHelpLabel;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Button buttonSoundTestTab;
+        private System.Windows.Forms.GroupBox grpboxPanSettings;
+        private System.Windows.Forms.Label StereoLeftLabel;
+        private System.Windows.Forms.Label StereoRightLabel;
+        private System.Windows.Forms.CheckBox cbxUseStereoPitchPan;
+        private System.Windows.Forms.RadioButton rdoRightSpeakerSelected;
+        private System.Windows.Forms.CheckBox cbxAlwaysBuyRight;
+        private System.Windows.Forms.RadioButton rdoLeftSpeakerSelected;
+        private System.Windows.Forms.GroupBox SoundSettingsGroup;
+        private System.Windows.Forms.Label LabelLeftAndRight;
+        private System.Windows.Forms.NumericUpDown numberNoteDuration;
+        private System.Windows.Forms.Label SoundProfileNoteDurationLabel;
+        private System.Windows.Forms.NumericUpDown autoCenterUpDown;
+        private System.Windows.Forms.CheckBox autoCenterCheckBox;
+        private System.Windows.Forms.NumericUpDown noteDurationUpDown;
+        private System.Windows.Forms.Label SoundProfileTradeBidSoundLabel;
+        private System.Windows.Forms.Label SoundProfileTradeOfferSoundLabel;
+        private System.Windows.Forms.Label SoundProfileIntervalLabel;
+        private System.Windows.Forms.Label SoundProfileNoteLengthLabel;
+        private System.Windows.Forms.Label LabelSteroMix;
+        private System.Windows.Forms.Label LabelInstrument;
+        private System.Windows.Forms.GroupBox UpdateTimeLabel;
+        private System.Windows.Forms.TrackBar volMidTrackBar;
+        private System.Windows.Forms.TrackBar maxSoundTrackBar;
+        private System.Windows.Forms.TrackBar minSoundTrackBar;
+        private System.Windows.Forms.Label maxVolLabel;
+        private System.Windows.Forms.Label midVolLabel;
+        private System.Windows.Forms.Label minVolLabel;
+        private System.Windows.Forms.TextBox textBoxSoundProfileMaxVolumeThreshold;
+        private System.Windows.Forms.TextBox textBoxSoundProfileMidVolumeThreshold;
+        private System.Windows.Forms.TextBox textBoxSoundProfileMinVolumeThreshold;
+        private System.Windows.Forms.ToolStrip menuStrip1;
+        private System.Windows.Forms.ToolStripButton MuteButton;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripDropDownButton MainSettings;
+        private System.Windows.Forms.ToolStripMenuItem AlwaysOnTopMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem LogScrollCheckBox;
+        private System.Windows.Forms.ToolStripMenuItem FilterGridLogMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripDropDownButton WindowSettings;
+        private System.Windows.Forms.ToolStripMenuItem AlwaysOnTopTrade;
+        private System.Windows.Forms.ToolStripMenuItem ShowChartMenuStripItem;
+        private System.Windows.Forms.ToolStripMenuItem OptionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemLicense;
+        private System.Windows.Forms.ToolStripMenuItem AboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton PlayTestRandomTrade;
+        private System.Windows.Forms.Timer MainUpdateTimer;
+        private System.Windows.Forms.Timer logTimer;
+        private System.Windows.Forms.BindingSource DorvoLorSettingsClassBindingSource1;
+        private System.ComponentModel.BackgroundWorker LinkerValidationWorker;
+        private System.Windows.Forms.DataGridViewImageColumn VolumeProgress;
+        private DorvoLor.Lib.DataGridViewProgressColumn TradeBid;
+        private DorvoLor.Lib.DataGridViewProgressColumn DayClosingPrice;
+        private DorvoLor.Lib.DataGridViewProgressColumn TradeAsk;
+        private DorvoLor.Lib.DataGridViewProgressColumn Bid;
+        private DorvoLor.Lib.DataGridViewProgressColumn Ask;
     }
 }

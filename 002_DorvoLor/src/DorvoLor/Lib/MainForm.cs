@@ -10,7 +10,7 @@ namespace DorvoLor.Lib
 {
     public partial class MainForm : Form
     {
-        private static readonly SimpleLogger logger = new SimpleLogger();
+        private readonly SimpleLogger logger = new SimpleLogger();
         /// <summary>
         /// These locks are static, so every MainForm instance shares the same ones.
         /// </summary>

@@ -19,15 +19,15 @@ namespace DorvoLor.Lib
             {
                 if (isMuted)
                 {
-                    LeftSpeakerIcon.Image = (Image)IconProvider.GetSpeakerIcon();
-                    RightSpeakerIcon.Image = (Image)IconProvider.GetSpeakerIcon();
+                    MuteButton.Image = (Image)IconProvider.GetSpeakerIcon();
+                    buttonSoundTestTab.Image = (Image)IconProvider.GetSpeakerIcon();
 
                     isMuted = false;
                 }
                 else
                 {
-                    LeftSpeakerIcon.Image = (Image)IconProvider.GetMutedSpeakerIcon();
-                    RightSpeakerIcon.Image = (Image)IconProvider.GetMutedSpeakerIcon();
+                    MuteButton.Image = (Image)IconProvider.GetMutedSpeakerIcon();
+                    buttonSoundTestTab.Image = (Image)IconProvider.GetMutedSpeakerIcon();
 
                     isMuted = true;
 
@@ -56,16 +56,16 @@ namespace DorvoLor.Lib
                 // these flags differ, the two mute paths can disagree about the current state.
                 if (areMuted)
                 {
-                    LeftSpeakerIcon.Image = (Image)IconProvider.GetSpeakerIcon();
-                    RightSpeakerIcon.Image = (Image)IconProvider.GetSpeakerIcon();
+                    MuteButton.Image = (Image)IconProvider.GetSpeakerIcon();
+                    buttonSoundTestTab.Image = (Image)IconProvider.GetSpeakerIcon();
 
                     isMuted = false;
                     areMuted = false;
                 }
                 else
                 {
-                    LeftSpeakerIcon.Image = (Image)IconProvider.GetMutedSpeakerIcon();
-                    RightSpeakerIcon.Image = (Image)IconProvider.GetMutedSpeakerIcon();
+                    MuteButton.Image = (Image)IconProvider.GetMutedSpeakerIcon();
+                    buttonSoundTestTab.Image = (Image)IconProvider.GetMutedSpeakerIcon();
 
                     isMuted = true;
                     areMuted = true;
@@ -180,19 +180,19 @@ namespace DorvoLor.Lib
         }
 
         /// <summary>
-        /// Ids not in RegisteredHotkeys are handed to GlobalHotkeyRegister so that hotkeys owned
+        /// Ids not in hotkeyMap are handed to GlobalHotkeyRegister so that hotkeys owned
         /// elsewhere still fire. A registered name that matches no case is logged and then ignored.
         /// </summary>
         private void HandleHotkey(int id)
         {
             GlobalHotkey globalHotkeyFired;
-            RegisteredHotkeys.TryGetValue(id, out globalHotkeyFired);
+            hotkeyMap.TryGetValue(id, out globalHotkeyFired);
             if (globalHotkeyFired != null)
             {
                 logger.AddLog(LogEntryType.Debug, string.Format("Hotkey {0} was pressed", globalHotkeyFired.Name));
                 switch (globalHotkeyFired.Name)
                 {
-                    // These case strings must match the hotkey names saved in userHotkeys exactly;
+                    // These case strings must match the hotkey names saved in hotkeyStore exactly;
                     // a renamed hotkey silently stops doing anything.
                     case "Maximize_Minimize":
                         {
@@ -228,7 +228,7 @@ namespace DorvoLor.Lib
             try
             {
                 // 0x0312 is the Win32 WM_HOTKEY message; its WParam carries the id the hotkey was
-                // registered with, which HandleHotkey looks up in RegisteredHotkeys.
+                // registered with, which HandleHotkey looks up in hotkeyMap.
                 const int wmHotkey = 0x0312;
 
                 if (m.Msg == wmHotkey)
@@ -264,17 +264,17 @@ namespace DorvoLor.Lib
                 priceScale = 1.0 / priceStep;
                 // The decimal separator depends on the current culture, so both '.' and ',' are
                 // checked. For example, a tickSize of 0.25 prints as "0.25" or "0,25" and gives 2
-                // decimal places. A whole-number tick has no separator and leaves lastMessage and
-                // _bidDecimalPlacesQty unchanged.
+                // decimal places. A whole-number tick has no separator and leaves PriceSeparator and
+                // LevelTwoDisplayDigits unchanged.
                 if (priceStep.ToString().Contains('.'))
                 {
-                    lastMessage = 1;
-                    _bidDecimalPlacesQty = priceStep.ToString().Split('.')[1].Length;
+                    PriceSeparator = 1;
+                    LevelTwoDisplayDigits = priceStep.ToString().Split('.')[1].Length;
                 }
                 else if (priceStep.ToString().Contains(','))
                 {
-                    lastMessage = 2;
-                    _bidDecimalPlacesQty = priceStep.ToString().Split(',')[1].Length;
+                    PriceSeparator = 2;
+                    LevelTwoDisplayDigits = priceStep.ToString().Split(',')[1].Length;
                 }
                 currentVolume = 0;
                 RestoreControlValues();
@@ -287,16 +287,16 @@ namespace DorvoLor.Lib
                 if (InitializeChannels() == -1)
                     throw new Exception("Max Pitch cannot be lower than or equal to Min Pitch");
 
-                SetTableIndexes();
+                EnsureHeaderCheckBox();
                 ResetPitchState();
 
                 if (!tradeWorker.IsBusy)
                     tradeWorker.RunWorkerAsync();
 
-                ProductInfo = LoadProductInfo();
+                productInfo = BuildLicenseInfo();
 
                 BringToFront();
-                RefreshTimer.Enabled = true;
+                MainUpdateTimer.Enabled = true;
 
                 // Every call builds a new timer without removing the old handler. The elapsed
                 // handler runs on a thread-pool thread, not the GUI thread, and it changes
@@ -369,11 +369,11 @@ namespace DorvoLor.Lib
                 // licence is not marked as valid.
                 if (now.Subtract(PsLicense.LastChecked) > TimeSpan.FromHours(24) || PsLicense.Licensed == false)
                 {
-                    WorkerThread = new AbortableBackgroundWorker();
-                    WorkerThread.WorkerSupportsCancellation = true;
-                    WorkerThread.DoWork += RunLicenseCheck;
-                    WorkerThread.RunWorkerCompleted += OnLicenseCheckCompleted;
-                    WorkerThread.RunWorkerAsync(platform);
+                    scanWorker = new AbortableBackgroundWorker();
+                    scanWorker.WorkerSupportsCancellation = true;
+                    scanWorker.DoWork += RunLicenseCheck;
+                    scanWorker.RunWorkerCompleted += OnLicenseCheckCompleted;
+                    scanWorker.RunWorkerAsync(platform);
                 }
             }
             catch (Exception ex)
@@ -511,8 +511,8 @@ namespace DorvoLor.Lib
                     Text = Text + demoSuffix;
                 }
 
-                ProductInfo = LoadProductInfo();
-                SetProFeatures(ProductInfo[EncryptedStrings.DecodeString(1336664900)] == EncryptedStrings.DecodeString(1336670654));
+                productInfo = BuildLicenseInfo();
+                SetProFeatures(productInfo[EncryptedStrings.DecodeString(1336664900)] == EncryptedStrings.DecodeString(1336670654));
 
                 // Demo mode stops the trade worker and full mode starts it. IsBusy is checked
                 // because calling RunWorkerAsync on a worker that is already running throws.
@@ -570,15 +570,15 @@ namespace DorvoLor.Lib
 
                 foreach (SettingsHandler.SettingsCollection settings in psSettingsFromFile.SettingsList)
                 {
-                    ddbBroker.Items.Add(settings.SettingsName);
+                    comboBoxSelectSoundProfile.Items.Add(settings.SettingsName);
                 }
 
                 int i = psSettingsFromFile.SettingsList.FindIndex(str => str.SettingsName == "Custom");
-                ddbBroker.SelectedIndex = i;
+                comboBoxSelectSoundProfile.SelectedIndex = i;
 
                 // The "Custom" profile cannot be deleted or renamed.
-                DeleteButton.Enabled = ddbBroker.SelectedItem.ToString().Equals("Custom") ? false : true;
-                RenameButton.Enabled = ddbBroker.SelectedItem.ToString().Equals("Custom") ? false : true;
+                buttonDeleteProfile.Enabled = comboBoxSelectSoundProfile.SelectedItem.ToString().Equals("Custom") ? false : true;
+                buttonNewProfile.Enabled = comboBoxSelectSoundProfile.SelectedItem.ToString().Equals("Custom") ? false : true;
             }
             catch (Exception ex)
             {
@@ -589,7 +589,7 @@ namespace DorvoLor.Lib
                 // The handler is attached only after the initial selection, so setting
                 // SelectedIndex above does not load a profile. It sits in finally so that it is
                 // attached even on failure, but each call attaches it again.
-                ddbBroker.SelectedIndexChanged += LoadSelectedSettings;
+                comboBoxSelectSoundProfile.SelectedIndexChanged += LoadSelectedSettings;
             }
         }
 
@@ -613,25 +613,25 @@ namespace DorvoLor.Lib
             try
             {
                 #region Cleaning system hotkeys
-                // If RegisteredHotkeys were null, reading Count would throw before the null check
+                // If hotkeyMap were null, reading Count would throw before the null check
                 // runs.
-                if (RegisteredHotkeys.Count > 0 && RegisteredHotkeys != null)
+                if (hotkeyMap.Count > 0 && hotkeyMap != null)
                 {
                     // ToList takes a copy first, because removing entries while enumerating the
                     // dictionary itself would throw.
-                    foreach (var kvp in RegisteredHotkeys.ToList())
+                    foreach (var kvp in hotkeyMap.ToList())
                     {
                         kvp.Value.Unregister();
-                        RegisteredHotkeys.Remove(kvp.Key);
+                        hotkeyMap.Remove(kvp.Key);
                         this.logger.AddLog(LogEntryType.Debug, String.Format("Unregistered hotkey \"{0}\"", kvp.Value.GetKeySequence()));
                     }
                 }
                 #endregion
 
                 #region User hotkeys
-                if (userHotkeys != null && userHotkeys.Count > 0)
+                if (hotkeyStore != null && hotkeyStore.Count > 0)
                 {
-                    foreach (var hotkey in userHotkeys)
+                    foreach (var hotkey in hotkeyStore)
                     {
                         GlobalHotkey ghk = new GlobalHotkey(hotkey.Sequence, this.Handle, hotkey.Name);
                         if (ghk.Register())
@@ -643,7 +643,7 @@ namespace DorvoLor.Lib
                                 // Add throws on an id that is already present. That case is logged
                                 // and skipped, and the hotkey stays registered with the system but
                                 // has no entry in the map.
-                                RegisteredHotkeys.Add(ghk.ID, ghk);
+                                hotkeyMap.Add(ghk.ID, ghk);
                             }
                             catch (Exception)
                             {
@@ -669,14 +669,14 @@ namespace DorvoLor.Lib
 
                 foreach (SettingsHandler.SettingsCollection settings in psSettingsClass.SettingsList)
                 {
-                    ddbBroker.Items.Add(settings.SettingsName);
+                    comboBoxSelectSoundProfile.Items.Add(settings.SettingsName);
                 }
 
                 // The xml argument is matched against profile names, not parsed as XML.
                 int index = psSettingsClass.SettingsList.FindIndex(p => p.SettingsName == xml);
                 if (index >= 0)
                 {
-                    ddbBroker.SelectedIndex = index;
+                    comboBoxSelectSoundProfile.SelectedIndex = index;
                     ApplySettings(psSettingsClass.SettingsList[index]);
                 }
                 else
@@ -686,8 +686,8 @@ namespace DorvoLor.Lib
                     throw new Exception("Invalid XML settings filename: " + xml);
                 }
 
-                DeleteButton.Enabled = ddbBroker.SelectedItem.ToString().Equals("Custom") ? false : true;
-                RenameButton.Enabled = ddbBroker.SelectedItem.ToString().Equals("Custom") ? false : true;
+                buttonDeleteProfile.Enabled = comboBoxSelectSoundProfile.SelectedItem.ToString().Equals("Custom") ? false : true;
+                buttonNewProfile.Enabled = comboBoxSelectSoundProfile.SelectedItem.ToString().Equals("Custom") ? false : true;
             }
             catch (Exception ex)
             {
@@ -695,7 +695,7 @@ namespace DorvoLor.Lib
             }
             finally
             {
-                ddbBroker.SelectedIndexChanged += LoadSelectedSettings;
+                comboBoxSelectSoundProfile.SelectedIndexChanged += LoadSelectedSettings;
             }
         }
 
@@ -707,7 +707,7 @@ namespace DorvoLor.Lib
                 // The list is rebuilt from the file first, so index i refers to the order of
                 // profiles as saved.
                 RefreshSettingsList();
-                ddbBroker.SelectedIndex = i;
+                comboBoxSelectSoundProfile.SelectedIndex = i;
             }
             catch (Exception ex)
             {
@@ -720,10 +720,10 @@ namespace DorvoLor.Lib
             try
             {
                 SettingsHandler.DorvoLorSettingsClass psSettingsClass = SettingsHandler.OpenSettingsFromXml();
-                ddbBroker.Items.Clear();
+                comboBoxSelectSoundProfile.Items.Clear();
                 foreach (var settings in psSettingsClass.SettingsList)
                 {
-                    ddbBroker.Items.Add(settings.SettingsName);
+                    comboBoxSelectSoundProfile.Items.Add(settings.SettingsName);
                 }
             }
             catch (Exception ex)
@@ -796,38 +796,38 @@ namespace DorvoLor.Lib
                     this.bidSoundBox.SelectedItem = RightSpeaker;
                 }
 
-                TradeSoundChecked.Checked = TradeSoundsEnabled;
-                AlertSoundChecked.Checked = AlertSoundsEnabled;
-                EnableVolumeControl.Checked = VolumeControlEnabled;
+                AlwaysOnTopMenuItem.Checked = TradeSoundsEnabled;
+                LogScrollCheckBox.Checked = AlertSoundsEnabled;
+                FilterGridLogMenuItem.Checked = VolumeControlEnabled;
                 sideBySideMenuItem.Checked = NewBidAskEnabled;
                 volumeMenuItem.Checked = NewPriceOnlyEnabled;
-                cnk_AlwaysOnTop.Checked = AlwaysOnTop;
-                StereoCheckBox.Checked = StereoSelected;
-                MonoCheckBox.Checked = MonoSelected;
-                LeftSpeakerCheckBox.Checked = LeftSpeakerSelected;
+                AlwaysOnTopTrade.Checked = AlwaysOnTop;
+                cbxUseStereoPitchPan.Checked = StereoSelected;
+                cbxAlwaysBuyRight.Checked = MonoSelected;
+                rdoLeftSpeakerSelected.Checked = LeftSpeakerSelected;
                 // Left and right speaker are mutually exclusive, so both boxes follow
                 // LeftSpeakerSelected.
-                RightSpeakerCheckBox.Checked = !LeftSpeakerSelected;
+                rdoRightSpeakerSelected.Checked = !LeftSpeakerSelected;
                 volumeProfileCheck.Checked = VolumeAtPriceEnabled;
                 alertCheck.Checked = VolumeInTimeEnabled;
                 tickSoundCheck.Checked = SmartVolumeEnabled;
                 volumeTextCheck.Checked = AggregateVolumeEnabled;
                 sideCheck.Checked = BidAskPitchEnabled;
-                AutoCenterCheckBox.Checked = AutoCenterEnabled;
-                MinVolumeTextBox.Text = Convert.ToString(MinVol);
-                MidVolumeTextBox.Text = Convert.ToString(MidVol);
-                MaxVolumeTextBox.Text = Convert.ToString(MaxVol);
+                autoCenterCheckBox.Checked = AutoCenterEnabled;
+                textBoxSoundProfileMinVolumeThreshold.Text = Convert.ToString(MinVol);
+                textBoxSoundProfileMidVolumeThreshold.Text = Convert.ToString(MidVol);
+                textBoxSoundProfileMaxVolumeThreshold.Text = Convert.ToString(MaxVol);
                 noteDurationBox.Text = Convert.ToString(AggregateVolume);
-                MinSoundVolumeUpDown.Value = MinSoundVol;
-                MidSoundVolumeUpDown.Value = MidSoundVol;
-                trk_max_vol.Value = MaxSoundVol;
+                volMidTrackBar.Value = MinSoundVol;
+                maxSoundTrackBar.Value = MidSoundVol;
+                minSoundTrackBar.Value = MaxSoundVol;
                 // A stored value of 0 is treated as unset and mapped to the control's Minimum. Any
                 // other value outside the control's range makes the Value setter throw, and the
                 // controls after it are then left unset.
-                ndb_note_duration.Value = NoteDuration == 0 ? ndb_note_duration.Minimum : NoteDuration;
-                AutoCenterUpDown.Value = AutoCenter == 0 ? AutoCenterUpDown.Minimum : AutoCenter;
+                noteDurationUpDown.Value = NoteDuration == 0 ? noteDurationUpDown.Minimum : NoteDuration;
+                autoCenterUpDown.Value = AutoCenter == 0 ? autoCenterUpDown.Minimum : AutoCenter;
                 maxVolumeBox.Value = TimeWindow == 0 ? maxVolumeBox.Minimum : TimeWindow;
-                AlertDurationUpDown.Value = AlertDuration == 0 ? AlertDurationUpDown.Minimum : AlertDuration;
+                numberNoteDuration.Value = AlertDuration == 0 ? numberNoteDuration.Minimum : AlertDuration;
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,6 +14,12 @@ namespace DorvoLor.Lib
     {
         private string _logFileName;
         private LogEntryType _logLevel;
+        private readonly List<LogEvent> _logEvents = new List<LogEvent>();
+
+        /// <summary>
+        /// The entries logged so far.
+        /// </summary>
+        public IList<LogEvent> LogEvents => _logEvents;
 
         /// <summary>
         /// Gets or sets the log level.
@@ -81,6 +88,7 @@ namespace DorvoLor.Lib
                         LogEntryType = logEntryType,
                         LogMessage = message
                     };
+                    _logEvents.Add(logEvent);
 
                     // Subscribers are notified before the file write, so they still get the entry
                     // if the write fails.
