@@ -37,11 +37,11 @@ internal abstract class IdentifierFinderBase : IIdentifierFinder {
   }
 
   protected internal List<string> RunWmiQuery(string query) {
-    // Takes the property name from the query, starting after its first seven characters and ending
-    // at the next match of the decoded separator.
-    string propertyName = query.Substring(7, query.IndexOf(EncryptedStrings.DecodeString(1336657892), 7) - 7);
     List<string> values = new List<string>();
     try {
+      // Takes the property name from the query, starting after its first seven characters and ending
+      // at the next match of the decoded separator.
+      string propertyName = query.Substring(7, query.IndexOf(EncryptedStrings.DecodeString(1336657892), 7) - 7);
       using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query)) {
         using (ManagementObjectCollection results = searcher.Get()) {
           foreach (ManagementObject item in results) {

@@ -27,7 +27,8 @@ namespace DorvoLor.Lib.Properties
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        // Application-scoped so that App.config sets it under Mono too, which drops userSettings values of the exe config.
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute(" http://203.0.113.10/InstallKeyBusinessService/Validator.asmx\r\n      ")]
         public string LicenseUrl {
             get {

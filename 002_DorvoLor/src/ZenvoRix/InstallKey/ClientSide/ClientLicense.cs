@@ -2,6 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using ZenvoRix.InstallKey.ClientSide.InstallKeyValidator;
+using ExpiryChecker = TrialTimer;
+using IdentifierCollector = IdentifierAggregator;
+using IIdentifierCollector = IdentifierAggregator;
+using StringTable = EncryptedStrings;
+using FirstIdentifierFinder = WmiIdentifierFinder;
+using SecondIdentifierFinder = WmiFallbackIdentifierFinder;
 
 namespace ZenvoRix.InstallKey.ClientSide
 {
@@ -36,6 +42,15 @@ namespace ZenvoRix.InstallKey.ClientSide
             string keysetGuid = GetXmlValue(keysetFactorXml, StringTable.DecodeString(1336657336));
             InitializeClientLicense(password, keysetName, keysetGuid, keyset);
         } 
+
+        /// <summary>
+        /// Builds the license from the stored settings: the validation code is the keyset GUID
+        /// and the factor code the encrypted keyset.
+        /// </summary>
+        public ClientLicense(string password, string keysetName, string validationCode, string factorCode)
+        {
+            InitializeClientLicense(password, keysetName, validationCode, factorCode);
+        }
 
         #endregion
 

@@ -21,6 +21,11 @@ namespace ZenvoRix.InstallKey.ClientSide
 
     #endregion
 
+    public MinCountClientIdentifierMatch(int minimumMatches)
+    {
+      _minimumMatches = minimumMatches;
+    }
+
     #region Properties
 
     /// <summary>

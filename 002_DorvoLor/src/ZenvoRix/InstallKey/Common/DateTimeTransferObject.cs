@@ -9,7 +9,7 @@ namespace ZenvoRix.InstallKey.Common
   /// Transfers a date and time reported by a back-end validation service
   /// to a caller.
   /// </summary>
-  public class DateTimeTransferObject : TransferObject
+  public class DateTimeTransferObject : TransferObject, IValidationCodeProvider
   {
     #region Data Members
 
@@ -59,7 +59,7 @@ namespace ZenvoRix.InstallKey.Common
     /// <returns></returns>
     public static string Serialize(DateTimeTransferObject dtto, string password)
     {
-      PasswordSerializer<DateTimeTransferObject> ds = new PasswordSerializer<DateTimeTransferObject>(password);
+      ValidatedXmlSerializer<DateTimeTransferObject> ds = new ValidatedXmlSerializer<DateTimeTransferObject>(password);
       return ds.Serialize(dtto);
     }
 
@@ -71,7 +71,7 @@ namespace ZenvoRix.InstallKey.Common
     /// <returns></returns>
     public static DateTimeTransferObject Deserialize(string dttoXml, string password)
     {
-      PasswordSerializer<DateTimeTransferObject> ds = new PasswordSerializer<DateTimeTransferObject>(password);
+      ValidatedXmlSerializer<DateTimeTransferObject> ds = new ValidatedXmlSerializer<DateTimeTransferObject>(password);
 
       return ds.Deserialize(dttoXml);
     }
