@@ -431,7 +431,14 @@ namespace DorvoLor.Lib {
             // 
             // comboBoxSelectSoundProfile
             // 
-            this.comboBoxSelectSoundProfile.DataBindings.Add(new System.Windows.Forms.Binding(EncryptedStrings.DecodeString(1336642825), this.DorvoLorBindingSource, EncryptedStrings.DecodeString(1336642818), true));
+            // The bound property and member names are hidden strings; without their text the
+            // binding cannot be made, and only it is skipped.
+            try {
+                this.comboBoxSelectSoundProfile.DataBindings.Add(new System.Windows.Forms.Binding(EncryptedStrings.DecodeString(1336642825), this.DorvoLorBindingSource, EncryptedStrings.DecodeString(1336642818), true));
+            }
+            catch (System.ArgumentException ex) {
+                this.logger.AddLog(LogEntryType.Debug, System.Reflection.MethodBase.GetCurrentMethod(), ex);
+            }
             this.comboBoxSelectSoundProfile.FormattingEnabled = true;
             this.comboBoxSelectSoundProfile.Location = new System.Drawing.Point(12, 17);
             this.comboBoxSelectSoundProfile.Name = EncryptedStrings.DecodeString(1336642839);
