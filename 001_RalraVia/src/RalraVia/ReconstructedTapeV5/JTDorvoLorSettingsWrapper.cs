@@ -1,5 +1,5 @@
 using System;
-using DorvoLor.Wrapper.Host;
+using static DorvoLor.Wrapper.Host;
 
 namespace RalraVia.ReconstructedTapeV5
 {

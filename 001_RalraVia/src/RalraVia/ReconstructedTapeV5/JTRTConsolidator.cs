@@ -1,4 +1,3 @@
-using RalraVia.Alerts;
 using DorvoLor.Wrapper;
 using System;
 using System.Collections.Generic;
@@ -1270,7 +1269,7 @@ namespace RalraVia.ReconstructedTapeV5
 						if (this.printCondition == 3 || this.printCondition == 0)
 						{
 							this.alertMessage = string.Concat(new object[] { "Block Buy.  Price ", this.dataSource.GetFormattedPrice(this.printPrice), ", Size ", this.accumulatedVolume });
-							this.alertHandler.AlertAPI(this.alertMessage, this.blockBuyColor, this.blockBackColor, this.printPrice, new DateTime?(DateTime.Now), this.data.BlockTradeAlertMarker, "Square");
+							this.alertHandler.AlertAPI(this.alertMessage, this.blockBuyColor, this.blockBackColor, this.printPrice, DateTime.Now, this.data.BlockTradeAlertMarker, "Square");
 							if (this.data.BlockBuyAudio != "none")
 							{
 								this.mainView.PlaySounds(1);
@@ -1279,7 +1278,7 @@ namespace RalraVia.ReconstructedTapeV5
 						if (this.printCondition == 4 || this.printCondition == 1)
 						{
 							this.alertMessage = string.Concat(new object[] { "Block Sell.  Price ", this.dataSource.GetFormattedPrice(this.printPrice), ", Size ", this.accumulatedVolume });
-							this.alertHandler.AlertAPI(this.alertMessage, this.blockSellColor, this.blockBackColor, this.printPrice, new DateTime?(DateTime.Now), this.data.BlockTradeAlertMarker, "Square");
+							this.alertHandler.AlertAPI(this.alertMessage, this.blockSellColor, this.blockBackColor, this.printPrice, DateTime.Now, this.data.BlockTradeAlertMarker, "Square");
 							if (this.data.BlockSellAudio != "none")
 							{
 								this.mainView.PlaySounds(2);

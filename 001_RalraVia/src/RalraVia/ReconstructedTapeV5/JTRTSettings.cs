@@ -256,7 +256,7 @@ namespace RalraVia.ReconstructedTapeV5
 				if (platform == "Ninja")
 				{
 					hLSessionCheckBox.Enabled = true;
-					hLSessionCheckBox.Checked = consolidator.Data.Boolean_0;
+					hLSessionCheckBox.Checked = consolidator.Data.HlSession;
 				}
 				LoadColumns();
 				blockTradeAlertCheckBox.Checked = consolidator.Data.BlockTradeAlert;
@@ -836,7 +836,7 @@ namespace RalraVia.ReconstructedTapeV5
 		{
 			if (!loading)
 			{
-				consolidator.Data.Boolean_0 = hLSessionCheckBox.Checked;
+				consolidator.Data.HlSession = hLSessionCheckBox.Checked;
 				persistence.Settings = consolidator.Data;
 			}
 		}
