@@ -1,0 +1,414 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ChartHost;
+using NinjaTrader.Indicator;
+using RalraVia.ReconstructedTapeV5;
+using Xunit;
+
+// The tapes' windows all live on one WinForms thread under Mono, and the tape windows share one
+// JTViewTracker: test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RalraVia.Tests
+{
+    /// <summary>
+    /// The Reconstructed Tape's jobs, run the way the chart host runs it. Ticks fed in one call
+    /// fall inside the 80 ms consolidation window; FeedAndFlush then waits for the tape's timer
+    /// to close the open line. The tape keeps a quote price only once it has seen both sides, so
+    /// the opening quote repeats the bid.
+    /// </summary>
+    public class ReconstructedTapeTests
+    {
+        private const string Quote = "09:00:00,bid,100.00,10";
+        private const string Offer = "09:00:00,ask,100.25,12";
+        private const string Bid = "09:00:00,bid,100.00,10";
+
+        /// <summary>Stored settings as a workspace gives them back: already migrated (Mode/SizeFilter -1).</summary>
+        private static JTRTData Stored(Action<JTRTData> set = null)
+        {
+            JTRTData data = new JTRTData { Mode = -1, SizeFilter = -1 };
+            if (set != null)
+                set(data);
+            return data;
+        }
+
+        private static string[] Volumes(RTapeRun run)
+        {
+            return run.Rows.Select(r => RTapeRun.Columns(r)[2]).ToArray();
+        }
+
+        [Fact]
+        public void Job1_TicksAreConsolidatedIntoTradesListedNewestFirst()
+        {
+            using (var run = new RTapeRun(Stored()))
+            {
+                run.Feed(Quote, Offer, Bid, "09:00:01,last,100.25,3", "09:00:01,last,100.25,2");
+                TapeRun.Pump(250);
+                run.FeedAndFlush("09:00:02,last,100.00,4");
+
+                var rows = run.Rows;
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(new[] { "09:00:02", "100.00", "4" }, RTapeRun.Columns(rows[0]));
+                Assert.Equal(new[] { "09:00:01", "100.25", "5" }, RTapeRun.Columns(rows[1]));
+            }
+        }
+
+        [Theory]
+        [InlineData("100.50", "At Ask")]
+        [InlineData("100.00", "At Bid")]
+        [InlineData("100.25", "Between")]
+        [InlineData("100.75", "Above")]
+        [InlineData("99.75", "Below")]
+        public void EachPrintIsClassifiedAgainstTheQuote(string price, string condition)
+        {
+            using (var run = new RTapeRun(Stored(d => d.CondPosition = 4)))
+            {
+                run.FeedAndFlush(Quote, "09:00:00,ask,100.50,12", Bid, "09:00:01,last," + price + ",1");
+
+                Assert.EndsWith(condition, RTapeRun.Text(run.Rows[0]).TrimEnd());
+            }
+        }
+
+        [Theory]
+        [InlineData("09:00:02,bid,100.25,5", "At Ask")]
+        [InlineData("09:00:02,ask,100.00,5", "At Bid")]
+        public void PrintAtALockedMarketIsClassifiedByTheSideThatMovedLast(string move, string condition)
+        {
+            using (var run = new RTapeRun(Stored(d => d.CondPosition = 4)))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, move, "09:00:03,last," + (move.Contains("bid") ? "100.25" : "100.00") + ",1");
+
+                Assert.EndsWith(condition, RTapeRun.Text(run.Rows[0]).TrimEnd());
+            }
+        }
+
+        [Theory]
+        [InlineData(0, new[] { "5" })]
+        [InlineData(150, new[] { "2", "3" })]
+        public void PrintsMergeOnlyWithinTheConsolidationWindow(int pauseMs, string[] volumes)
+        {
+            using (var run = new RTapeRun(Stored()))
+            {
+                run.Feed(Quote, Offer, Bid, "09:00:01,last,100.25,3");
+                TapeRun.Pump(pauseMs);
+                run.FeedAndFlush("09:00:01,last,100.25,2");
+
+                Assert.Equal(volumes, Volumes(run));
+            }
+        }
+
+        [Theory]
+        [InlineData(1, new[] { "2", "3" })]
+        [InlineData(2, new[] { "5" })]
+        public void CmeSplitClosesTheTradeWhenTheQuoteSizeChanges(int algorithm, string[] volumes)
+        {
+            using (var run = new RTapeRun(Stored(d => d.Algorithm = algorithm)))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,3", "09:00:01,ask,100.25,9", "09:00:01,last,100.25,2");
+
+                Assert.Equal(volumes, Volumes(run));
+            }
+        }
+
+        [Fact]
+        public void Job2_DirectModeShowsEachPrintThatPassesTheSizeFilter()
+        {
+            using (var run = new RTapeRun(Stored(d => { d.ReconstructTrades = false; d.FilterFrom = 5; })))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,3", "09:00:01,last,100.25,6", "09:00:01,last,100.25,7");
+
+                Assert.Equal(new[] { "7", "6" }, Volumes(run));
+            }
+        }
+
+        [Theory]
+        [InlineData(0, 0, new[] { "12", "6", "2" })]
+        [InlineData(5, 0, new[] { "12", "6" })]
+        [InlineData(10, 3, new[] { "6" })]
+        public void SizeFilterKeepsTradesInsideFromAndTo(int from, int to, string[] volumes)
+        {
+            using (var run = new RTapeRun(Stored(d => { d.FilterFrom = from; d.FilterTo = to; })))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,2", "09:00:02,last,100.00,6", "09:00:03,last,100.25,12");
+
+                Assert.Equal(volumes, Volumes(run));
+            }
+        }
+
+        [Theory]
+        [InlineData(1, new[] { "3", "2" })]
+        [InlineData(2, new[] { "2" })]
+        [InlineData(3, new[] { "3" })]
+        public void PrintModeShowsAllBuyOnlyOrSellOnly(int pMode, string[] volumes)
+        {
+            using (var run = new RTapeRun(Stored(d => d.PMode = pMode)))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,2", "09:00:02,last,100.00,3");
+
+                Assert.Equal(volumes, Volumes(run));
+            }
+        }
+
+        [Theory]
+        [InlineData("condition")]
+        [InlineData("tick up")]
+        [InlineData("sweep")]
+        [InlineData("block")]
+        [InlineData("session high")]
+        public void LinesAreColouredByConditionTickSweepBlockAndSessionHigh(string rule)
+        {
+            JTRTData settings = Stored(d => d.ReverseHighLow = rule == "session high");
+            string[] feed = { "09:00:01,last,100.00,2" };
+            ColorValue fore = settings.AtBidColor, back = settings.AtBidBackColor;
+            switch (rule)
+            {
+                case "tick up":
+                    settings.TickUpDownColors = true;
+                    feed = new[] { "09:00:01,last,99.75,1", "09:00:02,last,100.00,1" };
+                    fore = settings.AtAskColor;
+                    back = settings.AtAskBackColor;
+                    break;
+                case "sweep":
+                    settings.SweepColors = true;
+                    feed = new[] { "09:00:01,bid,100.00,4", "09:00:02,last,100.00,5" };
+                    fore = settings.SweepBidColor;
+                    back = settings.SweepBidBackColor;
+                    break;
+                case "block":
+                    settings.BlockTrade = 5;
+                    feed = new[] { "09:00:01,last,100.00,6" };
+                    fore = settings.BlockBidColor;
+                    back = settings.BlockBidBackColor;
+                    break;
+                case "session high":
+                    // A print at a new session low shows the condition colours swapped.
+                    fore = settings.AtBidBackColor;
+                    back = settings.AtBidColor;
+                    break;
+            }
+            using (var run = new RTapeRun(settings))
+            {
+                run.Feed(Quote, Offer, Bid);
+                run.FeedAndFlush(feed);
+
+                Assert.Equal(fore.Argb, run.Rows[0].ForColor.ToArgb());
+                Assert.Equal(back.Argb, run.Rows[0].BackColor.ToArgb());
+            }
+        }
+
+        [Theory]
+        [InlineData(0, 1, 2, 3, new[] { "09:00:01", "100.25", "5" })]
+        [InlineData(0, 3, 1, 2, new[] { "100.25", "5", "09:00:01" })]
+        [InlineData(2, 1, 2, 3, new[] { "09:00:01", "25", "5" })]
+        [InlineData(1, 1, 2, 3, new[] { "09:00:01", "5", "5" })]
+        public void PriceShowsItsLeastSignificantDigitsInTheChosenColumnOrder(int lsd, int timePos, int pricePos, int volPos, string[] columns)
+        {
+            using (var run = new RTapeRun(Stored(d => { d.LeastSignificantDigits = lsd; d.TimePosition = timePos; d.PricePosition = pricePos; d.VolPosition = volPos; })))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,5");
+
+                Assert.Equal(columns, RTapeRun.Columns(run.Rows[0]));
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Job3_BlockTradeRaisesTheHostAlertTheChartSquareAndTheSound(bool customSoundWithoutWinmm)
+        {
+            string wav = Path.GetTempFileName();
+            JTRTData settings = Stored(d => { d.BlockTrade = 5; d.BlockTradeAlert = true; d.BlockTradeAlertMarker = true; });
+            if (customSoundWithoutWinmm)
+            {
+                settings.BlockBuyAudio = "custom";
+                settings.BlockBuyAudioFile = wav;
+            }
+            try
+            {
+                using (var run = new RTapeRun(settings))
+                {
+                    run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,4", "09:00:02,last,100.00,1", "09:00:03,last,100.25,6");
+
+                    AlertEntry alert = Assert.Single(run.Indicator.Alerts);
+                    Assert.Equal("Block Buy.  Price 100.25, Size 6", alert.Message);
+                    DrawObject square = Assert.Single(run.Indicator.DrawObjects);
+                    Assert.Equal("Square", square.Shape);
+                    Assert.Equal(100.25, square.Y);
+                    Assert.Equal("6", RTapeRun.Columns(run.Rows[0])[2]);
+                }
+            }
+            finally
+            {
+                File.Delete(wav);
+            }
+        }
+
+        [Theory]
+        [InlineData(MouseButtons.Left)]
+        [InlineData(MouseButtons.Right)]
+        public void Job4_StrengthMeterShowsBidAndAskTotalsAndItsResetButtonClearsThem(MouseButtons button)
+        {
+            using (var run = new RTapeRun(Stored(d => { d.ShortTermTurnPowerMeterOn = true; d.LongTermTurnPowerMeterOn = true; })))
+            {
+                TapeRun.Field<ToolStripButton>(run.View, "strengthMeterButton").PerformClick();
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,5", "09:00:02,last,100.00,3");
+                JTRTStrengthMeter meter = TapeRun.Field<JTRTStrengthMeter>(run.View, "_strengthMeter");
+
+                Assert.True(meter.Visible);
+                // Trades, short-term and long-term meter, bid and ask.
+                Assert.Equal(new long[] { 3, 3, 3 }, TapeRun.Field<long[]>(meter, "bidValues"));
+                Assert.Equal(new long[] { 5, 5, 5 }, TapeRun.Field<long[]>(meter, "askValues"));
+
+                typeof(JTRTStrengthMeter).GetMethod("resetButton_MouseDown", TapeRun.Private)
+                    .Invoke(meter, new object[] { meter, new MouseEventArgs(button, 1, 0, 0, 0) });
+
+                Assert.Equal(new long[] { 0, 0, 0 }, TapeRun.Field<long[]>(meter, "bidValues"));
+                Assert.Equal(new long[] { 0, 0, 0 }, TapeRun.Field<long[]>(meter, "askValues"));
+            }
+        }
+
+        [Theory]
+        [InlineData(true, 2)]
+        [InlineData(false, 5)]
+        public void NewSessionResetsTheMetersWhenResetMeterNewSessionIsSet(bool reset, int atAsk)
+        {
+            using (var run = new RTapeRun(Stored(d => { d.ResetMeterNewSession = reset; d.ShortTermTurnPowerMeterOn = true; })))
+            {
+                run.FeedAndFlush("2025-01-06 09:00:00,bid,100.00,10", "2025-01-06 09:00:00,ask,100.25,12", "2025-01-06 09:00:00,bid,100.00,10", "2025-01-06 09:00:01,last,100.25,3");
+                run.FeedAndFlush("2025-01-07 08:30:01,last,100.25,2");
+
+                Assert.Equal(atAsk, run.Get<int>("TotalTradesAtAsk"));
+                Assert.Equal(atAsk, run.Consolidator.ShortTermAskLevelOrders);
+            }
+        }
+
+        [Fact]
+        public void Job5_SettingsDialogFromToolbarAppliesEachChangeAtOnce()
+        {
+            using (var run = new RTapeRun())
+            {
+                TapeRun.Field<ToolStripButton>(run.View, "settingsButton").PerformClick();
+                TapeRun.Pump(100);
+                JTRTSettings dialog = TapeRun.Field<JTRTSettings>(run.View, "_settings");
+                Assert.True(dialog.Visible);
+
+                TapeRun.Field<NumericUpDown>(dialog, "numberOfRowsNumericUpDown").Value = 10;
+                TapeRun.Field<RadioButton>(dialog, "buyOnlyRadioButton").Checked = true;
+                TapeRun.Field<CheckBox>(dialog, "hLSessionCheckBox").Checked = false;
+
+                Assert.Equal(10, run.Get<JTCircularList>("DisplayList").NumRows);
+                Assert.Equal(10, run.Indicator.Settings.NumRows);
+                Assert.Equal(2, run.Indicator.Settings.PMode);
+                Assert.False(run.Indicator.Settings.HlSession);
+
+                dialog.Close();
+                Assert.Null(TapeRun.Field<JTRTSettings>(run.View, "_settings"));
+            }
+        }
+
+        [Fact]
+        public void SettingsWindowPositionAndOpenMeterComeBackAfterARestart()
+        {
+            string workspace = Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                using (var run = new RTapeRun(workspacePath: workspace))
+                {
+                    run.Indicator.Settings.NumRows = 33;
+                    run.View.Location = new Point(120, 90);
+                    TapeRun.Field<ToolStripButton>(run.View, "strengthMeterButton").PerformClick();
+                    TapeRun.Field<JTRTStrengthMeter>(run.View, "_strengthMeter").Location = new Point(400, 60);
+                    TapeRun.Pump(100);
+                }
+
+                using (var run = new RTapeRun(workspacePath: workspace))
+                {
+                    Assert.Equal(33, run.Indicator.Settings.NumRows);
+                    Assert.Equal(33, run.Get<JTCircularList>("DisplayList").NumRows);
+                    Assert.Equal(new Point(120, 90), run.View.Location);
+                    JTRTStrengthMeter meter = TapeRun.Field<JTRTStrengthMeter>(run.View, "_strengthMeter");
+                    Assert.NotNull(meter);
+                    Assert.Equal(new Point(400, 60), meter.Location);
+                }
+            }
+            finally
+            {
+                File.Delete(workspace);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The Reconstructed Tape on the chart host: a chart window whose host runs JT_v5_RTape.
+    /// </summary>
+    internal sealed class RTapeRun : IDisposable
+    {
+        public ChartWindow Window { get; }
+        public string WorkspacePath { get; }
+        private readonly bool ownsWorkspace;
+
+        /// <param name="settings">Stored settings, as a workspace would restore them; null for none.</param>
+        public RTapeRun(JTRTData settings = null, string workspacePath = null)
+        {
+            ownsWorkspace = workspacePath == null;
+            WorkspacePath = workspacePath ?? Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
+            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=08:30-15:15" });
+            Window = new ChartWindow("JT_v5_RTape", data, WorkspacePath, 1);
+            if (settings != null)
+                Indicator.Settings = settings;
+            Window.Show();
+            // The tape takes data only after its own timer has ticked once.
+            TapeRun.Pump(400);
+        }
+
+        public JT_v5_RTape Indicator => (JT_v5_RTape)Window.Host.Indicator;
+        public JTRTConsolidator Consolidator => TapeRun.Field<JTRTConsolidator>(Indicator, "jtConsolidator");
+        public JTRTMainView View => TapeRun.Field<JTRTMainView>(Consolidator, "mainView");
+        public List<JTRTTrade> Rows => Get<JTCircularList>("DisplayList").ToList();
+
+        /// <summary>A consolidator property the tape's own windows use.</summary>
+        public T Get<T>(string property)
+        {
+            return (T)typeof(JTRTConsolidator).GetProperty(property, TapeRun.Private).GetValue(Consolidator);
+        }
+
+        /// <summary>Feeds lines "time,kind,price,volume" through the host.</summary>
+        public void Feed(params string[] lines)
+        {
+            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
+                Window.Host.Feed(e);
+        }
+
+        /// <summary>Feeds, then waits past the consolidation window so the open line is listed.</summary>
+        public void FeedAndFlush(params string[] lines)
+        {
+            Feed(lines);
+            TapeRun.Pump(250);
+        }
+
+        /// <summary>Line text split into its columns.</summary>
+        public static string[] Columns(JTRTTrade row)
+        {
+            return row.TradeText.Split(new[] { '\u2007' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        public static string Text(JTRTTrade row)
+        {
+            return row.TradeText.Replace('\u2007', ' ');
+        }
+
+        public void Dispose()
+        {
+            if (!Window.IsDisposed)
+                Window.Close();
+            Window.Dispose();
+            TapeRun.Pump(50);
+            if (ownsWorkspace && File.Exists(WorkspacePath))
+                File.Delete(WorkspacePath);
+        }
+    }
+}
