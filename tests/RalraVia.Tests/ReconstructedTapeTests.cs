@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ChartHost;
+using DorvoLor.Lib;
+using DorvoLor.Wrapper;
 using NinjaTrader.Indicator;
 using RalraVia.ReconstructedTapeV5;
 using Xunit;
@@ -340,6 +342,118 @@ namespace RalraVia.Tests
                 File.Delete(workspace);
             }
         }
+        /// <summary>
+        /// DorvoLor's licence check ends in demo mode here (its message box is closed from a
+        /// timer): trades reach it but no note plays. The test then applies a valid licence result
+        /// itself, and the queued trade plays.
+        /// </summary>
+        [Fact]
+        public void Job6_SquawkTakesTheTapesTradesAndQuotesAndFollowsTheChart()
+        {
+            using (new ModalDialogCloser())
+            using (var run = new RTapeRun(Stored()))
+            {
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,1");
+                TapeRun.Field<ToolStripButton>(run.View, "squawkButton").PerformClick();
+                Host host = run.Get<Host>("PSHost");
+                MainForm squawk = host.Instance;
+                Assert.True(host.IsInitialized);
+                Assert.True(run.Indicator.Settings.PSWindowState);
+                RTapeRun.WaitFor(() => squawk.Text.EndsWith(" - Beta Demo"));
+                // DorvoLor's start-up tune plays out first.
+                int notes;
+                do
+                {
+                    notes = NoteOns();
+                    TapeRun.Pump(500);
+                } while (NoteOns() != notes);
+
+                run.FeedAndFlush("09:00:02,ask,100.50,7", "09:00:03,last,100.50,4");
+
+                // The ask moved up (L2 code 4) and the trade is queued, unplayed.
+                Assert.Equal(4, TapeRun.Field<int>(squawk, "pendingEventType"));
+                Assert.Equal(1, TapeRun.Field<System.Collections.ICollection>(squawk, "pendingTrades").Count);
+                Assert.Equal(notes, NoteOns());
+                typeof(MainForm).GetMethod("ApplyLicenseStatus", TapeRun.Private).Invoke(squawk, new object[] { 1 });
+                RTapeRun.WaitFor(() => NoteOns() > notes);
+                Assert.Equal(0, TapeRun.Field<System.Collections.ICollection>(squawk, "pendingTrades").Count);
+
+                run.Window.Hide();
+                TapeRun.Pump(400);
+                Assert.False(run.View.Visible);
+                Assert.False(squawk.Visible);
+                run.Window.Show();
+                TapeRun.Pump(400);
+                Assert.True(squawk.Visible);
+
+                run.Window.Close();
+                Assert.True(squawk.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void SquawkSettingsAreSavedWithTheIndicatorsAndComeBackAfterARestart()
+        {
+            string workspace = Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                using (new ModalDialogCloser())
+                {
+                    using (var run = new RTapeRun(workspacePath: workspace))
+                    {
+                        run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,1");
+                        TapeRun.Field<ToolStripButton>(run.View, "squawkButton").PerformClick();
+                        MainForm squawk = run.Get<Host>("PSHost").Instance;
+                        TapeRun.Field<NumericUpDown>(squawk, "autoCenterUpDown").Value = 7;
+
+                        Assert.Equal(7, run.Indicator.DorvoLorSettings.JTDorvoLorSettings.AutoCenter);
+                    }
+
+                    // The squawk that was open comes back with the first trade, with its settings.
+                    using (var run = new RTapeRun(workspacePath: workspace))
+                    {
+                        Assert.Equal(7, run.Indicator.DorvoLorSettings.JTDorvoLorSettings.AutoCenter);
+                        run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,1");
+                        Host host = run.Get<Host>("PSHost");
+                        Assert.True(host.IsInitialized);
+                        Assert.Equal(7, host.Instance.AutoCenter);
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(workspace);
+            }
+        }
+
+        private static int NoteOns()
+        {
+            return Midi.OutputDevice.InstalledDevices[0].SentMessages.Count(m => m.StartsWith("NoteOn"));
+        }
+    }
+
+    /// <summary>
+    /// Closes, from a timer, every modal dialog that opens meanwhile (DorvoLor's licence message).
+    /// </summary>
+    internal sealed class ModalDialogCloser : IDisposable
+    {
+        private readonly Timer timer = new Timer { Interval = 100 };
+
+        public ModalDialogCloser()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    form.Close();
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
     }
 
     /// <summary>
@@ -394,6 +508,14 @@ namespace RalraVia.Tests
         public static string[] Columns(JTRTTrade row)
         {
             return row.TradeText.Split(new[] { '\u2007' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>Pumps the message loop until the condition holds, for at most ten seconds.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+                TapeRun.Pump(100);
+            Assert.True(condition());
         }
 
         public static string Text(JTRTTrade row)

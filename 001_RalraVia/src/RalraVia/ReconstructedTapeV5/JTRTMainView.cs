@@ -260,6 +260,10 @@ namespace RalraVia.ReconstructedTapeV5
             DorvoLor.Wrapper.Host host = new DorvoLor.Wrapper.Host();
             _consolidator.PSHost = host;
             host.PSSettingsChanged += (sender, e) => _consolidator.SaveDorvoLorSettings();
+            // A tape that has never kept squawk settings (a new wrapper's settings are all empty)
+            // takes the ones DorvoLor's window opens with, and keeps them from now on.
+            if (_consolidator.SquawkSettings.Name == null)
+                _consolidator.SaveDorvoLorSettings();
             try
             {
                 _consolidator.InitializeDorvoLor();
