@@ -79,14 +79,20 @@ namespace ChartHost
 
         /// <summary>
         /// One market event. A trade first extends every series and runs OnBarUpdate (each tick, or
-        /// at each bar close when CalculateOnBarClose is set), then reaches OnMarketData.
+        /// at each bar close when CalculateOnBarClose is set). Market data and depth then reach
+        /// OnMarketData/OnMarketDepth once per series, as the platform calls them.
         /// </summary>
         public void Feed(MarketEvent e)
         {
             if (e.IsDepth)
             {
                 Book.Apply(e.Type, e.Operation, e.Position, e.Price, e.Volume, "");
-                Indicator.HostMarketDepth(new MarketDepthEventArgs { MarketDepth = Book, MarketDataType = e.Type, Operation = e.Operation, Position = e.Position, Price = e.Price, Volume = e.Volume, MarketMaker = "" });
+                for (int i = 0; i < Indicator.BarsArray.Count; i++)
+                {
+                    Indicator.BarsInProgress = i;
+                    Indicator.HostMarketDepth(new MarketDepthEventArgs { MarketDepth = Book, MarketDataType = e.Type, Operation = e.Operation, Position = e.Position, Price = e.Price, Volume = e.Volume, MarketMaker = "" });
+                }
+                Indicator.BarsInProgress = 0;
                 return;
             }
             if (e.Type == MarketDataType.Last)
@@ -110,15 +116,20 @@ namespace ChartHost
                         Indicator.HostBarUpdate();
                     }
                 }
-                Indicator.BarsInProgress = 0;
                 Account.OnLastPrice(Instrument, e.Price);
             }
-            Indicator.HostMarketData(new MarketDataEventArgs { MarketDataType = e.Type, Time = e.Time, Price = e.Price, Volume = e.Volume });
+            for (int i = 0; i < Indicator.BarsArray.Count; i++)
+            {
+                Indicator.BarsInProgress = i;
+                Indicator.HostMarketData(new MarketDataEventArgs { MarketDataType = e.Type, Time = e.Time, Price = e.Price, Volume = e.Volume });
+            }
+            Indicator.BarsInProgress = 0;
         }
 
-        /// <summary>OnTermination, the workspace save, then Dispose.</summary>
+        /// <summary>The workspace save, OnTermination, a second save for what the indicator wrote while closing, then Dispose.</summary>
         public void Stop()
         {
+            SaveWorkspace();
             Indicator.HostTermination();
             SaveWorkspace();
             Indicator.Dispose();
@@ -153,6 +164,7 @@ namespace ChartHost
             XElement chart = ChartElement(doc);
             if (chart != null)
                 chart.Remove();
+            XElement previous = chart;
             chart = new XElement("Chart", new XAttribute("Indicator", Indicator.GetType().Name), new XAttribute("Instrument", Instrument.FullName));
             foreach (PropertyInfo p in WorkspaceProperties())
             {
@@ -160,7 +172,12 @@ namespace ChartHost
                 {
                     object value = p.GetValue(Indicator, null);
                     if (value == null)
+                    {
+                        // A property the indicator released while closing keeps the value saved before.
+                        if (previous != null && previous.Element(p.Name) != null)
+                            chart.Add(previous.Element(p.Name));
                         continue;
+                    }
                     XDocument part = new XDocument();
                     using (var writer = part.CreateWriter())
                         new XmlSerializer(p.PropertyType, new XmlRootAttribute(p.Name)).Serialize(writer, value);
