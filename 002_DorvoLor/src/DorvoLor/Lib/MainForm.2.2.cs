@@ -351,7 +351,7 @@ namespace DorvoLor.Lib
         /// <summary>
         /// Copy all the values from xml SettingsCollection (sc) into this MainForm object.
         /// </summary>
-        private void ApplySettings(SettingsHandler.SettingsCollection sc)
+        internal void ApplySettings(SettingsHandler.SettingsCollection sc)
         {
             try
             {

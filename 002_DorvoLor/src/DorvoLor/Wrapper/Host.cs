@@ -188,7 +188,15 @@ namespace DorvoLor.Wrapper
 
             set
             {
-                this.Settings = value;
+                try
+                {
+                    // The form takes the given settings as a loaded profile would.
+                    mainForm.ApplySettings(ConvertSettings(value));
+                }
+                catch (Exception ex)
+                {
+                    logger.AddLog(LogEntryType.Error, MethodBase.GetCurrentMethod(), ex);
+                }
             }
         }
 
