@@ -169,9 +169,22 @@ namespace DorvoLor.Lib
                 set { equalizer = value; OnPropertyChanged("Equalizer"); }
             }
 
-            public bool GroupMaximized { get; set; }
+            /// <summary>
+            /// The row's equalizer bar is running; muting drops it back to rest.
+            /// </summary>
+            public bool GroupMaximized
+            {
+                get { return volume > 0; }
+            }
 
-            public bool IsLive { get; set; }
+            /// <summary>
+            /// The row shows what trades left on it, a running bar or a volume profile, which
+            /// ResetVP clears.
+            /// </summary>
+            public bool IsLive
+            {
+                get { return volume > 0 || equalizer.VolumeProfile > 0; }
+            }
 
             private void OnPropertyChanged(string propertyName)
             {
