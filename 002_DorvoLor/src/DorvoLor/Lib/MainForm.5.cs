@@ -58,6 +58,8 @@ namespace DorvoLor.Lib
                                 {
                                     priceRows[priceRows.IndexOf(priceRows.SingleOrDefault(x => x.Price == price))].Equalizer.AnimationBarColor = cell.AnimationBarColor;
                                     priceRows[priceRows.IndexOf(priceRows.SingleOrDefault(x => x.Price == price))].Equalizer.AnimationVolume = cell.AnimationVolume;
+                                    // The cell has started its bar, so later ticks no longer restart it.
+                                    cell.AnimationVolume = 0;
                                 }
 
                                 // update volume by slower increments initially, increase farther in to make faster
