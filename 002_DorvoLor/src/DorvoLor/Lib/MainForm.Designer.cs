@@ -548,7 +548,7 @@ namespace DorvoLor.Lib {
             this.volumeTextCheck.TabIndex = 73;
             this.volumeTextCheck.Text = EncryptedStrings.DecodeString(1336642669);
             this.volumeTextCheck.UseVisualStyleBackColor = true;
-            this.volumeTextCheck.CheckStateChanged += new System.EventHandler((object sender, System.EventArgs e) => {
+            this.volumeTextCheck.CheckedChanged += new System.EventHandler((object sender, System.EventArgs e) => {
                 try {
                     if (this.volumeTextCheck.Checked) {
                         this.AggregateVolumeEnabled = true;
@@ -611,7 +611,7 @@ namespace DorvoLor.Lib {
             this.alertCheck.TabIndex = 69;
             this.alertCheck.Text = EncryptedStrings.DecodeString(1336643561);
             this.alertCheck.UseVisualStyleBackColor = true;
-            this.alertCheck.CheckStateChanged += new System.EventHandler((object sender, System.EventArgs e) => {
+            this.alertCheck.CheckedChanged += new System.EventHandler((object sender, System.EventArgs e) => {
                 try {
                     this.currentVolume = 0;
                     if (this.alertCheck.Checked) {
@@ -641,7 +641,7 @@ namespace DorvoLor.Lib {
             this.tickSoundCheck.TabIndex = 72;
             this.tickSoundCheck.Text = EncryptedStrings.DecodeString(1336643484);
             this.tickSoundCheck.UseVisualStyleBackColor = true;
-            this.tickSoundCheck.CheckStateChanged += new System.EventHandler(this.HandleSmartVolumeToggled);
+            this.tickSoundCheck.CheckedChanged += new System.EventHandler(this.HandleSmartVolumeToggled);
             // 
             // volumeProfileCheck
             // 
@@ -653,7 +653,7 @@ namespace DorvoLor.Lib {
             this.volumeProfileCheck.TabIndex = 68;
             this.volumeProfileCheck.Text = EncryptedStrings.DecodeString(1336643395);
             this.volumeProfileCheck.UseVisualStyleBackColor = true;
-            this.volumeProfileCheck.CheckStateChanged += new System.EventHandler(this.HandleVolumeAtPriceToggled);
+            this.volumeProfileCheck.CheckedChanged += new System.EventHandler(this.HandleVolumeAtPriceToggled);
             // 
             // label7
             // 
@@ -759,7 +759,7 @@ namespace DorvoLor.Lib {
             this.cbxUseStereoPitchPan.TabIndex = 59;
             this.cbxUseStereoPitchPan.Text = EncryptedStrings.DecodeString(1336643223);
             this.cbxUseStereoPitchPan.UseVisualStyleBackColor = true;
-            this.cbxUseStereoPitchPan.CheckStateChanged += new System.EventHandler((object sender, System.EventArgs e) => {
+            this.cbxUseStereoPitchPan.CheckedChanged += new System.EventHandler((object sender, System.EventArgs e) => {
                 try {
                     if (this.cbxUseStereoPitchPan.Checked) {
                         this.cbxAlwaysBuyRight.Checked = false;
@@ -828,7 +828,7 @@ namespace DorvoLor.Lib {
             this.cbxAlwaysBuyRight.TabIndex = 60;
             this.cbxAlwaysBuyRight.Text = EncryptedStrings.DecodeString(1336643157);
             this.cbxAlwaysBuyRight.UseVisualStyleBackColor = true;
-            this.cbxAlwaysBuyRight.CheckStateChanged += new System.EventHandler(this.HandleMonoToggled);
+            this.cbxAlwaysBuyRight.CheckedChanged += new System.EventHandler(this.HandleMonoToggled);
             // 
             // rdoLeftSpeakerSelected
             // 
@@ -975,7 +975,7 @@ namespace DorvoLor.Lib {
             this.autoCenterCheckBox.TabIndex = 63;
             this.autoCenterCheckBox.Text = EncryptedStrings.DecodeString(1336641982);
             this.autoCenterCheckBox.UseVisualStyleBackColor = true;
-            this.autoCenterCheckBox.CheckStateChanged += new System.EventHandler(this.HandleAutoCenterToggled);
+            this.autoCenterCheckBox.CheckedChanged += new System.EventHandler(this.HandleAutoCenterToggled);
             // 
             // noteDurationUpDown
             // 
