@@ -9,7 +9,8 @@ using DorvoLor.Lib;
 using DorvoLor.Wrapper;
 using Xunit;
 
-// Every test drives WinForms windows and the one shared MIDI output, so they run one at a time.
+// Every test drives WinForms windows, the one shared MIDI output and the licence settings' shared statics, so
+// they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DorvoLor.Tests

@@ -15,10 +15,6 @@ using ZenvoRix.InstallKey.ClientSide;
 using ZenvoRix.InstallKey.Common;
 using BackgroundWorker = System.ComponentModel.BackgroundWorker;
 
-// The licence settings are shared statics and the check opens windows on the UI thread, so the
-// test classes run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace DorvoLor.Tests
 {
     /// <summary>
