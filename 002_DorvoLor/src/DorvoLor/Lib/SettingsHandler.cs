@@ -42,8 +42,9 @@ namespace DorvoLor.Lib
                     _sLog.AddLog(LogEntryType.Debug,"No Settings File Found, using defaults.");
                     var settings = new DorvoLorSettingsClass();
                     // A MainForm is built here only to read its initial property values as the
-                    // defaults. It is never shown.
-                    var temp = GetSettingsCollection(new MainForm());
+                    // defaults. It shows itself when built, so it is closed again at once.
+                    SettingsCollection temp;
+                    using (var defaults = new MainForm()) temp = GetSettingsCollection(defaults);
                     temp.SettingsName = "Default";
                     settings.SettingsList.Add(temp);
                     // Writing the defaults right away means the next start finds a file.
@@ -338,9 +339,9 @@ namespace DorvoLor.Lib
         public class DorvoLorSettingsClass
         {
             /// <summary>
-            /// The list is created here so that new instances, including the defaults path, can Add
-            /// without a null check. GlobalHotkeys is not initialized and stays null unless the
-            /// file contains a GlobalHotkeys element.
+            /// The lists are created here so that new instances, including the defaults path, can
+            /// Add and be read without a null check, also when the file has no GlobalHotkeys
+            /// element.
             /// </summary>
             public DorvoLorSettingsClass()
             {
@@ -348,6 +349,8 @@ namespace DorvoLor.Lib
                 {
                     if (SettingsList == null)
                         SettingsList = new List<SettingsCollection>();
+                    if (GlobalHotkeys == null)
+                        GlobalHotkeys = new List<HotkeySerializable>();
                 }
                 catch (Exception ex)
                 {
