@@ -471,7 +471,7 @@ namespace DorvoLor.Lib {
             this.buttonNewProfile.TabIndex = 73;
             this.buttonNewProfile.Text = EncryptedStrings.DecodeString(1336669058);
             this.buttonNewProfile.UseVisualStyleBackColor = true;
-            this.buttonNewProfile.Click += new System.EventHandler(this.DeleteSelectedSettings);
+            this.buttonNewProfile.Click += new System.EventHandler(this.SaveCurrentSettingsAs);
             // 
             // buttonDeleteProfile
             // 
@@ -481,7 +481,7 @@ namespace DorvoLor.Lib {
             this.buttonDeleteProfile.TabIndex = 74;
             this.buttonDeleteProfile.Text = EncryptedStrings.DecodeString(1336640305);
             this.buttonDeleteProfile.UseVisualStyleBackColor = true;
-            this.buttonDeleteProfile.Click += new System.EventHandler(this.SaveCurrentSettingsAs);
+            this.buttonDeleteProfile.Click += new System.EventHandler(this.DeleteSelectedSettings);
             // 
             // buttonSaveProfile
             // 
