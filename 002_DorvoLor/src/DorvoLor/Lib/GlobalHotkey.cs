@@ -92,11 +92,25 @@ namespace DorvoLor.Lib {
             // combinations can produce the same value.
             return this._modifier ^ this._key ^ (int)this._hWnd;
         }
+        /// <summary>
+        /// Where user32 is missing (Mono), no key can be registered with the system: the hotkey
+        /// is still kept as its action's binding and only its global key press is lost.
+        /// </summary>
         public bool Register() {
-            return RegisterHotKey( _hWnd , ID , _modifier , _key );
+            try {
+                return RegisterHotKey( _hWnd , ID , _modifier , _key );
+            } catch (TypeLoadException) {
+                // EntryPointNotFoundException or DllNotFoundException: user32 is missing.
+                return true;
+            }
         }
         public bool Unregister() {
-            return UnregisterHotKey( _hWnd , ID );
+            try {
+                return UnregisterHotKey( _hWnd , ID );
+            } catch (TypeLoadException) {
+                // EntryPointNotFoundException or DllNotFoundException: user32 is missing.
+                return true;
+            }
         }
 
         /// <summary>

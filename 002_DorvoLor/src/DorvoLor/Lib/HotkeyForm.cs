@@ -24,30 +24,43 @@ namespace DorvoLor.Lib
         {
             { "Maximize_Minimize", "Center:" },
             { "Mute", "Mute:" },
-            { "AcknowledgeAlerts", "Acknowledge alerts:" },
+            { "AcknowledgeAlerts", "Ack. alerts:" },
             { "ResetVP", "Reset VP:" }
         };
 
         public static Dictionary<int, GlobalHotkey> HotkeyRegister = new Dictionary<int, GlobalHotkey>();
+
+        private readonly FlowLayoutPanel rows;
+        private readonly Button close;
 
         public HotkeyForm(MainForm mainForm, Dictionary<int, GlobalHotkey> hotkeys)
         {
             ownerHandle = mainForm.Handle;
             HotkeyRegister = hotkeys;
 
-            FlowLayoutPanel rows = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
+            rows = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             for (int i = 0; i < actions.GetLength(0); i++)
             {
                 HotkeyUserControl row = new HotkeyUserControl { HotkeyAction = actions[i, 0] };
                 row.HotkeyDescription = actions[i, 1];
                 rows.Controls.Add(row);
             }
-            Button close = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            close = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
             Controls.Add(rows);
             Controls.Add(close);
             AcceptButton = close;
             Text = "Hotkeys";
             ClientSize = new Size(340, 150);
+        }
+
+        /// <summary>
+        /// The rows are scaled to the font when the form loads; the window is then fitted to them.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Size rowsSize = rows.GetPreferredSize(Size.Empty);
+            ClientSize = new Size(rowsSize.Width, rowsSize.Height + close.Height);
         }
 
         public static void Txt_Enter(TextBox textBox, string action)

@@ -194,6 +194,7 @@ namespace DorvoLor.Lib
         {
             using (var hotkeyForm = new HotkeyForm(this, hotkeyMap))
             {
+                hotkeyForm.ShowDialog(this);
                 // The map is read from HotkeyForm's static HotkeyRegister, not from the instance.
                 hotkeyMap = HotkeyForm.HotkeyRegister;
             }
