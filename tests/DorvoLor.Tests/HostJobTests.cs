@@ -9,9 +9,6 @@ using DorvoLor.Lib;
 using DorvoLor.Wrapper;
 using Xunit;
 
-// Every test drives WinForms windows, the one shared MIDI output and the licence settings' shared statics, so
-// they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DorvoLor.Tests
 {
