@@ -23,8 +23,12 @@ namespace NinjaTrader.Cbi
     /// <summary>Union of the spellings both Depth and Sales variants use.</summary>
     public enum TimeInForce { Day, Gtc, Gtd, Ioc, Opg, OnClose, OnOpen }
 
-    /// <summary>Union of the spellings both Depth and Sales variants use.</summary>
-    public enum Mode { Live, Simulation, Replay, Historical }
+    /// <summary>
+    /// Union of the spellings both Depth and Sales variants use. The Live variant names the
+    /// simulation account's mode Historical where the other names it Simulation (it reads both),
+    /// so the two are one value.
+    /// </summary>
+    public enum Mode { Live, Simulation, Replay, Historical = Simulation }
 
     public enum InstrumentType { Future, Stock, Index, Currency, Option }
 
