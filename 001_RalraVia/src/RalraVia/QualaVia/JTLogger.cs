@@ -26,10 +26,22 @@ namespace RalraVia.QualaVia
         }
 
         /// <summary>
-        /// Has no body, so nothing is written and callers pay only for building the string.
+        /// Appends a timestamped line to one log file per day (JTLogMM_dd.log) in the log folder;
+        /// a failure to write is swallowed.
         /// </summary>
         public static void Log(String str)
         {
+            lock (log_lock)
+            {
+                try
+                {
+                    initdir();
+                    File.AppendAllText(logpath + logfolder + logfile + DateTime.Now.ToString("MM_dd") + ".log", DateTime.Now.ToShortTimeString() + ":- " + str + Environment.NewLine);
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
     }
 }
