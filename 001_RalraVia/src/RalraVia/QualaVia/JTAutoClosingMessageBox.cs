@@ -33,10 +33,17 @@ namespace RalraVia.QualaVia
         private void OnTimerElapsed(object state)
         {
             // The window is found by title alone. If the user already closed the box, the handle
-            // is zero and nothing is sent.
-            IntPtr windowHandle = JTAutoClosingMessageBox.FindWindow(null, this.caption);
-            if (windowHandle != IntPtr.Zero)
-                JTAutoClosingMessageBox.SendMessage(windowHandle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+            // is zero and nothing is sent. Without user32 (Mono) the call fails on this pool
+            // thread, where it would end the process; the box then stays until it is closed.
+            try
+            {
+                IntPtr windowHandle = JTAutoClosingMessageBox.FindWindow(null, this.caption);
+                if (windowHandle != IntPtr.Zero)
+                    JTAutoClosingMessageBox.SendMessage(windowHandle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+            }
+            catch (Exception)
+            {
+            }
             this.closeTimer.Dispose();
         }
 
