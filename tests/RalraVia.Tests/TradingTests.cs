@@ -247,16 +247,20 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job3_TheTradingWindowSwitchesTheLadderToTheChosenAccount()
+        public void Job3_AConnectedAccountIsListedAndTheTradingWindowSwitchesTheLadderToIt()
         {
             Account live = new Account { Name = "Live7", Id = "Live7", Mode = Mode.Live };
-            Globals.Accounts.Add(live);
             try
             {
                 using (var run = new TradeRun("JT_v5_DepthSales_Live", true, LicensedFeature.LiveTrading))
                 {
                     ComboBox accounts = Control<ComboBox>(run.Trading, "accountComboBox");
                     ToolStripLabel mode = Control<ToolStripLabel>(run.Grid, "modeToolStripLabel");
+                    Assert.Equal(new[] { "Sim101" }, accounts.Items.Cast<string>());
+
+                    Globals.Accounts.Add(live);
+                    TapeRun.Pump(200);
+                    Assert.Equal(new[] { "Sim101", "Live7" }, accounts.Items.Cast<string>());
                     Assert.Equal("Sim101", accounts.Text);
                     Assert.Equal("Sim", mode.Text);
 
