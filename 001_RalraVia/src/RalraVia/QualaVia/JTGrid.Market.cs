@@ -563,8 +563,10 @@ namespace RalraVia.QualaVia
                     else
                         inside += volumeProfile[++low];
                 }
-                valueAreaHighRow = high;
-                valueAreaLowRow = low;
+                // the cells count the area from ValueAreaLowRow down to ValueAreaHighRow (rows
+                // are numbered from the top, so the low row is the highest price)
+                valueAreaLowRow = high;
+                valueAreaHighRow = low;
             }
             repaintPending = true;
         }
