@@ -157,10 +157,10 @@ namespace RalraVia.QualaVia
                     JTGridTracker.AutoCenterAll();
                     break;
                 case "Clear All Totals":
-                    depthGrid.ClearTotalColumns(false);
+                    depthGrid.ClearTotalColumns(true);
                     break;
                 case "Clear All Totals All Windows":
-                    JTGridTracker.ClearAll();
+                    JTGridTracker.ClearAllAll();
                     break;
                 case "Clear Total Trades Up":
                     depthGrid.ClearTotalTradesUpDown(true);
@@ -175,10 +175,10 @@ namespace RalraVia.QualaVia
                     JTGridTracker.ClearTotalTradesDown();
                     break;
                 case "Clear Current Trades":
-                    depthGrid.ClearTotalColumns(true);
+                    depthGrid.ClearTotalColumns(false);
                     break;
                 case "Clear Current Trades All Windows":
-                    JTGridTracker.ClearAllAll();
+                    JTGridTracker.ClearAll();
                     break;
                 case "Clear Current Trades Up":
                     depthGrid.ClearTempTotals(true);

@@ -1688,10 +1688,10 @@ namespace RalraVia.QualaVia
                         JTGridTracker.AutoCenterAll();
                         break;
                     case "Clear All Totals":
-                        jtGrid.ClearTotalColumns(false);
+                        jtGrid.ClearTotalColumns(true);
                         break;
                     case "Clear All Totals All Windows":
-                        JTGridTracker.ClearAll();
+                        JTGridTracker.ClearAllAll();
                         break;
                     case "Clear Total Trades Up":
                         jtGrid.ClearTotalTradesUpDown(true);
@@ -1706,10 +1706,10 @@ namespace RalraVia.QualaVia
                         JTGridTracker.ClearTotalTradesDown();
                         break;
                     case "Clear Current Trades":
-                        jtGrid.ClearTotalColumns(true);
+                        jtGrid.ClearTotalColumns(false);
                         break;
                     case "Clear Current Trades All Windows":
-                        JTGridTracker.ClearAllAll();
+                        JTGridTracker.ClearAll();
                         break;
                     case "Clear Current Trades Up":
                         jtGrid.ClearTempTotals(true);
