@@ -118,15 +118,16 @@ namespace RalraVia.QualaVia
             // SHIFT".
             keyInput = keyInput.TrimEnd();
             result = "OK";
-            // Disposing the modal form ends ShowDialog, which then returns result to the caller.
-            jtkeyInputDialog.Dispose();
+            // Closing the modal form ends ShowDialog, which then returns result to the caller (a
+            // form disposed inside its own modal loop leaves the other windows disabled under Mono).
+            jtkeyInputDialog.Close();
         }
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
             keyInput = "";
             result = "Cancel";
-            jtkeyInputDialog.Dispose();
+            jtkeyInputDialog.Close();
         }
 
         private void clearButton_Click(object sender, EventArgs e)

@@ -42,14 +42,14 @@ namespace RalraVia.QualaVia {
 		{
 			JTSaveAsDialog.schemeName = schemeNameTextBox.Text;
 			JTSaveAsDialog.result = "OK";
-			JTSaveAsDialog.dialog.Dispose();
+			JTSaveAsDialog.dialog.Close();
         }
 
        private void cancelButton_Click(object sender, EventArgs e)
         {
            schemeName = "";
            JTSaveAsDialog.result = "Cancel";
-           JTSaveAsDialog.dialog.Dispose();
+           JTSaveAsDialog.dialog.Close();
         }	
         	
         public static string SchemeName
