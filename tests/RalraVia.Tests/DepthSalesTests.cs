@@ -220,12 +220,27 @@ namespace RalraVia.Tests
                 Assert.Equal(1f, run.Cell(5000.00, JTGrid.Column.BidDepthHistogram).HistogramRatio);
                 Assert.Equal(32f / 57, run.Cell(4999.75, JTGrid.Column.BidDepthHistogram).HistogramRatio, 3);
 
+                // The centre line crosses the middle of the ladder.
+                Assert.Equal(run.Grid.CenterLineColor.ToArgb(), CenterLinePixel(run.Grid));
+                run.Grid.ChangeCenterLine(false);
+                Assert.NotEqual(run.Grid.CenterLineColor.ToArgb(), CenterLinePixel(run.Grid));
+
                 // Page Down moves a page; the Center button goes back to the market.
                 int center = run.CenterRow;
                 DsRun.Keys(run.Grid, Keys.Next);
                 Assert.True(run.CenterRow > center + 5);
                 Control<ToolStripButton>(run.Grid, "centerToolStripButton").PerformClick();
                 Assert.Equal(center, run.CenterRow);
+            }
+        }
+
+        private static int CenterLinePixel(JTGrid grid)
+        {
+            using (Bitmap bitmap = new Bitmap(grid.ClientSize.Width, grid.ClientSize.Height))
+            {
+                grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.ClientSize));
+                int top = Control<ToolStrip>(grid, "toolStrip").Height;
+                return bitmap.GetPixel(5, top + (grid.ClientSize.Height - top) / 2).ToArgb();
             }
         }
 
@@ -296,6 +311,8 @@ namespace RalraVia.Tests
                     Control<ColorDialog>(settings, "colorDialog").Color = Color.Orange;
                     using (ModalAnswer.With(DialogResult.OK))
                         Press(settings, "bidDepthHighlightColorButton");
+                    using (new ModalAnswer(form => { Control<FontDialog>(settings, "fontDialog").Font = new Font(FontFamily.GenericSansSerif, 12f); form.DialogResult = DialogResult.OK; }))
+                        Press(settings, "fontButton");
                     TapeRun.Pump(300);
 
                     Assert.Equal(0, run.Grid.Data.ColumnPositions[(int)JTGrid.Column.BidSnapshot]);
@@ -303,6 +320,7 @@ namespace RalraVia.Tests
                     Assert.Equal(Color.Orange.ToArgb(), run.Cell(5000.00, JTGrid.Column.BidDepthHistogram).BackColor.ToArgb());
                     Assert.Equal(run.Grid.BidDepthBack, run.Cell(4999.75, JTGrid.Column.BidDepthHistogram).BackColor);
                     Assert.Equal("120", run.Text(4999.25, JTGrid.Column.BidDepthHistogram));
+                    Assert.Equal(12f, run.Grid.DisplayFont.Size);
                     settings.Close();
                 }
                 using (var run = new DsRun(workspace))
@@ -316,6 +334,7 @@ namespace RalraVia.Tests
                     Assert.Equal(3, data.MarketDepth);
                     Assert.True(data.AutoCenter);
                     Assert.Equal(Color.Orange.ToArgb(), data.BidDepthHighlight.GetColor().ToArgb());
+                    Assert.Equal(12f, run.Grid.DisplayFont.Size);
                 }
             }
             finally
@@ -598,6 +617,10 @@ namespace RalraVia.Tests
                     Assert.Equal(4, run.Grid.GridSchemes[name].MarketDepth);
                     Assert.True(Control<Button>(settings, "deleteSchemeButton").Enabled);
                     Assert.Equal(10, run.Grid.GridSchemes["Default"].MarketDepth);
+                    run.Grid.Data.MarketDepth = 6;
+                    using (ModalAnswer.With(DialogResult.OK))
+                        Press(settings, "schemeSaveButton");
+                    Assert.Equal(6, run.Grid.GridSchemes[name].MarketDepth);
 
                     using (ModalAnswer.With(DialogResult.Yes))
                         Press(settings, "deleteSchemeButton");
