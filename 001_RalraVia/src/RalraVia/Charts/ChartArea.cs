@@ -513,8 +513,9 @@ namespace RalraVia.Charts
                     bufferBitmap = null;
                 }
                 // A new bitmap matches bounds exactly; bounds with zero width or height make the
-                // Bitmap constructor throw.
-                bufferBitmap = new System.Drawing.Bitmap(bounds.Width, bounds.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                // Bitmap constructor throw. 32 bits per pixel: Mono does not draw a 24-bit image
+                // into a double-buffered control.
+                bufferBitmap = new System.Drawing.Bitmap(bounds.Width, bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
                 bufferGraphics = System.Drawing.Graphics.FromImage(bufferBitmap);
                 bufferGraphics.SmoothingMode = SmoothingMode.Default;
                 // Needs BackgroundBrush set beforehand; it is only created when BackgroundColor is

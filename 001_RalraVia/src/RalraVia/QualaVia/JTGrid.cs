@@ -220,6 +220,9 @@ namespace RalraVia.QualaVia
 
             toolStrip.Items.AddRange(new ToolStripItem[] { settingsToolStripButton, tradingToolStripButton, meterToolStripButton,
                 centerToolStripButton, disableTradeToolStripButton, modeToolStripLabel });
+            chartToolStripButton = new ToolStripButton("Chart");
+            chartToolStripButton.Click += delegate { method_107(); };
+            toolStrip.Items.Add(chartToolStripButton);
 
             Controls.Add(toolStrip);
 
