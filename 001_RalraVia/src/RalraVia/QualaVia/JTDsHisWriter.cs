@@ -317,7 +317,9 @@ namespace RalraVia.QualaVia
 
 		private void WriteFile(List<DepthLevel> batchUpdateCurrentList, List<FinalTradeData> finalTradeData, double tickSize, string time, string updateStatus)
 		{
-			streamWriter.Write(string.Format("{0}{1}", time, updateStatus));
+			// A change line's type '|' also ends the time field; a snapshot's type is followed by
+			// one, as the reader takes the levels from the second field on.
+			streamWriter.Write(string.Format(updateStatus == "|" ? "{0}{1}" : "{0}{1}|", time, updateStatus));
 
 			if(batchUpdateCurrentList != null)
 			{

@@ -412,28 +412,29 @@ namespace RalraVia.Charts.DepthHistoryChart
                             maxBidPrice = priceDifferReverser;
                     }
 
+                    // The writer puts the bid trades at [3] and the ask trades at [4].
                     if (eachIndex.Length >= 4)
                     {
                         if (string.IsNullOrEmpty(eachIndex[3]))
-                            tradeAskList.Add(null);
+                            tradeBidList.Add(null);
                         else
                         {
-                            var newAskVal = int.Parse(eachIndex[3]);
-                            totalAskTrade += newAskVal;
+                            var newBidVal = int.Parse(eachIndex[3]);
+                            totalBidTrade += newBidVal;
 
-                            tradeAskList.Add(newAskVal);
+                            tradeBidList.Add(newBidVal);
                         }
                         if (eachIndex.Length > 4)
                             if (string.IsNullOrEmpty(eachIndex[4]))
-                                tradeBidList.Add(null);
+                                tradeAskList.Add(null);
                             else
                             {
-                                var newBidVal = int.Parse(eachIndex[4]);
-                                totalBidTrade += newBidVal;
-                                tradeBidList.Add(newBidVal);
+                                var newAskVal = int.Parse(eachIndex[4]);
+                                totalAskTrade += newAskVal;
+                                tradeAskList.Add(newAskVal);
                             }
                         else
-                            tradeBidList.Add(null);
+                            tradeAskList.Add(null);
                     }
                     else
                     {
@@ -613,8 +614,8 @@ namespace RalraVia.Charts.DepthHistoryChart
                 returnDSVolumeDataPoint.IsBid = newIsBids.ToArray();
                 returnDSVolumeDataPoint.BidTradeData = newBidTradeList.ToArray();
                 returnDSVolumeDataPoint.AskTradeData = newAskTradeList.ToArray();
-                returnDSVolumeDataPoint.TotalAskTrade = newBidTradeList.Where(x => x.HasValue).Select(x => x).Sum().Value; ;
-                returnDSVolumeDataPoint.TotalBidTrade = newAskTradeList.Where(x => x.HasValue).Select(x => x).Sum().Value; ;
+                returnDSVolumeDataPoint.TotalAskTrade = newAskTradeList.Where(x => x.HasValue).Select(x => x).Sum().Value; ;
+                returnDSVolumeDataPoint.TotalBidTrade = newBidTradeList.Where(x => x.HasValue).Select(x => x).Sum().Value; ;
                 returnDSVolumeDataPoint.MinAskVolume = (int)minAskVolume;
                 returnDSVolumeDataPoint.MaxBidVolume = (int)maxBidVolume;
 
