@@ -1385,6 +1385,12 @@ namespace NinjaTrader.Indicator
 					{
 						base.Bars.Session.GetNextBeginEnd(base.Times[1][0], out sessionBegin, out sessionEnd);
 					}
+					// The session's last bar (stamped with the session end) has closed: the engine
+					// marks the session end in the history file and on the chart.
+					if (gridReady && base.Times[1][0] >= sessionEnd)
+					{
+						depthAndSales.SessionEnd(DateTime.Now);
+					}
 					// At the first tick of a new session, the grid may be reset to the current
 					// close when its reset-on-startup setting asks for it. gridReady is dropped
 					// meanwhile so depth and order handlers skip the grid.

@@ -1193,6 +1193,10 @@ namespace NinjaTrader.Indicator
                         Bars.Session.GetNextBeginEnd(Times[1][0], ref sessionBegin, ref sessionEnd);
                     }
 
+                    // The session's last bar (stamped with the session end) has closed: mark the
+                    // session end in the history file and on the chart.
+                    if (isReady && Times[1][0] >= sessionEnd) jtdepthAndSales.SessionEnd(DateTime.Now);
+
                     // Look out for a new session start and reset depth & sales if selected
                     if (Bars.FirstBarOfSession && FirstTickOfBar && isReady)
                     {
