@@ -126,9 +126,10 @@ namespace RalraVia.Tests
                 Assert.Matches(@"^\d{6}\|5000\|0\.25$", lines[0]);
                 // The first line is a full snapshot, all six levels as offset;size;side.
                 Assert.Matches(@"^\d{6}\*\|2;31;1\|1;32;1\|;57;1\|-1;48;0\|-2;55;0\|-3;49;0\|$", lines[1]);
-                // Then change lines with only what changed.
-                Assert.Contains(lines.Skip(2), l => l.Substring(6) == "|;40;1|");
-                Assert.All(lines.Skip(2), l => Assert.Equal('|', l[6]));
+                // Then change lines with only what changed (and a snapshot on each minute).
+                Assert.Contains(lines.Skip(2), l => l.Contains("|;40;1|"));
+                foreach (string change in lines.Skip(2).Where(l => l[6] == '|'))
+                    Assert.All(change.Substring(7).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries), level => Assert.StartsWith(";", level));
             }
         }
 
@@ -214,7 +215,7 @@ namespace RalraVia.Tests
 
                 // No change for the idle limit: a data break.
                 typeof(JTDepthAndSales).GetField("writeIdleLimit", TapeRun.Private).SetValue(run.Engine, 1000L);
-                TapeRun.Pump(2500);
+                TapeRun.Pump(3500);
                 DSDataBreakPoint dataBreak = run.Area.DataSeries.DataPoint.OfType<DSDataBreakPoint>().Single();
 
                 // The session's last bar closes: a session break.
@@ -332,14 +333,14 @@ namespace RalraVia.Tests
             {
                 run.RecordingOn();
                 typeof(JTDepthAndSales).GetField("writeIdleLimit", TapeRun.Private).SetValue(run.Engine, 1000L);
-                TapeRun.Pump(3200);
+                TapeRun.Pump(4000);
                 Assert.Single(run.HistoryLines(), l => l[6] == '-');
 
                 run.Feed("08:36:00,depth-bid,5000.00,40,0,update");
                 TapeRun.Pump(1200);
                 string[] lines = run.HistoryLines();
-                Assert.Equal('-', lines[lines.Length - 2][6]);
-                Assert.Equal('*', lines[lines.Length - 1][6]);
+                int dash = Array.FindIndex(lines, l => l[6] == '-');
+                Assert.Equal('*', lines[dash + 1][6]);
             }
         }
 
