@@ -18,21 +18,17 @@ namespace RalraVia.Tests
     /// Depth & Sales on the chart host with its depth-history files in a temporary folder: the
     /// first 5-minute bar closes (the ladder opens), then a book of three bids and three asks.
     /// </summary>
-    internal sealed class DsRun : IDisposable
+    internal sealed class HistoryRun : IDisposable
     {
         private readonly string savedFolder = DsFileHelper.DATA_FOLDER;
-        private readonly string workspace = Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
+        private readonly DsRun run;
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "ralravia-hist-" + Guid.NewGuid().ToString("N"));
-        public ChartWindow Window { get; }
 
-        public DsRun()
+        public HistoryRun()
         {
             DsFileHelper.DATA_FOLDER = Folder;
-            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=08:30-15:15" });
-            Window = new ChartWindow("JT_v5_DepthSales", data, workspace, 1);
-            Window.Show();
-            TapeRun.Pump(400);
+            run = new DsRun();
             Feed("08:30:04,last,5000.25,6", "08:35:04,last,5000.25,2");
             Feed("08:35:05,depth-ask,5000.25,48,0,insert", "08:35:05,depth-ask,5000.50,55,1,insert", "08:35:05,depth-ask,5000.75,49,2,insert",
                  "08:35:05,depth-bid,5000.00,57,0,insert", "08:35:05,depth-bid,4999.75,32,1,insert", "08:35:05,depth-bid,4999.50,31,2,insert",
@@ -40,16 +36,16 @@ namespace RalraVia.Tests
             TapeRun.Pump(300);
         }
 
-        public JTDepthAndSales Engine => TapeRun.Field<JTDepthAndSales>(Window.Host.Indicator, "depthAndSales");
-        public JTGrid Grid => TapeRun.Field<JTGrid>(Engine, "jtgrid");
+        public ChartWindow Window => run.Window;
+        public JTDepthAndSales Engine => run.Engine;
+        public JTGrid Grid => run.Grid;
         public JTDepthHistoryChart Chart => Grid.DepthHsitoryChart;
         public DepthVolumeChartArea Area => TapeRun.Field<DepthVolumeChartArea>(Chart, "chartArea");
         public string HistoryFile => Path.Combine(Folder, "ES 03-25_" + DateTime.Now.ToString("yyyy-MM-dd") + ".csv");
 
         public void Feed(params string[] lines)
         {
-            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
-                Window.Host.Feed(e);
+            run.Feed(lines);
         }
 
         /// <summary>"write DS data" switched on in the parameters dialog.</summary>
@@ -90,15 +86,10 @@ namespace RalraVia.Tests
 
         public void Dispose()
         {
-            if (!Window.IsDisposed)
-                Window.Close();
-            Window.Dispose();
-            TapeRun.Pump(50);
+            run.Dispose();
             DsFileHelper.DATA_FOLDER = savedFolder;
             if (Directory.Exists(Folder))
                 Directory.Delete(Folder, true);
-            if (File.Exists(workspace))
-                File.Delete(workspace);
         }
     }
 
@@ -111,7 +102,7 @@ namespace RalraVia.Tests
         [Fact]
         public void Job1_RecordingWritesTheDayFileOnlyWithWriteDsDataOn()
         {
-            using (var run = new DsRun())
+            using (var run = new HistoryRun())
             {
                 TapeRun.Pump(1500);
                 Assert.False(File.Exists(run.HistoryFile));
@@ -136,7 +127,7 @@ namespace RalraVia.Tests
         [Fact]
         public void Job2_LargeAndFinalTradesAreWrittenAndShownAsBoxes()
         {
-            using (var run = new DsRun())
+            using (var run = new HistoryRun())
             {
                 run.RecordingOn();
                 run.Grid.method_107();
@@ -163,7 +154,7 @@ namespace RalraVia.Tests
         [Fact]
         public void Job3_ChartOpensFromTheLadderAndDrawsTheColumnsReadBackFromTheFile()
         {
-            using (var run = new DsRun())
+            using (var run = new HistoryRun())
             {
                 run.RecordingOn();
                 TapeRun.Pump(1200);
@@ -191,7 +182,7 @@ namespace RalraVia.Tests
                     JTDepthVolumeCell ask = run.Cell(column, 5000.25m), bid = run.Cell(column, 5000.00m);
                     Assert.False(ask.IsBid);
                     Assert.True(bid.IsBid);
-                    Assert.Equal(((SolidBrush)ask.VolumeBrush).Color.ToArgb(), DsRun.At(image, ask.DrawArea).ToArgb());
+                    Assert.Equal(((SolidBrush)ask.VolumeBrush).Color.ToArgb(), HistoryRun.At(image, ask.DrawArea).ToArgb());
                 }
                 // Price and time axes.
                 Assert.Contains(4999.50m, run.Area.VerticalAxies.ScaleValue);
@@ -203,7 +194,7 @@ namespace RalraVia.Tests
         [Fact]
         public void Job4_TheLiveColumnFollowsTheDepthAndDataAndSessionBreaksAreDrawn()
         {
-            using (var run = new DsRun())
+            using (var run = new HistoryRun())
             {
                 run.RecordingOn();
                 run.Grid.method_107();
@@ -225,15 +216,15 @@ namespace RalraVia.Tests
                 Assert.Matches(@"^\d{6}\\$", run.HistoryLines().Last());
 
                 Bitmap image = run.ChartImage();
-                Assert.Equal(run.Area.DataBreakColor.ToArgb(), DsRun.At(image, run.Cell(dataBreak.ColumnOnChart.Value, 5000.00m).DrawArea).ToArgb());
-                Assert.Equal(run.Area.SessionBreakColor.ToArgb(), DsRun.At(image, run.Cell(sessionBreak.ColumnOnChart.Value, 5000.00m).DrawArea).ToArgb());
+                Assert.Equal(run.Area.DataBreakColor.ToArgb(), HistoryRun.At(image, run.Cell(dataBreak.ColumnOnChart.Value, 5000.00m).DrawArea).ToArgb());
+                Assert.Equal(run.Area.SessionBreakColor.ToArgb(), HistoryRun.At(image, run.Cell(sessionBreak.ColumnOnChart.Value, 5000.00m).DrawArea).ToArgb());
             }
         }
 
         [Fact]
         public void Job5_ChartColoursFromTheParametersDialogApplyAtOnce()
         {
-            using (var run = new DsRun())
+            using (var run = new HistoryRun())
             {
                 run.Grid.method_107();
                 run.Grid.LaunchSettingsWindow();
@@ -247,7 +238,7 @@ namespace RalraVia.Tests
 
                 Assert.Equal(Color.Navy.ToArgb(), run.Grid.Data.ChartBackgroundColor.GetColor().ToArgb());
                 Bitmap image = run.ChartImage();
-                Assert.Equal(Color.Navy.ToArgb(), DsRun.At(image, run.Cell(run.Area.NumberOfColumns - 2, 5000.75m).DrawArea).ToArgb());
+                Assert.Equal(Color.Navy.ToArgb(), HistoryRun.At(image, run.Cell(run.Area.NumberOfColumns - 2, 5000.75m).DrawArea).ToArgb());
                 Assert.Equal(Color.Lime, run.Area.AskSideColor);
                 // The live column's ask levels take the new shades.
                 CellRenderer ask = TapeRun.Field<CellRowManager>(run.Area, "cellRowManager").method_1()
@@ -329,7 +320,7 @@ namespace RalraVia.Tests
         [Fact]
         public void IdleStretch_OneDashMarkerThenAFullSnapshot()
         {
-            using (var run = new DsRun())
+            using (var run = new HistoryRun())
             {
                 run.RecordingOn();
                 typeof(JTDepthAndSales).GetField("writeIdleLimit", TapeRun.Private).SetValue(run.Engine, 1000L);

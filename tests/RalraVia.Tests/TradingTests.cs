@@ -31,18 +31,16 @@ namespace RalraVia.Tests
             "08:35:02,depth-ask,5000.25,20,0,update", "08:35:02,bid,5000.00,25", "08:35:02,ask,5000.25,20"
         };
 
-        public ChartWindow Window { get; }
+        private readonly DsRun run;
+
+        public ChartWindow Window => run.Window;
         public Account Account => Window.Host.Account;
-        private readonly string workspace = Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
 
         public TradeRun(string indicator = "JT_v5_DepthSales", bool direct = true, params LicensedFeature[] features)
         {
             License.IsDirect = direct;
             License.LicensedFeatures = features;
-            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=08:30-15:15" });
-            Window = new ChartWindow(indicator, data, workspace, 1);
-            Window.Show();
-            TapeRun.Pump(200);
+            run = new DsRun(indicator: indicator);
             Feed(Opening);
             // the engine takes depth, quotes and prints once the ladder is up and its timer has ticked
             TapeRun.Pump(300);
@@ -50,15 +48,14 @@ namespace RalraVia.Tests
             TapeRun.Pump(100);
         }
 
-        public JTDepthAndSales Engine => (JTDepthAndSales)Window.Host.Indicator.GetType().GetField(Window.Host.Indicator is NinjaTrader.Indicator.JT_v5_DepthSales ? "depthAndSales" : "jtdepthAndSales", Private).GetValue(Window.Host.Indicator);
-        public JTGrid Grid => TapeRun.Field<JTGrid>(Engine, "jtgrid");
+        public JTDepthAndSales Engine => run.Engine;
+        public JTGrid Grid => run.Grid;
         public TradingInterface Trading => Grid.JTTradingInterface;
 
         /// <summary>Feeds lines "time,kind,price,volume[,position,operation]" through the host.</summary>
         public void Feed(params string[] lines)
         {
-            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
-                Window.Host.Feed(e);
+            run.Feed(lines);
         }
 
         public static object Call(object target, string method, params object[] args)
@@ -159,16 +156,11 @@ namespace RalraVia.Tests
 
         public void Dispose()
         {
-            if (!Window.IsDisposed)
-                Window.Close();
-            Window.Dispose();
-            TapeRun.Pump(50);
+            run.Dispose();
             License.IsDirect = false;
             License.LicensedFeatures = new LicensedFeature[0];
             Account.Orders.Clear();
             Account.Positions.Clear();
-            if (File.Exists(workspace))
-                File.Delete(workspace);
         }
     }
 
