@@ -108,7 +108,7 @@ namespace DorvoLor.Tests
                         "License invalid: Error during license verification. Using Beta Demo.",
                         "License required: An invalid license has been provided, application is switching to Demo mode."
                     }, boxes.OrderBy(b => b));
-                Assert.EndsWith(" - Beta Demo", form.Text);
+                Assert.Equal("ES - Beta Demo", form.Text);
                 Assert.False(form.Options.IsPro);
                 Assert.False(PsLicense.Licensed);
                 Assert.False(File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/DorvoLor/DorvoLor.surety"));

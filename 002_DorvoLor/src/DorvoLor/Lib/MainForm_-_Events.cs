@@ -506,7 +506,7 @@ namespace DorvoLor.Lib
                     if (Text.EndsWith(demoSuffix))
                         Text = Text.Substring(0, Text.Length - demoSuffix.Length);
                 }
-                else
+                else if (!Text.EndsWith(demoSuffix))
                 {
                     Text = Text + demoSuffix;
                 }
