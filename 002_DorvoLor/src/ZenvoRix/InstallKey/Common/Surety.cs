@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Xml;
 using System.Xml.Serialization;
 
 namespace ZenvoRix.InstallKey.Common
@@ -165,15 +164,11 @@ namespace ZenvoRix.InstallKey.Common
     public static Surety DeserializeSurety(string suretyXml, string password)
     {
       Surety surety;
-      XmlReaderSettings settings = new XmlReaderSettings();
-      settings.DtdProcessing = DtdProcessing.Prohibit;
-      settings.XmlResolver = null;
       try
       {
         using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(suretyXml)))
-        using (XmlReader reader = XmlReader.Create(stream, settings))
         {
-          surety = (Surety)new XmlSerializer(typeof(Surety)).Deserialize(reader);
+          surety = (Surety)new XmlSerializer(typeof(Surety)).Deserialize(stream);
         }
       }
       catch (InvalidOperationException ex)
