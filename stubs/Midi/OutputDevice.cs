@@ -10,21 +10,18 @@ namespace Midi
     public class OutputDevice
     {
         private static readonly ReadOnlyCollection<OutputDevice> installedDevices =
-            new ReadOnlyCollection<OutputDevice>(new[] { new OutputDevice("MIDI output stand-in") });
+            new ReadOnlyCollection<OutputDevice>(new[] { new OutputDevice() });
 
         private readonly List<string> sentMessages = new List<string>();
 
-        private OutputDevice(string name)
+        private OutputDevice()
         {
-            Name = name;
         }
 
         public static ReadOnlyCollection<OutputDevice> InstalledDevices
         {
             get { return installedDevices; }
         }
-
-        public string Name { get; private set; }
 
         public bool IsOpen { get; private set; }
 
