@@ -489,8 +489,7 @@ namespace DorvoLor.Lib
 
         /// <summary>
         /// A status of 1 means full mode, 0 or less means demo, and -1 also means verification
-        /// failed. The demo suffix is removed only if it is present, but it is appended without
-        /// that check, so repeated demo results add it more than once.
+        /// failed.
         /// </summary>
         private void ApplyLicenseStatus(int currLicense)
         {
