@@ -8,6 +8,7 @@ using IIdentifierCollector = IdentifierAggregator;
 using StringTable = EncryptedStrings;
 using FirstIdentifierFinder = WmiIdentifierFinder;
 using SecondIdentifierFinder = WmiFallbackIdentifierFinder;
+using FourthIdentifierFinder = ThirdIdentifierFinder;
 
 namespace ZenvoRix.InstallKey.ClientSide
 {
