@@ -367,7 +367,7 @@ namespace DorvoLor.Lib
 							levels = (int)((edgePrice - context.Price) * priceScale * 10d);
 							for (int i = 1; i <= levels; i++)
 							{
-								NewLevelContext level = new NewLevelContext();
+								LevelContext level = new LevelContext();
 								level.Parent = context;
 								level.LevelPrice = Math.Round(edgePrice - priceStep * i, 8);
 								bool hasAlert = AlertsList.FindIndex(level.MatchesAlert) >= 0;
@@ -795,7 +795,7 @@ namespace DorvoLor.Lib
 					{
 						for (int i = 1; i <= steps; i++)
 						{
-							UpwardLevelContext level = new UpwardLevelContext();
+							LevelContext level = new LevelContext();
 							level.Parent = alert;
 							level.LevelPrice = lastTradePrice + i * priceStep;
 							index = AlertsList.FindIndex(level.MatchesAlert);
@@ -810,7 +810,7 @@ namespace DorvoLor.Lib
 					{
 						for (int i = 1; i <= steps; i++)
 						{
-							DownwardLevelContext level = new DownwardLevelContext();
+							LevelContext level = new LevelContext();
 							level.Parent = alert;
 							level.LevelPrice = lastTradePrice - i * priceStep;
 							index = AlertsList.FindIndex(level.MatchesAlert);

@@ -305,20 +305,9 @@ namespace DorvoLor.Lib
             }
         }
 
-        private class NewLevelContext
-        {
-            public PriceMatchContext Parent;
-            public double LevelPrice;
-
-            public bool MatchesAlert(double alert)
-            {
-                return alert == LevelPrice;
-            }
-        }
-
         private class LevelContext
         {
-            public PriceMatchContext Parent;
+            public object Parent;
             public double LevelPrice;
 
             public bool MatchesAlert(double alert)
@@ -344,28 +333,6 @@ namespace DorvoLor.Lib
             public bool MatchesAlert(double alert)
             {
                 return alert == Price;
-            }
-        }
-
-        private class UpwardLevelContext
-        {
-            public AlertPriceContext Parent;
-            public double LevelPrice;
-
-            public bool MatchesAlert(double alert)
-            {
-                return alert == LevelPrice;
-            }
-        }
-
-        private class DownwardLevelContext
-        {
-            public AlertPriceContext Parent;
-            public double LevelPrice;
-
-            public bool MatchesAlert(double alert)
-            {
-                return alert == LevelPrice;
             }
         }
 
