@@ -34,19 +34,8 @@ namespace DorvoLor.Lib.PSDemoService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RequestNewTrialLicenseCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal RequestNewTrialLicenseCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 }
