@@ -6,23 +6,11 @@ namespace DorvoLor.Lib
     /// <summary>
     /// Shows the product name and version with the licence details.
     /// </summary>
-    public class About : Form
+    public class About : ProTrialInfo
     {
-        public About(Dictionary<string, string> licenseInfo)
+        public About(Dictionary<string, string> licenseInfo) : base(licenseInfo)
         {
-            ListView details = new ListView { Dock = DockStyle.Fill, View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true };
-            details.Columns.Add(string.Empty, 140);
-            details.Columns.Add(string.Empty, 200);
-            details.Items.Add(new ListViewItem(new[] { Application.ProductName, Application.ProductVersion }));
-            if (licenseInfo != null)
-            {
-                foreach (KeyValuePair<string, string> entry in licenseInfo)
-                    details.Items.Add(new ListViewItem(new[] { entry.Key, entry.Value }));
-            }
-            Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-            Controls.Add(details);
-            Controls.Add(ok);
-            AcceptButton = ok;
+            details.Items.Insert(0, new ListViewItem(new[] { Application.ProductName, Application.ProductVersion }));
             Text = "About " + Application.ProductName;
             ClientSize = new System.Drawing.Size(360, 200);
         }

@@ -8,9 +8,11 @@ namespace DorvoLor.Lib
     /// </summary>
     public class ProTrialInfo : Form
     {
+        protected readonly ListView details;
+
         public ProTrialInfo(Dictionary<string, string> licenseInfo)
         {
-            ListView details = new ListView { Dock = DockStyle.Fill, View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true };
+            details = new ListView { Dock = DockStyle.Fill, View = View.Details, HeaderStyle = ColumnHeaderStyle.None, FullRowSelect = true };
             details.Columns.Add(string.Empty, 140);
             details.Columns.Add(string.Empty, 200);
             if (licenseInfo != null)
