@@ -128,11 +128,11 @@ namespace DorvoLor.Lib
 
                 // Each timer is stopped before it is disposed, then nulled so later checks skip
                 // it.
-                if (oneShot != null)
+                if (refreshTimer != null)
                 {
-                    oneShot.Stop();
-                    oneShot.Dispose();
-                    oneShot = null;
+                    refreshTimer.Stop();
+                    refreshTimer.Dispose();
+                    refreshTimer = null;
                 }
 
                 if (MainUpdateTimer != null)

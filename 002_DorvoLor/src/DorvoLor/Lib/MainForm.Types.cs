@@ -18,8 +18,6 @@ namespace DorvoLor.Lib
         private int checkedCount;
         private int lastAlertCount;
         private bool ShouldRefreshAlerts;
-        private System.Timers.Timer AlertTimer;
-        private System.Timers.Timer oneShot;
         private Func<PriceData, bool> levelMatchFilter;
 
         /// <summary>
@@ -258,7 +256,7 @@ namespace DorvoLor.Lib
 
         /// <summary>
         /// An alert price that has been reached. Once acknowledged it stays silent until
-        /// AlertTimer drops it (Strength 0).
+        /// refreshTimer drops it (Strength 0).
         /// </summary>
         public class AlertItem
         {

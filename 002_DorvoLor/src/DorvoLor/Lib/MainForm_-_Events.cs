@@ -99,9 +99,9 @@ namespace DorvoLor.Lib
                     label.AcknowledgeDate = DateTime.Now;
                 }
 
-                if (!AlertTimer.Enabled)
+                if (!refreshTimer.Enabled)
                 {
-                    AlertTimer.Enabled = true;
+                    refreshTimer.Enabled = true;
                 }
             }
             catch (Exception ex)
@@ -301,8 +301,8 @@ namespace DorvoLor.Lib
                 // Every call builds a new timer without removing the old handler. The elapsed
                 // handler runs on a thread-pool thread, not the GUI thread, and it changes
                 // pendingAlerts there.
-                AlertTimer = new System.Timers.Timer(1000);
-                AlertTimer.Elapsed += (a, arg) =>
+                refreshTimer = new System.Timers.Timer(1000);
+                refreshTimer.Elapsed += (a, arg) =>
                                          {
                                              try
                                              {
@@ -332,7 +332,7 @@ namespace DorvoLor.Lib
                                                  // pending. AcknowledgeAlerts switches it back on.
                                                  if (pendingAlerts.Count == 0)
                                                  {
-                                                     AlertTimer.Enabled = false;
+                                                     refreshTimer.Enabled = false;
                                                  }
                                              }
                                              catch (Exception ex)
