@@ -12,7 +12,8 @@ namespace DorvoLor.Tests
 {
     /// <summary>
     /// The rules the licence check rests on (surety storage and signing, hashes, keys, identifier
-    /// matches, trial expiry). The keyset and password here are the tests' own, not the program's.
+    /// matches) and the licence's refusals. The keyset and password here are the tests' own, not the
+    /// program's, and no test makes them pass a licence check.
     /// </summary>
     public class LicenceRulesTests : IDisposable
     {
@@ -128,39 +129,28 @@ namespace DorvoLor.Tests
         }
 
         [Fact]
-        public void ClientLicenseReadsItsStoredSuretyAndTrialTimerSaysExpiredAfterTheTrialDate()
+        public void ClientLicenseRefusesASuretyFromAnotherMachineATamperedSuretyAndAKeyOfAnotherKeyset()
         {
-            DateTime now = new DateTime(2024, 5, 10, 15, 0, 0, DateTimeKind.Utc);
-
-            ClientLicense running = LicenseWithStoredTrial("running.surety", now.Date, now, new ExactClientIdentifierMatch());
-            Assert.True(running.IsLicensed);
-            Assert.False(running.IsTrialExpired());
-            Assert.True(running.DoesInstallKeyMatchKeyset(running.InstallKey));
-            Assert.False(running.DoesInstallKeyMatchKeyset("ABC-123"));
-
-            ClientLicense expired = LicenseWithStoredTrial("expired.surety", now.Date.AddDays(-1), now, new ExactClientIdentifierMatch());
-            Assert.True(expired.IsLicensed);
-            Assert.True(expired.IsTrialExpired());
-
             // The default rule wants three matching hardware identifiers; this machine reports none.
-            ClientLicense otherMachine = LicenseWithStoredTrial("default.surety", now.Date, now, null);
+            ClientLicense otherMachine = LicenseWithStoredTrial("default.surety", null);
             Assert.False(otherMachine.IsLicensed);
             Assert.Throws<NotLicensedException>(() => otherMachine.IsTrialExpired());
+            Assert.False(otherMachine.DoesInstallKeyMatchKeyset("ABC-123"));
 
-            File.WriteAllText(Path.Combine(dir, "running.surety"), File.ReadAllText(Path.Combine(dir, "running.surety")).Replace("<IsTrial>true<", "<IsTrial>false<"));
-            Assert.False(NewClientLicense("running.surety", new ExactClientIdentifierMatch()).IsLicensed);
+            LicenseWithStoredTrial("tampered.surety", new ExactClientIdentifierMatch());
+            File.WriteAllText(Path.Combine(dir, "tampered.surety"), File.ReadAllText(Path.Combine(dir, "tampered.surety")).Replace("<IsTrial>true<", "<IsTrial>false<"));
+            Assert.False(NewClientLicense("tampered.surety", new ExactClientIdentifierMatch()).IsLicensed);
         }
 
-        private ClientLicense LicenseWithStoredTrial(string file, DateTime trialExpires, DateTime now, IClientIdentifierMatch match)
+        private ClientLicense LicenseWithStoredTrial(string file, IClientIdentifierMatch match)
         {
             ClientLicense license = NewClientLicense(file, match);
-            Surety surety = NewTrialSurety(trialExpires);
+            Surety surety = NewTrialSurety(new DateTime(2030, 1, 1));
             var collector = new IdentifierAggregator(license.IdentifierFinders);
             collector.CollectIdentifiers();
             surety.InstallIdentifiers.AddRange(collector.IdentifierList());
             license.SuretyStorage.Initialize(KeysetName);
             license.SuretyStorage.PersistSurety(Surety.SerializeSurety(surety, Password));
-            license.TimeProvider = new FixedTimeProvider(now);
             return license;
         }
 
@@ -202,21 +192,6 @@ namespace DorvoLor.Tests
 
             [XmlIgnore]
             public string ValidationCode { get; set; }
-        }
-
-        private class FixedTimeProvider : ITimeProvider
-        {
-            private readonly DateTime now;
-
-            public FixedTimeProvider(DateTime now)
-            {
-                this.now = now;
-            }
-
-            public DateTime GetUtcNow()
-            {
-                return now;
-            }
         }
     }
 }
