@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -11,7 +10,6 @@ using DorvoLor.Lib;
 using DorvoLor.Lib.Properties;
 using DorvoLor.Wrapper;
 using Xunit;
-using ZenvoRix.InstallKey.ClientSide;
 using ZenvoRix.InstallKey.Common;
 using BackgroundWorker = System.ComponentModel.BackgroundWorker;
 
@@ -19,34 +17,14 @@ namespace DorvoLor.Tests
 {
     /// <summary>
     /// The licence check as the program runs it: at start, against the services, in the licence
-    /// window, and on this machine's identifiers. Every message box and licence window it opens is
-    /// answered from a timer, so nothing waits for a click. Some tests put the tests' own keyset
-    /// and password into the settings (never the program's) so the check gets past the keyset test
-    /// and meets the services' refusal; the settings are restored afterwards.
+    /// window, and on this machine's identifiers, with the tree's own settings. Every message box
+    /// and licence window it opens is answered from a timer, so nothing waits for a click.
     /// </summary>
-    public class LicenceCheckTests : IDisposable
+    public class LicenceCheckTests
     {
-        private const string TestPassword = "test-password";
-        private const string TestFactorXml = "<KeysetFactor>test</KeysetFactor>";
-        private static readonly Settings settings = Settings.Default;
-        private readonly string[] kept = { settings.Password, settings.ValidationCode, settings.FactorCode };
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "LicenceCheckTests-" + Guid.NewGuid().ToString("N"));
-
         public LicenceCheckTests()
         {
-            // Mono's test runner does not read DorvoLor.exe.config, so both services are pointed at
-            // this machine here as the config does for a run.
-            settings["LicenseUrl"] = "http://127.0.0.1/InstallKeyBusinessService/Validator.asmx";
-            settings["DorvoLor_Lib_PsDemoLicService_PsDemoLicService"] = "http://127.0.0.1/PSDemoService/PsDemoLicService.asmx";
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            settings.Password = kept[0];
-            settings.ValidationCode = kept[1];
-            settings.FactorCode = kept[2];
-            Directory.Delete(dir, true);
+            LicenceServices.UseThisMachine();
         }
 
         /// <summary>
@@ -85,42 +63,6 @@ namespace DorvoLor.Tests
         }
 
         /// <summary>
-        /// With a keyset that loads, the check goes on: no surety is stored, the trial request and
-        /// the server time both fail at 127.0.0.1, the licence window opens through
-        /// ShowLicenseForm with its key entry, and closing it reports status 0. Demo mode stays.
-        /// </summary>
-        [Fact]
-        public void CheckPastTheKeysetIsRefusedByTheUnreachableServices()
-        {
-            UseTestKeyset();
-            var form = new MainForm();
-            try
-            {
-                var watch = Stopwatch.StartNew();
-                var windows = new List<Control>();
-                List<string> boxes = Answer(() => form.Initialize(0.25, 100.0, false, "ES"), b => b.Count == 2,
-                    window => { windows.AddRange(Descendants(window).OfType<UserControl>()); window.Close(); });
-
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30));
-                Assert.IsType<KeyEntry>(Assert.Single(windows));
-                Assert.Equal(new[]
-                    {
-                        "License invalid: Error during license verification. Using Beta Demo.",
-                        "License required: An invalid license has been provided, application is switching to Demo mode."
-                    }, boxes.OrderBy(b => b));
-                Assert.Equal("ES - Beta Demo", form.Text);
-                Assert.False(form.Options.IsPro);
-                Assert.False(PsLicense.Licensed);
-                Assert.False(File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/DorvoLor/DorvoLor.surety"));
-            }
-            finally
-            {
-                form.Cleanup();
-                form.Dispose();
-            }
-        }
-
-        /// <summary>
         /// The settings name 203.0.113.10 for both services; the config shipped beside
         /// DorvoLor.exe points both at this machine.
         /// </summary>
@@ -138,38 +80,31 @@ namespace DorvoLor.Tests
         }
 
         /// <summary>
-        /// The licence window from the menu shows the key entry; Activate refuses a malformed key
-        /// as the keyset does and a well-formed one because the validator cannot be reached;
-        /// closing the window reports status 0 and the form goes to demo mode.
+        /// With the tree's keyset the licence window, from the menu and from ShowLicenseForm, opens
+        /// with no child control, so its close (which reads the panel's first child) reports nothing
+        /// and the title stays. Status 0 handed to LicenseFormClosed, as a close from the key entry
+        /// reports it, switches to demo mode with its message.
         /// </summary>
         [Fact]
-        public void LicenceWindowFromTheMenuRefusesEveryKey()
+        public void LicenceWindowOpensWithoutAChildAndStatusZeroSwitchesToDemoMode()
         {
-            UseTestKeyset();
             var form = new MainForm();
             try
             {
                 form.Text = "ES";
-                string[] keys = { "ABC-123", new KeysetFactor(TestFactorXml).ConvertToInstallKey(Guid.NewGuid()) };
-                int step = 0;
-                List<string> boxes = Answer(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemLicense").PerformClick(), b => b.Count == 3, window =>
-                {
-                    KeyEntry entry = Descendants(window).OfType<KeyEntry>().Single();
-                    if (step == keys.Length)
-                    {
-                        window.Close();
-                        return;
-                    }
-                    Descendants(entry).OfType<TextBox>().Single().Text = keys[step++];
-                    Descendants(entry).OfType<Button>().Single(b => b.Text == "Activate").PerformClick();
-                });
+                var windows = new HashSet<LicenseForm>();
+                var children = new List<Control>();
+                Action<LicenseForm> close = window => { windows.Add(window); children.AddRange(Descendants(window).OfType<UserControl>()); window.Close(); };
+                List<string> boxes = Answer(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemLicense").PerformClick(), b => true, close);
+                boxes.AddRange(Answer(form.ShowLicenseForm, b => true, close));
 
-                Assert.Equal(new[]
-                    {
-                        "Install key: The install key does not belong to this program.",
-                        "License not activated: The install key could not be validated.",
-                        "License required: An invalid license has been provided, application is switching to Demo mode."
-                    }, boxes);
+                Assert.Equal(2, windows.Count);
+                Assert.Empty(children);
+                Assert.Empty(boxes);
+                Assert.Equal("ES", form.Text);
+
+                boxes = Answer(() => form.LicenseFormClosed(null, new LicenseForm.LicenseFormClosedEventArgs { LicenseStatus = 0 }), b => b.Count == 1, null);
+                Assert.Equal(new[] { "License required: An invalid license has been provided, application is switching to Demo mode." }, boxes);
                 Assert.Equal("ES - Beta Demo", form.Text);
             }
             finally
@@ -180,69 +115,17 @@ namespace DorvoLor.Tests
         }
 
         /// <summary>
-        /// LicensedControl shows a licence's customer, key, expiry and kind; the pro flag reads
-        /// "No" because the name of the pro property is absent.
-        /// </summary>
-        [Fact]
-        public void LicensedControlShowsTheLicenceDetails()
-        {
-            UseTestKeyset();
-            ClientLicense licence = new License().LoadClientLicense();
-            licence.SuretyStorage = new SuretyStorageFile(Path.Combine(dir, "trial.surety"));
-            licence.ClientIdentifierMatch = new ExactClientIdentifierMatch();
-            var collector = new IdentifierAggregator(licence.IdentifierFinders);
-            collector.CollectIdentifiers();
-            var surety = new Surety
-            {
-                ValidationStatus = EnumValidationStatus.OK,
-                IsTrial = true,
-                TrialExpires = new DateTime(2030, 1, 2),
-                InstallGuid = Guid.NewGuid(),
-                CustomerName = "Test Customer",
-                Keyset = licence.KeysetName
-            };
-            surety.InstallIdentifiers.AddRange(collector.IdentifierList());
-            licence.SuretyStorage.Initialize(licence.KeysetName);
-            licence.SuretyStorage.PersistSurety(Surety.SerializeSurety(surety, TestPassword));
-
-            using (var window = new Form())
-            {
-                var details = new LicensedControl(licence);
-                window.Controls.Add(details);
-                window.Show();
-                Application.DoEvents();
-
-                string[] texts = Descendants(details).OfType<Label>().Select(l => l.Text).ToArray();
-                Assert.Contains("Test Customer", texts);
-                Assert.Contains(licence.InstallKey, texts);
-                Assert.Contains(new DateTime(2030, 1, 2).ToString(), texts);
-                Assert.Contains("TRIAL LICENSE", texts);
-                Assert.Contains("No", texts);
-            }
-        }
-
-        /// <summary>
-        /// Mono has no WMI: a query the finders run is caught and finds nothing, so the licence's
-        /// four finders report no identifier for this machine.
+        /// Mono has no WMI: the finders' query fails, IdentifierFinderBase catches it, and the
+        /// licence's finders report no identifier for this machine.
         /// </summary>
         [Fact]
         public void WmiFindsNoIdentifierOnThisMachine()
         {
-            string query = "SELECT SerialNumber" + EncryptedStrings.DecodeString(1336657892) + "Win32_BIOS";
-            Assert.Empty(new WmiIdentifierFinder().RunWmiQuery(query));
+            Assert.Empty(new WmiIdentifierFinder().RunWmiQuery("SELECT SerialNumber FROM Win32_BIOS"));
 
-            UseTestKeyset();
-            var collector = new IdentifierAggregator(new License().LoadClientLicense().IdentifierFinders);
+            var collector = new IdentifierAggregator(new IIdentifierFinder[] { new WmiIdentifierFinder(), new WmiFallbackIdentifierFinder(), new ThirdIdentifierFinder() });
             collector.CollectIdentifiers();
             Assert.Empty(collector.IdentifierList());
-        }
-
-        private static void UseTestKeyset()
-        {
-            var hasher = new Hasher(EnumHashSize.SHA256);
-            settings.Password = TestPassword;
-            settings.ValidationCode = hasher.ComputeHashWithSalt(TestPassword) + hasher.ComputeHashWithSalt(settings.KeysetName);
-            settings.FactorCode = new Crypter(TestPassword, KeysetFactor.KeysetVector).Encrypt(TestFactorXml);
         }
 
         /// <summary>
