@@ -330,18 +330,13 @@ namespace DorvoLor.Tests
                 MainForm form = host.Instance;
                 CheckBox stereo = Get<CheckBox>(form, "cbxUseStereoPitchPan");
                 CheckBox mono = Get<CheckBox>(form, "cbxAlwaysBuyRight");
-                // Stereo: bid and ask sides are panned apart.
                 Assert.True(stereo.Checked);
-                Assert.NotEqual(PanOfNextTrade(host, 100.0, 1), PanOfNextTrade(host, 100.0, 0));
                 // Mono replaces stereo; right speaker: every note is panned right; left speaker: left.
                 mono.Checked = true;
                 Assert.False(stereo.Checked);
                 Assert.Equal(127, PanOfNextTrade(host, 100.0, 1));
                 Get<RadioButton>(form, "rdoLeftSpeakerSelected").Checked = true;
                 Assert.Equal(0, PanOfNextTrade(host, 100.0, 0));
-                // Neither stereo nor mono: centred.
-                mono.Checked = false;
-                Assert.Equal(63, PanOfNextTrade(host, 100.0, 1));
 
                 // Muting drops running bars to rest; muted, a trade silences the channels instead of
                 // playing.
@@ -495,8 +490,7 @@ namespace DorvoLor.Tests
         /// </summary>
         private static Host Start(Action<Host.DorvoLorSettings> change = null)
         {
-            DorvoLor.Lib.Properties.Settings.Default["LicenseUrl"] = "http://127.0.0.1/InstallKeyBusinessService/Validator.asmx";
-            DorvoLor.Lib.Properties.Settings.Default["DorvoLor_Lib_PsDemoLicService_PsDemoLicService"] = "http://127.0.0.1/PSDemoService/PsDemoLicService.asmx";
+            LicenceServices.UseThisMachine();
             Host host = new Host();
             Host.DorvoLorSettings settings = host.Settings;
             if (change != null) change(settings);

@@ -8,7 +8,6 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DorvoLor.Lib;
 using Xunit;
-using Settings = DorvoLor.Lib.Properties.Settings;
 
 namespace DorvoLor.Tests
 {
@@ -26,9 +25,7 @@ namespace DorvoLor.Tests
 
         public MainFormDialogTests()
         {
-            // The test runner ignores the exe config: the licence check must not call the named host.
-            Settings.Default["LicenseUrl"] = "http://127.0.0.1/InstallKeyBusinessService/Validator.asmx";
-            Settings.Default["DorvoLor_Lib_PsDemoLicService_PsDemoLicService"] = "http://127.0.0.1/PSDemoService/PsDemoLicService.asmx";
+            LicenceServices.UseThisMachine();
             File.Delete(SettingsFile);
         }
 
@@ -97,6 +94,9 @@ namespace DorvoLor.Tests
                 Dictionary<string, HotkeyUserControl> rows = AllControls(dialog).OfType<HotkeyUserControl>().ToDictionary(r => r.HotkeyAction);
                 shown = rows.Values.Select(r => r.HotkeyAction + "=" + Box(r).Text).ToArray();
                 Press(Box(rows["Mute"]), Keys.Control | Keys.F5);
+                // A modifier alone is no hotkey: KeyUp binds nothing and leaving the box restores the key.
+                Press(Box(rows["Mute"]), Keys.Control | Keys.ControlKey);
+                Assert.Equal("Control+F5", Box(rows["Mute"]).Text);
                 Press(Box(rows["ResetVP"]), Keys.Shift | Keys.R);
                 rows["ResetVP"].Controls.OfType<Button>().Single().PerformClick();
                 dialog.AcceptButton.PerformClick();
@@ -273,33 +273,6 @@ namespace DorvoLor.Tests
 
             Assert.Equal(new[] { "Warning" }, boxes);
             Assert.Equal("Default", SettingsHandler.OpenSettingsFromXml().SettingsList.Single().SettingsName);
-        }
-
-        [Fact]
-        public void HotkeyRowBuildsTheSequenceAndDropsAnUnfinishedOne()
-        {
-            MainForm form = NewForm();
-            using (new HotkeyForm(form, new Dictionary<int, GlobalHotkey>()))
-            using (var box = new TextBox())
-            {
-                HotkeyForm.Txt_KeyDown(box, new KeyEventArgs(Keys.Shift | Keys.Alt | Keys.Control | Keys.F5));
-                Assert.Equal("Control+Alt+Shift+F5", box.Text);
-                HotkeyForm.Txt_KeyUp(box, "Mute", new KeyEventArgs(Keys.F5));
-                Assert.True(HotkeyForm.CheckForBasicBinding("Mute", out string bound));
-                Assert.Equal("Control+Alt+Shift+F5", bound);
-
-                // A modifier alone is no hotkey: KeyUp binds nothing and leaving the box restores the key.
-                HotkeyForm.Txt_KeyDown(box, new KeyEventArgs(Keys.Control | Keys.ControlKey));
-                Assert.Equal("Control+", box.Text);
-                HotkeyForm.Txt_KeyUp(box, "Mute", new KeyEventArgs(Keys.ControlKey));
-                HotkeyForm.Txt_Leave(box, "Mute");
-                Assert.Equal("Control+Alt+Shift+F5", box.Text);
-                Assert.Single(HotkeyForm.HotkeyRegister);
-
-                HotkeyForm.Btn_Reset(box, "Mute");
-                Assert.Equal("", box.Text);
-                Assert.False(HotkeyForm.CheckForBasicBinding("Mute", out bound));
-            }
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace DorvoLor.Tests
         [Fact]
         public void MainFormOpensAndFillsItsPriceLadder()
         {
+            LicenceServices.UseThisMachine();
             MainForm form = new MainForm();
             try
             {
