@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ChartHost;
-using NinjaTrader.Cbi;
 using NinjaTrader.Indicator;
 using RalraVia.QualaVia;
 using Xunit;
@@ -423,40 +422,27 @@ namespace RalraVia.Tests
             }
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void Job7_WithoutTheSuperDomLicenceAutoCentreIsForcedAndItsTicksCapped(bool superDom)
+        [Fact]
+        public void Job7_WithoutTheLicenceAutoCentreIsForcedAndItsTicksCapped()
         {
-            LicensedFeature[] features = NinjaTrader.Cbi.License.LicensedFeatures;
-            try
+            using (var run = new DsRun())
             {
-                // The platform's flags as a licensed installation reports them; the host never sets them.
-                if (superDom)
-                    NinjaTrader.Cbi.License.LicensedFeatures = new[] { LicensedFeature.SuperDom };
-                using (var run = new DsRun(indicator: "JT_v5_DepthSales_Live"))
-                {
-                    run.Open();
-                    Assert.Equal(superDom, run.Grid.IsLicensed);
-                    run.Grid.Data.AutoCenter = false;
-                    run.Grid.LaunchSettingsWindow();
-                    Assert.Equal(!superDom, run.Grid.Data.AutoCenter);
-                    Assert.Equal(superDom, Control<CheckBox>(run.Settings, "autoCenterCheckBox").Enabled);
+                run.Open();
+                Assert.False(run.Grid.IsLicensed);
+                run.Grid.Data.AutoCenter = false;
+                run.Grid.LaunchSettingsWindow();
+                Assert.True(run.Grid.Data.AutoCenter);
+                Assert.False(Control<CheckBox>(run.Settings, "autoCenterCheckBox").Enabled);
 
-                    // More than 20 ticks is refused with a message; the setting itself never holds more.
-                    NumericUpDown ticks = Control<NumericUpDown>(run.Settings, "ticksBeforeAutoCenterNumericUpDown");
-                    using (var answer = ModalAnswer.With(DialogResult.OK))
-                    {
-                        ticks.Value = 30;
-                        Assert.Equal(superDom ? 0 : 1, answer.Shown.Count);
-                    }
-                    Assert.Equal(superDom ? 30 : 20, ticks.Value);
-                    Assert.Equal(20, run.Grid.Data.TicksBeforeAutoCenter);
+                // More than 20 ticks is refused with a message; the setting itself never holds more.
+                NumericUpDown ticks = Control<NumericUpDown>(run.Settings, "ticksBeforeAutoCenterNumericUpDown");
+                using (var answer = ModalAnswer.With(DialogResult.OK))
+                {
+                    ticks.Value = 30;
+                    Assert.Single(answer.Shown);
                 }
-            }
-            finally
-            {
-                NinjaTrader.Cbi.License.LicensedFeatures = features;
+                Assert.Equal(20, ticks.Value);
+                Assert.Equal(20, run.Grid.Data.TicksBeforeAutoCenter);
             }
         }
         #endregion

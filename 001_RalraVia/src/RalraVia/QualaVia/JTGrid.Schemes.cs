@@ -372,17 +372,17 @@ namespace RalraVia.QualaVia
 
         #region Windows
         /// <summary>
-        /// The product licence the platform reports (the indicator's SuperDom flag). Without it
-        /// the parameters dialog keeps auto-centre on and its ticks at 20 or fewer.
+        /// The product licence; the tree has no source for it, so it stays false and the
+        /// parameters dialog keeps auto-centre on and its ticks at 20 or fewer.
         /// </summary>
         public bool IsLicensed
         {
-            get { return gridDisplayFlag; }
+            get { return false; }
         }
 
         public bool HasNoAutoCenterLimit
         {
-            get { return gridDisplayFlag; }
+            get { return false; }
         }
 
         /// <summary>

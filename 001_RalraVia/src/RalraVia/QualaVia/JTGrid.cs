@@ -72,7 +72,6 @@ namespace RalraVia.QualaVia
         private double tickSize;
         private decimal tick;
         private bool allowTrading;
-        private bool gridDisplayFlag;
         private bool placeOrders = true;
         private bool liveMode;
         private bool useFactorySettings;
@@ -171,7 +170,6 @@ namespace RalraVia.QualaVia
             this.tickSize = tickSize;
             tick = Convert.ToDecimal(tickSize);
             allowTrading = tradingAllowed;
-            gridDisplayFlag = displayFlag;
             orderEntry = orderEntryInterface;
             depthAndSales = jtDepthAndSales;
             dataInterface = dataSource;
