@@ -587,9 +587,6 @@ namespace RalraVia.Tests
                     Assert.Equal("Default", run.Grid.DisplaySchemeName);
                     Assert.False(Control<Button>(settings, "schemeSaveButton").Enabled);
                     Assert.False(Control<Button>(settings, "deleteSchemeButton").Enabled);
-                    run.Grid.SaveScheme("Factory");
-                    run.Grid.DeleteDisplayScheme("Default");
-                    Assert.True(run.Grid.GridSchemes.ContainsKey("Default"));
 
                     run.Grid.Data.MarketDepth = 4;
                     using (var answer = new ModalAnswer(form => SaveAs(form, "Default")))

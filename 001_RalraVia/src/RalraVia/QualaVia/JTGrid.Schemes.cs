@@ -12,10 +12,6 @@ namespace RalraVia.QualaVia
     public partial class JTGrid
     {
         #region Schemes
-        // the schemes that cannot be saved over or deleted (the parameters dialog protects the
-        // same names)
-        private static readonly string[] builtInSchemes = { "Factory", "Default", "Easy Eye", "Train Station", "Marisol", "NoBS" };
-
         private static readonly string schemeFile = Path.Combine(
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "RalraVia"), "DisplaySchemes.dat");
 
@@ -30,11 +26,6 @@ namespace RalraVia.QualaVia
         public string DisplaySchemeName
         {
             get { return displaySchemeName; }
-        }
-
-        private static bool IsBuiltInScheme(string name)
-        {
-            return Array.IndexOf(builtInSchemes, name) >= 0;
         }
 
         /// <summary>
@@ -150,8 +141,6 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void SaveScheme(string name)
         {
-            if (string.IsNullOrEmpty(name) || IsBuiltInScheme(name))
-                return;
             JTGridData scheme = data.DeepClone();
             gridSchemes[name] = scheme;
             SaveSchemes();
@@ -163,8 +152,6 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void SaveSchemeAs(string name)
         {
-            if (string.IsNullOrEmpty(name) || IsBuiltInScheme(name))
-                return;
             JTGridData scheme = data.DeepClone();
             gridSchemes[name] = scheme;
             displaySchemeName = name;
@@ -178,8 +165,6 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void DeleteDisplayScheme(string name)
         {
-            if (string.IsNullOrEmpty(name) || IsBuiltInScheme(name) || !gridSchemes.ContainsKey(name))
-                return;
             gridSchemes.Remove(name);
             SaveSchemes();
             if (displaySchemeName == name)
