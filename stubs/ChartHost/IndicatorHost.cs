@@ -19,9 +19,9 @@ namespace ChartHost
     {
         public Indicator Indicator { get; private set; }
         public Instrument Instrument { get; private set; }
-        public MarketDepth Book { get; } = new MarketDepth();
+        private MarketDepth Book { get; } = new MarketDepth();
         public Account Account { get; private set; }
-        public string WorkspacePath { get; private set; }
+        private string WorkspacePath { get; }
 
         private readonly Session session;
         private readonly List<MarketEvent> trades = new List<MarketEvent>();

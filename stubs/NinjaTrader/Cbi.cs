@@ -77,8 +77,6 @@ namespace NinjaTrader.Cbi
     /// </summary>
     public class License
     {
-        protected License() { }
-
         public static bool IsAdmin { get; set; }
         public static bool IsCme { get; set; }
         public static bool IsDirect { get; set; }

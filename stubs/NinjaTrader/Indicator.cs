@@ -16,10 +16,7 @@ namespace NinjaTrader.Indicator
         public string Id;
         public Priority Priority;
         public string Message;
-        public string SoundLocation;
-        public int RearmSeconds;
         public Color BackColor;
-        public Color ForeColor;
     }
 
     /// <summary>A marker drawn through one of the Draw* methods; a new one replaces its tag.</summary>
@@ -42,11 +39,6 @@ namespace NinjaTrader.Indicator
 
     public class Indicator : IDisposable
     {
-        /// <summary>Lets the bare name License resolve to the platform's licence flags.</summary>
-        protected class License : NinjaTrader.Cbi.License
-        {
-        }
-
         #region Configuration
         public bool CalculateOnBarClose { get; set; } = true;
         public bool Overlay { get; set; }
@@ -140,7 +132,7 @@ namespace NinjaTrader.Indicator
 
         public void Alert(string id, Priority priority, string message, string soundLocation, int rearmSeconds, Color backColor, Color foreColor)
         {
-            Alerts.Add(new AlertEntry { Id = id, Priority = priority, Message = message, SoundLocation = soundLocation, RearmSeconds = rearmSeconds, BackColor = backColor, ForeColor = foreColor });
+            Alerts.Add(new AlertEntry { Id = id, Priority = priority, Message = message, BackColor = backColor });
             Output("Alert " + priority + ": " + message);
         }
 
