@@ -8,8 +8,6 @@ namespace RalraVia.QualaVia
     {
         private double price;
         private int volume;
-        // position of the row in the book, 0 being the inside
-        private int level;
 
         public JTDepthRow(double price, long volume)
         {
@@ -19,7 +17,6 @@ namespace RalraVia.QualaVia
 
         public JTDepthRow(double price, long volume, int level) : this(price, volume)
         {
-            this.level = level;
         }
 
         public double Price

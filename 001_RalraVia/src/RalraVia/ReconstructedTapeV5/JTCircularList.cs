@@ -31,11 +31,6 @@ namespace RalraVia.ReconstructedTapeV5
             }
         }
 
-        public int Count
-        {
-            get { return rows.Count; }
-        }
-
         public void Add(JTRTTrade trade)
         {
             rows.Insert(0, trade);
