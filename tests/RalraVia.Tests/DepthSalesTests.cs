@@ -224,8 +224,9 @@ namespace RalraVia.Tests
                 run.Grid.ChangeCenterLine(false);
                 Assert.NotEqual(run.Grid.CenterLineColor.ToArgb(), CenterLinePixel(run.Grid));
 
-                // Page Down moves a page; the Center button goes back to the market.
+                // The Page Down shortcut moves a page; the Center button goes back to the market.
                 int center = run.CenterRow;
+                run.Grid.Data.ShortcutDictionary["Page Down"] = "PGDN";
                 DsRun.Keys(run.Grid, Keys.Next);
                 Assert.True(run.CenterRow > center + 5);
                 Control<ToolStripButton>(run.Grid, "centerToolStripButton").PerformClick();

@@ -18,7 +18,7 @@ namespace RalraVia.QualaVia
         /// F1 becomes "F1" and A becomes "A". The tokens must match the text stored in
         /// ShortcutDictionary values, or lookups will not find them.
         /// </summary>
-        private string KeyToShortcutText(Keys key)
+        internal static string KeyToShortcutText(Keys key)
         {
             string text = "";
             // Both the modifier flag and the virtual key code are accepted for Alt, Control and
@@ -129,7 +129,7 @@ namespace RalraVia.QualaVia
         /// commands share a sequence, the first one met during enumeration wins. Dictionary
         /// enumeration order is not a guaranteed order.
         /// </summary>
-        private void RunShortcutCommand(string keySequence)
+        internal static void RunShortcutCommand(JTGrid depthGrid, TradingInterface tradingInterface, string keySequence)
         {
             string command = "";
             foreach (KeyValuePair<string, string> entry in depthGrid.Data.ShortcutDictionary)
@@ -280,6 +280,10 @@ namespace RalraVia.QualaVia
                 case "Page Down":
                     depthGrid.PageDown();
                     break;
+                case "Cancel Order Moving":
+                    depthGrid.CancelOrderMoving();
+                    depthGrid.CancelDragMoving();
+                    break;
                 case "Clear Volume Profile":
                     depthGrid.ClearVolumeProfile();
                     break;
@@ -354,7 +358,7 @@ namespace RalraVia.QualaVia
                     // Shift, then F1 builds "CNTRL SHIFT F1 ".
                     if (key != shortcutKey)
                     {
-                        defaultSchemeName = defaultSchemeName + this.KeyToShortcutText(key) + " ";
+                        defaultSchemeName = defaultSchemeName + KeyToShortcutText(key) + " ";
                         shortcutKey = key;
                     }
                     depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
@@ -377,7 +381,7 @@ namespace RalraVia.QualaVia
                 // separator space, so "CNTRL SHIFT F1 " becomes "CNTRL SHIFT F1", matching the
                 // stored form.
                 defaultSchemeName = defaultSchemeName.TrimEnd(new char[0]);
-                RunShortcutCommand(defaultSchemeName);
+                RunShortcutCommand(depthGrid, tradingInterface, defaultSchemeName);
             }
             // Cleared even when no command matched, so the next chord starts fresh.
             defaultSchemeName = "";

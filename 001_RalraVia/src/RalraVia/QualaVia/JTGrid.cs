@@ -1065,30 +1065,18 @@ namespace RalraVia.QualaVia
         }
 
         /// <summary>
-        /// Page Up and Down scroll at once. Other keys build the shortcut sequence ("CNTRL A"),
-        /// which runs when the first key is released, as in the trading window.
+        /// Keys build the shortcut sequence ("CNTRL A"), which runs when the first key is
+        /// released, as in the trading window.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
             if (alertEditor != null || orderEditor != null)
                 return;
-            if (e.KeyCode == Keys.Prior)
-                PageUp();
-            else if (e.KeyCode == Keys.Next)
-                PageDown();
-            else
+            if (!shortcutBlocked && e.KeyCode != shortcutKey)
             {
-                if (e.KeyCode == Keys.Escape)
-                {
-                    CancelOrderMoving();
-                    CancelDragMoving();
-                }
-                if (!shortcutBlocked && e.KeyCode != shortcutKey)
-                {
-                    shortcutSequence = shortcutSequence + KeyToShortcutText(e.KeyCode) + " ";
-                    shortcutKey = e.KeyCode;
-                }
+                shortcutSequence = shortcutSequence + JTDSParameters.KeyToShortcutText(e.KeyCode) + " ";
+                shortcutKey = e.KeyCode;
             }
         }
 
@@ -1099,7 +1087,7 @@ namespace RalraVia.QualaVia
                 return;
             shortcutBlocked = true;
             if (shortcutSequence != "")
-                RunShortcutCommand(shortcutSequence.TrimEnd());
+                JTDSParameters.RunShortcutCommand(this, tradingInterface, shortcutSequence.TrimEnd());
             shortcutSequence = "";
             shortcutKey = Keys.None;
             shortcutBlocked = false;
