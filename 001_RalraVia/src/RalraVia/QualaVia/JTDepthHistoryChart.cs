@@ -155,24 +155,22 @@ namespace RalraVia.QualaVia
             DSVolumeDataPoint point = new DSVolumeDataPoint();
             point.OaDate = (decimal)dataCollector.AdjustNearestTimeInterval(time).ToOADate();
             point.Price = levels.Keys.Select(x => (decimal?)x).ToArray();
-            point.Volume = levels.Values.Select(x => (float?)x.Volume).ToArray();
-            point.IsBid = levels.Values.Select(x => (bool?)x.IsBid).ToArray();
+            List<float?> levelVolumes = levels.Values.Select(x => (float?)x.Volume).ToList();
+            List<bool?> isBids = levels.Values.Select(x => (bool?)x.IsBid).ToList();
+            point.Volume = levelVolumes.ToArray();
+            point.IsBid = isBids.ToArray();
             point.BidTradeData = levels.Values.Select(x => x.BidNumberOfContract).ToArray();
             point.AskTradeData = levels.Values.Select(x => x.AskNumberOfContract).ToArray();
             point.TotalBidTrade = records.Sum(x => x.BidNumberOfContract ?? 0);
             point.TotalAskTrade = records.Sum(x => x.AskNumberOfContract ?? 0);
-            List<double> bidVolumes = levels.Values.Where(x => x.IsBid).Select(x => (double)x.Volume).ToList();
-            List<double> askVolumes = levels.Values.Where(x => !x.IsBid).Select(x => (double)x.Volume).ToList();
-            if (bidVolumes.Count > 0)
-            {
-                point.MinBidVolume = (int)bidVolumes.Min();
-                point.MaxBidVolume = (int)bidVolumes.Max();
-            }
-            if (askVolumes.Count > 0)
-            {
-                point.MinAskVolume = (int)askVolumes.Min();
-                point.MaxAskVolume = (int)askVolumes.Max();
-            }
+            List<double> bidVolumes = new List<double>(), askVolumes = new List<double>();
+            float maxBid = 0, minBid = int.MaxValue, maxAsk = 0, minAsk = int.MaxValue;
+            for (int i = 0; i < levelVolumes.Count; i++)
+                JTDsHisReader.GetBarMaxAndMin(levelVolumes, isBids, bidVolumes, askVolumes, ref maxBid, ref minBid, ref maxAsk, ref minAsk, i);
+            point.MinBidVolume = (int)minBid;
+            point.MaxBidVolume = (int)maxBid;
+            point.MinAskVolume = (int)minAsk;
+            point.MaxAskVolume = (int)maxAsk;
             List<double> volumes = bidVolumes.Union(askVolumes).ToList();
             point.VolumeSdv = volumes.CalculateStdDev();
             point.VolumeAvg = volumes.Count > 0 ? volumes.Average() : 0;

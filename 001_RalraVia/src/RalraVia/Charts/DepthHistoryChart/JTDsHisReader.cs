@@ -658,7 +658,7 @@ namespace RalraVia.Charts.DepthHistoryChart
         /// Exceptions are swallowed, so a level with a missing volume or side flag is left out of
         /// the averages and extremes without stopping the parse.
         /// </summary>
-        private static void GetBarMaxAndMin(List<float?> volumeDatas, List<bool?> isBidDatas, List<double> bidAvgList, List<double> askAvgList, ref float maxBidVol, ref float minBidVol, ref float maxAskVol, ref float minAskVol, int index)
+        internal static void GetBarMaxAndMin(List<float?> volumeDatas, List<bool?> isBidDatas, List<double> bidAvgList, List<double> askAvgList, ref float maxBidVol, ref float minBidVol, ref float maxAskVol, ref float minAskVol, int index)
         {
             try
             {
