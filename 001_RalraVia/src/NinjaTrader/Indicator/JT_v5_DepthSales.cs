@@ -1387,7 +1387,7 @@ namespace NinjaTrader.Indicator
 					}
 					// The session's last bar (stamped with the session end) has closed: the engine
 					// marks the session end in the history file and on the chart.
-					if (gridReady && base.Times[1][0] >= sessionEnd)
+					if (gridReady && base.Times[1][0] == sessionEnd)
 					{
 						depthAndSales.SessionEnd(DateTime.Now);
 					}

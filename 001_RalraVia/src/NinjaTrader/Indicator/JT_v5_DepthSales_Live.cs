@@ -1195,7 +1195,7 @@ namespace NinjaTrader.Indicator
 
                     // The session's last bar (stamped with the session end) has closed: mark the
                     // session end in the history file and on the chart.
-                    if (isReady && Times[1][0] >= sessionEnd) jtdepthAndSales.SessionEnd(DateTime.Now);
+                    if (isReady && Times[1][0] == sessionEnd) jtdepthAndSales.SessionEnd(DateTime.Now);
 
                     // Look out for a new session start and reset depth & sales if selected
                     if (Bars.FirstBarOfSession && FirstTickOfBar && isReady)
