@@ -17,21 +17,15 @@ namespace RalraVia.Tests
     /// Depth &amp; Sales on the chart host, as TapeRun drives the tapes: the ladder opens on the
     /// indicator's 5-minute series (its second bar), then depth and prints are fed line by line.
     /// </summary>
-    internal sealed class DsRun : IDisposable
+    internal sealed class DsRun : HostRun
     {
         public const string Day = "2025-01-06 ";
 
-        public ChartWindow Window { get; }
-        public string WorkspacePath { get; }
         public List<string> Log { get; } = new List<string>();
-        private readonly bool ownsWorkspace;
 
         public DsRun(string workspacePath = null, string indicator = "JT_v5_DepthSales", string session = "08:30-15:15")
+            : base(indicator, workspacePath, session)
         {
-            ownsWorkspace = workspacePath == null;
-            WorkspacePath = workspacePath ?? Path.Combine(Path.GetTempPath(), "ralravia-ds-" + Guid.NewGuid().ToString("N") + ".xml");
-            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=" + session });
-            Window = new ChartWindow(indicator, data, WorkspacePath, 1);
             Indicator.Output = Log.Add;
             Window.Show();
             TapeRun.Pump(300);
@@ -41,13 +35,6 @@ namespace RalraVia.Tests
         public JTDepthAndSales Engine => TapeRun.Field<JTDepthAndSales>(Indicator, Indicator.GetType().Name == "JT_v5_DepthSales" ? "depthAndSales" : "jtdepthAndSales");
         public JTGrid Grid => TapeRun.Field<JTGrid>(Engine, "jtgrid");
         public JTDSParameters Settings => Grid.Settings;
-
-        /// <summary>Feeds lines "time,kind,price,volume[,position,operation]" through the host.</summary>
-        public void Feed(params string[] lines)
-        {
-            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
-                Window.Host.Feed(e);
-        }
 
         /// <summary>Feeds the lines, then lets the engine's timer take them in.</summary>
         public void FeedAndPump(params string[] lines)
@@ -131,16 +118,6 @@ namespace RalraVia.Tests
         public static object Invoke(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, TapeRun.Private | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
-        }
-
-        public void Dispose()
-        {
-            if (!Window.IsDisposed)
-                Window.Close();
-            Window.Dispose();
-            TapeRun.Pump(50);
-            if (ownsWorkspace && File.Exists(WorkspacePath))
-                File.Delete(WorkspacePath);
         }
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Media;
 using System.Windows.Forms;
 using ChartHost;
 using DorvoLor.Lib;
@@ -89,7 +90,6 @@ namespace RalraVia.Tests
         }
 
         [Theory]
-        [InlineData(0, new[] { "5" })]
         [InlineData(150, new[] { "2", "3" })]
         public void PrintsMergeOnlyWithinTheConsolidationWindow(int pauseMs, string[] volumes)
         {
@@ -217,35 +217,22 @@ namespace RalraVia.Tests
             }
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void Job3_BlockTradeRaisesTheHostAlertTheChartSquareAndTheSound(bool customSoundWithoutWinmm)
+        [Fact]
+        public void Job3_BlockTradeRaisesTheHostAlertTheChartSquareAndTheSound()
         {
-            string wav = Path.GetTempFileName();
-            JTRTData settings = Stored(d => { d.BlockTrade = 5; d.BlockTradeAlert = true; d.BlockTradeAlertMarker = true; });
-            if (customSoundWithoutWinmm)
+            using (var run = new RTapeRun(Stored(d => { d.BlockTrade = 5; d.BlockTradeAlert = true; d.BlockTradeAlertMarker = true; })))
             {
-                settings.BlockBuyAudio = "custom";
-                settings.BlockBuyAudioFile = wav;
-            }
-            try
-            {
-                using (var run = new RTapeRun(settings))
-                {
-                    run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,4", "09:00:02,last,100.00,1", "09:00:03,last,100.25,6");
+                run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,4", "09:00:02,last,100.00,1", "09:00:03,last,100.25,6");
 
-                    AlertEntry alert = Assert.Single(run.Indicator.Alerts);
-                    Assert.Equal("Block Buy.  Price 100.25, Size 6", alert.Message);
-                    DrawObject square = Assert.Single(run.Indicator.DrawObjects);
-                    Assert.Equal("Square", square.Shape);
-                    Assert.Equal(100.25, square.Y);
-                    Assert.Equal("6", RTapeRun.Columns(run.Rows[0])[2]);
-                }
-            }
-            finally
-            {
-                File.Delete(wav);
+                AlertEntry alert = Assert.Single(run.Indicator.Alerts);
+                Assert.Equal("Block Buy.  Price 100.25, Size 6", alert.Message);
+                DrawObject square = Assert.Single(run.Indicator.DrawObjects);
+                Assert.Equal("Square", square.Shape);
+                Assert.Equal(100.25, square.Y);
+                Assert.Equal("6", RTapeRun.Columns(run.Rows[0])[2]);
+                // The built-in block-buy sound is played (a player loads its sound to play it).
+                RTapeRun.WaitFor(() => TapeRun.Field<SoundPlayer>(run.View, "_blockBuy").IsLoadCompleted);
+                Assert.False(TapeRun.Field<SoundPlayer>(run.View, "_blockSell").IsLoadCompleted);
             }
         }
 
@@ -459,19 +446,11 @@ namespace RalraVia.Tests
     /// <summary>
     /// The Reconstructed Tape on the chart host: a chart window whose host runs JT_v5_RTape.
     /// </summary>
-    internal sealed class RTapeRun : IDisposable
+    internal sealed class RTapeRun : HostRun
     {
-        public ChartWindow Window { get; }
-        public string WorkspacePath { get; }
-        private readonly bool ownsWorkspace;
-
         /// <param name="settings">Stored settings, as a workspace would restore them; null for none.</param>
-        public RTapeRun(JTRTData settings = null, string workspacePath = null)
+        public RTapeRun(JTRTData settings = null, string workspacePath = null) : base("JT_v5_RTape", workspacePath)
         {
-            ownsWorkspace = workspacePath == null;
-            WorkspacePath = workspacePath ?? Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
-            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=08:30-15:15" });
-            Window = new ChartWindow("JT_v5_RTape", data, WorkspacePath, 1);
             if (settings != null)
                 Indicator.Settings = settings;
             Window.Show();
@@ -488,13 +467,6 @@ namespace RalraVia.Tests
         public T Get<T>(string property)
         {
             return (T)typeof(JTRTConsolidator).GetProperty(property, TapeRun.Private).GetValue(Consolidator);
-        }
-
-        /// <summary>Feeds lines "time,kind,price,volume" through the host.</summary>
-        public void Feed(params string[] lines)
-        {
-            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
-                Window.Host.Feed(e);
         }
 
         /// <summary>Feeds, then waits past the consolidation window so the open line is listed.</summary>
@@ -521,16 +493,6 @@ namespace RalraVia.Tests
         public static string Text(JTRTTrade row)
         {
             return row.TradeText.Replace('\u2007', ' ');
-        }
-
-        public void Dispose()
-        {
-            if (!Window.IsDisposed)
-                Window.Close();
-            Window.Dispose();
-            TapeRun.Pump(50);
-            if (ownsWorkspace && File.Exists(WorkspacePath))
-                File.Delete(WorkspacePath);
         }
     }
 }

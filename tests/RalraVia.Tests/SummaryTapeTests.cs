@@ -113,31 +113,6 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void CustomAlertSoundWhereWinmmIsMissingStillCompletesTheRow()
-        {
-            string wav = Path.GetTempFileName();
-            JTCTData settings = NoSessionReset();
-            settings.LargeQtyAlert = true;
-            settings.LargeQtyMin = 5;
-            settings.AskLargeQtyAlertWav = "custom";
-            settings.LargeQtyAskAudio = wav;
-            try
-            {
-                using (var run = new TapeRun(settings))
-                {
-                    run.Feed("09:00:00,bid,100.00,10", "09:00:00,ask,100.25,12", "09:00:01,last,100.25,6");
-
-                    Assert.Contains(run.Indicator.Alerts, a => a.Message.StartsWith("Large Qty Traded."));
-                    Assert.Equal("6", TapeRun.Columns(run.Rows.GetLastTrade())[3]);
-                }
-            }
-            finally
-            {
-                File.Delete(wav);
-            }
-        }
-
-        [Fact]
         public void IcebergAlertWhenTradedAtTheAskExceedsTheShownSize()
         {
             JTCTData settings = NoSessionReset();

@@ -11,24 +11,52 @@ using RalraVia.SummaryTapeV5;
 namespace RalraVia.Tests
 {
     /// <summary>
-    /// The Summary Tape on the chart host: a chart window whose host runs JT_v5_STape, fed line by
-    /// line in the host's market-data format.
+    /// An indicator in a chart window of the chart host, fed line by line in the host's
+    /// market-data format.
     /// </summary>
-    internal sealed class TapeRun : IDisposable
+    internal abstract class HostRun : IDisposable
+    {
+        public ChartWindow Window { get; }
+        private readonly string workspacePath;
+        private readonly bool ownsWorkspace;
+
+        /// <param name="workspacePath">The workspace the host restores and saves; null for a new one.</param>
+        protected HostRun(string indicator, string workspacePath, string session = "08:30-15:15")
+        {
+            ownsWorkspace = workspacePath == null;
+            this.workspacePath = workspacePath ?? Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
+            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=" + session });
+            Window = new ChartWindow(indicator, data, this.workspacePath, 1);
+        }
+
+        /// <summary>Feeds lines "time,kind,price,volume[,position,operation]" through the host.</summary>
+        public void Feed(params string[] lines)
+        {
+            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
+                Window.Host.Feed(e);
+        }
+
+        public void Dispose()
+        {
+            if (!Window.IsDisposed)
+                Window.Close();
+            Window.Dispose();
+            TapeRun.Pump(50);
+            if (ownsWorkspace && File.Exists(workspacePath))
+                File.Delete(workspacePath);
+        }
+    }
+
+    /// <summary>
+    /// The Summary Tape on the chart host: a chart window whose host runs JT_v5_STape.
+    /// </summary>
+    internal sealed class TapeRun : HostRun
     {
         public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        public ChartWindow Window { get; }
-        public string WorkspacePath { get; }
-        private readonly bool ownsWorkspace;
-
         /// <param name="settings">Stored settings, as a workspace would restore them; null for none.</param>
-        public TapeRun(JTCTData settings = null, string workspacePath = null)
+        public TapeRun(JTCTData settings = null, string workspacePath = null) : base("JT_v5_STape", workspacePath)
         {
-            ownsWorkspace = workspacePath == null;
-            WorkspacePath = workspacePath ?? Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
-            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=08:30-15:15" });
-            Window = new ChartWindow("JT_v5_STape", data, WorkspacePath, 1);
             if (settings != null)
                 Indicator.Settings = settings;
             Window.Show();
@@ -40,13 +68,6 @@ namespace RalraVia.Tests
         public JTSummary Summary => (JTSummary)typeof(JT_v5_STape).GetField("jtConsolidator", Private).GetValue(Indicator);
         public JTCTMainView View => (JTCTMainView)typeof(JTSummary).GetField("jTCTMainView", Private).GetValue(Summary);
         public JTCircularList Rows => (JTCircularList)typeof(JTSummary).GetProperty("DisplayList", Private).GetValue(Summary);
-
-        /// <summary>Feeds lines "time,kind,price,volume" through the host.</summary>
-        public void Feed(params string[] lines)
-        {
-            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
-                Window.Host.Feed(e);
-        }
 
         /// <summary>Row text split into its columns: time, bid, bid traded, ask traded, ask.</summary>
         public static string[] Columns(JTCTTrade row)
@@ -67,16 +88,6 @@ namespace RalraVia.Tests
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
-        public void Dispose()
-        {
-            if (!Window.IsDisposed)
-                Window.Close();
-            Window.Dispose();
-            Pump(50);
-            if (ownsWorkspace && File.Exists(WorkspacePath))
-                File.Delete(WorkspacePath);
         }
     }
 }

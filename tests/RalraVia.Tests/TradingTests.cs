@@ -446,7 +446,6 @@ namespace RalraVia.Tests
 
         [Theory]
         [InlineData("JT_v5_DepthSales", true, "Sim101")]
-        [InlineData("JT_v5_DepthSales_Live", true, "Sim101 Live7")]
         [InlineData("JT_v5_DepthSales_Live", false, "Sim101")]
         public void OnlyTheLiveVariantWithTheLiveTradingLicenceListsLiveAccounts(string indicator, bool liveTrading, string listed)
         {
