@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ChartHost;
-using NinjaTrader.Cbi;
 using NinjaTrader.Indicator;
 using RalraVia.QualaVia;
 using Xunit;
@@ -18,21 +17,15 @@ namespace RalraVia.Tests
     /// Depth &amp; Sales on the chart host, as TapeRun drives the tapes: the ladder opens on the
     /// indicator's 5-minute series (its second bar), then depth and prints are fed line by line.
     /// </summary>
-    internal sealed class DsRun : IDisposable
+    internal sealed class DsRun : HostRun
     {
         public const string Day = "2025-01-06 ";
 
-        public ChartWindow Window { get; }
-        public string WorkspacePath { get; }
         public List<string> Log { get; } = new List<string>();
-        private readonly bool ownsWorkspace;
 
         public DsRun(string workspacePath = null, string indicator = "JT_v5_DepthSales", string session = "08:30-15:15")
+            : base(indicator, workspacePath, session)
         {
-            ownsWorkspace = workspacePath == null;
-            WorkspacePath = workspacePath ?? Path.Combine(Path.GetTempPath(), "ralravia-ds-" + Guid.NewGuid().ToString("N") + ".xml");
-            MarketDataFile data = MarketDataFile.Parse(new[] { "instrument=ES 03-25", "ticksize=0.25", "session=" + session });
-            Window = new ChartWindow(indicator, data, WorkspacePath, 1);
             Indicator.Output = Log.Add;
             Window.Show();
             TapeRun.Pump(300);
@@ -42,13 +35,6 @@ namespace RalraVia.Tests
         public JTDepthAndSales Engine => TapeRun.Field<JTDepthAndSales>(Indicator, Indicator.GetType().Name == "JT_v5_DepthSales" ? "depthAndSales" : "jtdepthAndSales");
         public JTGrid Grid => TapeRun.Field<JTGrid>(Engine, "jtgrid");
         public JTDSParameters Settings => Grid.Settings;
-
-        /// <summary>Feeds lines "time,kind,price,volume[,position,operation]" through the host.</summary>
-        public void Feed(params string[] lines)
-        {
-            foreach (MarketEvent e in MarketDataFile.Parse(lines).Events)
-                Window.Host.Feed(e);
-        }
 
         /// <summary>Feeds the lines, then lets the engine's timer take them in.</summary>
         public void FeedAndPump(params string[] lines)
@@ -133,16 +119,6 @@ namespace RalraVia.Tests
         {
             return owner.GetType().GetMethod(name, TapeRun.Private | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
         }
-
-        public void Dispose()
-        {
-            if (!Window.IsDisposed)
-                Window.Close();
-            Window.Dispose();
-            TapeRun.Pump(50);
-            if (ownsWorkspace && File.Exists(WorkspacePath))
-                File.Delete(WorkspacePath);
-        }
     }
 
     /// <summary>Answers the modal dialogs that open while it lives (a message box, a colour or key dialog).</summary>
@@ -225,8 +201,9 @@ namespace RalraVia.Tests
                 run.Grid.ChangeCenterLine(false);
                 Assert.NotEqual(run.Grid.CenterLineColor.ToArgb(), CenterLinePixel(run.Grid));
 
-                // Page Down moves a page; the Center button goes back to the market.
+                // The Page Down shortcut moves a page; the Center button goes back to the market.
                 int center = run.CenterRow;
+                run.Grid.Data.ShortcutDictionary["Page Down"] = "PGDN";
                 DsRun.Keys(run.Grid, Keys.Next);
                 Assert.True(run.CenterRow > center + 5);
                 Control<ToolStripButton>(run.Grid, "centerToolStripButton").PerformClick();
@@ -423,40 +400,27 @@ namespace RalraVia.Tests
             }
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void Job7_WithoutTheSuperDomLicenceAutoCentreIsForcedAndItsTicksCapped(bool superDom)
+        [Fact]
+        public void Job7_WithoutTheLicenceAutoCentreIsForcedAndItsTicksCapped()
         {
-            LicensedFeature[] features = NinjaTrader.Cbi.License.LicensedFeatures;
-            try
+            using (var run = new DsRun())
             {
-                // The platform's flags as a licensed installation reports them; the host never sets them.
-                if (superDom)
-                    NinjaTrader.Cbi.License.LicensedFeatures = new[] { LicensedFeature.SuperDom };
-                using (var run = new DsRun(indicator: "JT_v5_DepthSales_Live"))
-                {
-                    run.Open();
-                    Assert.Equal(superDom, run.Grid.IsLicensed);
-                    run.Grid.Data.AutoCenter = false;
-                    run.Grid.LaunchSettingsWindow();
-                    Assert.Equal(!superDom, run.Grid.Data.AutoCenter);
-                    Assert.Equal(superDom, Control<CheckBox>(run.Settings, "autoCenterCheckBox").Enabled);
+                run.Open();
+                Assert.False(run.Grid.IsLicensed);
+                run.Grid.Data.AutoCenter = false;
+                run.Grid.LaunchSettingsWindow();
+                Assert.True(run.Grid.Data.AutoCenter);
+                Assert.False(Control<CheckBox>(run.Settings, "autoCenterCheckBox").Enabled);
 
-                    // More than 20 ticks is refused with a message; the setting itself never holds more.
-                    NumericUpDown ticks = Control<NumericUpDown>(run.Settings, "ticksBeforeAutoCenterNumericUpDown");
-                    using (var answer = ModalAnswer.With(DialogResult.OK))
-                    {
-                        ticks.Value = 30;
-                        Assert.Equal(superDom ? 0 : 1, answer.Shown.Count);
-                    }
-                    Assert.Equal(superDom ? 30 : 20, ticks.Value);
-                    Assert.Equal(20, run.Grid.Data.TicksBeforeAutoCenter);
+                // More than 20 ticks is refused with a message; the setting itself never holds more.
+                NumericUpDown ticks = Control<NumericUpDown>(run.Settings, "ticksBeforeAutoCenterNumericUpDown");
+                using (var answer = ModalAnswer.With(DialogResult.OK))
+                {
+                    ticks.Value = 30;
+                    Assert.Single(answer.Shown);
                 }
-            }
-            finally
-            {
-                NinjaTrader.Cbi.License.LicensedFeatures = features;
+                Assert.Equal(20, ticks.Value);
+                Assert.Equal(20, run.Grid.Data.TicksBeforeAutoCenter);
             }
         }
         #endregion
@@ -601,9 +565,6 @@ namespace RalraVia.Tests
                     Assert.Equal("Default", run.Grid.DisplaySchemeName);
                     Assert.False(Control<Button>(settings, "schemeSaveButton").Enabled);
                     Assert.False(Control<Button>(settings, "deleteSchemeButton").Enabled);
-                    run.Grid.SaveScheme("Factory");
-                    run.Grid.DeleteDisplayScheme("Default");
-                    Assert.True(run.Grid.GridSchemes.ContainsKey("Default"));
 
                     run.Grid.Data.MarketDepth = 4;
                     using (var answer = new ModalAnswer(form => SaveAs(form, "Default")))

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Forms;
 
 namespace RalraVia.QualaVia
 {
@@ -12,10 +11,6 @@ namespace RalraVia.QualaVia
     public partial class JTGrid
     {
         #region Schemes
-        // the schemes that cannot be saved over or deleted (the parameters dialog protects the
-        // same names)
-        private static readonly string[] builtInSchemes = { "Factory", "Default", "Easy Eye", "Train Station", "Marisol", "NoBS" };
-
         private static readonly string schemeFile = Path.Combine(
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "RalraVia"), "DisplaySchemes.dat");
 
@@ -30,11 +25,6 @@ namespace RalraVia.QualaVia
         public string DisplaySchemeName
         {
             get { return displaySchemeName; }
-        }
-
-        private static bool IsBuiltInScheme(string name)
-        {
-            return Array.IndexOf(builtInSchemes, name) >= 0;
         }
 
         /// <summary>
@@ -150,8 +140,6 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void SaveScheme(string name)
         {
-            if (string.IsNullOrEmpty(name) || IsBuiltInScheme(name))
-                return;
             JTGridData scheme = data.DeepClone();
             gridSchemes[name] = scheme;
             SaveSchemes();
@@ -163,8 +151,6 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void SaveSchemeAs(string name)
         {
-            if (string.IsNullOrEmpty(name) || IsBuiltInScheme(name))
-                return;
             JTGridData scheme = data.DeepClone();
             gridSchemes[name] = scheme;
             displaySchemeName = name;
@@ -178,8 +164,6 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void DeleteDisplayScheme(string name)
         {
-            if (string.IsNullOrEmpty(name) || IsBuiltInScheme(name) || !gridSchemes.ContainsKey(name))
-                return;
             gridSchemes.Remove(name);
             SaveSchemes();
             if (displaySchemeName == name)
@@ -241,148 +225,21 @@ namespace RalraVia.QualaVia
                 if (!target.ShortcutDictionary.ContainsKey(action))
                     target.ShortcutDictionary.Add(action, "");
         }
-
-        /// <summary>
-        /// The key names used in the shortcut texts, the same as the other windows use.
-        /// </summary>
-        private static string KeyToShortcutText(Keys key)
-        {
-            switch (key)
-            {
-                case Keys.Alt:
-                case Keys.Menu: return "ALT";
-                case Keys.Control:
-                case Keys.ControlKey: return "CNTRL";
-                case Keys.Shift:
-                case Keys.ShiftKey: return "SHIFT";
-                case Keys.Capital: return "CAPS";
-                case Keys.Tab: return "TAB";
-                case Keys.Escape: return "ESC";
-                case Keys.Home: return "HOME";
-                case Keys.End: return "END";
-                case Keys.Delete: return "DEL";
-                case Keys.Prior: return "PGUP";
-                case Keys.Next: return "PGDN";
-                case Keys.Insert: return "INS";
-                case Keys.Return: return "ENTER";
-                case Keys.NumLock: return "NUM";
-                case Keys.Scroll: return "SCROLL";
-                case Keys.Add: return "+";
-                case Keys.Subtract: return "-";
-                case Keys.Pause: return "PAUSE";
-                case Keys.Space: return "SPACE";
-                case Keys.Oemtilde: return "TILDE";
-                case Keys.Multiply: return "*";
-                case Keys.Left: return "LEFT";
-                case Keys.Right: return "RIGHT";
-                case Keys.Up: return "UP";
-                case Keys.Down: return "DOWN";
-                case Keys.Decimal: return ".";
-                case Keys.Back: return "BACK";
-            }
-            if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
-                return "NUM" + (key - Keys.NumPad0);
-            if (key >= Keys.D0 && key <= Keys.D9)
-                return ((int)(key - Keys.D0)).ToString();
-            return key.ToString();
-        }
-
-        /// <summary>
-        /// Runs the action whose shortcut text is keySequence (the dictionary maps action to keys).
-        /// </summary>
-        private void RunShortcutCommand(string keySequence)
-        {
-            string command = "";
-            foreach (KeyValuePair<string, string> entry in data.ShortcutDictionary)
-            {
-                if (entry.Value == keySequence)
-                {
-                    command = entry.Key;
-                    break;
-                }
-            }
-            if (command == "")
-                return;
-
-            TradingInterface trading = tradingInterface;
-            switch (command)
-            {
-                case "Auto Center": AutoCenter(); break;
-                case "Auto Center All Windows": JTGridTracker.AutoCenterAll(); break;
-                case "Clear All Totals": ClearTotalColumns(true); break;
-                case "Clear All Totals All Windows": JTGridTracker.ClearAllAll(); break;
-                case "Clear Total Trades Up": ClearTotalTradesUpDown(true); break;
-                case "Clear Total Trades Up All Windows": JTGridTracker.ClearTotalTradesUp(); break;
-                case "Clear Total Trades Down": ClearTotalTradesUpDown(false); break;
-                case "Clear Total Trades Down All Windows": JTGridTracker.ClearTotalTradesDown(); break;
-                case "Clear Current Trades": ClearTotalColumns(false); break;
-                case "Clear Current Trades All Windows": JTGridTracker.ClearAll(); break;
-                case "Clear Current Trades Up": ClearTempTotals(true); break;
-                case "Clear Current Trades Up All Windows": JTGridTracker.ClearUpAll(); break;
-                case "Clear Current Trades Down": ClearTempTotals(false); break;
-                case "Clear Current Trades Down All Windows": JTGridTracker.ClearDownAll(); break;
-                case "Clear Alerts": ClearAlerts(); break;
-                case "Clear Alerts All Windows": JTGridTracker.ClearAllAlerts(); break;
-                case "Enable/Disable Orders": EnableDisableTrades(); break;
-                case "Launch Setting Window": LaunchSettingsWindow(); break;
-                case "Launch Trading Window": LaunchTradingWindow(); break;
-                case "Launch Strength Meter": LaunchStrengthMeter(); break;
-                case "Strength Meter Orientation":
-                    if (strengthMeter != null)
-                        strengthMeter.ToggleButton();
-                    break;
-                case "Reset Strength Meter":
-                    if (strengthMeter != null && data.StrengthMeterOn)
-                        strengthMeter.ResetTradeStrength();
-                    break;
-                case "Page Up": PageUp(); break;
-                case "Page Down": PageDown(); break;
-                case "Cancel Order Moving":
-                    CancelOrderMoving();
-                    CancelDragMoving();
-                    break;
-                case "Clear Volume Profile": ClearVolumeProfile(); break;
-                case "Clear All Volume Profiles": JTGridTracker.ClearAllVolumeProfiles(); break;
-            }
-
-            if (trading == null)
-                return;
-            switch (command)
-            {
-                case "Trading Window Orientation": trading.ToggleButton(); break;
-                case "Quantity 1 Button": trading.QuantityOneButton(); break;
-                case "Quantity 2 Button": trading.QuantityTwoButton(); break;
-                case "Quantity 3 Button": trading.QuantityThreeButton(); break;
-                case "Quantity 4 Button": trading.QuantityFourButton(); break;
-                case "Quantity 5 Button": trading.QuantityFiveButton(); break;
-                case "S2P Button": trading.ToggleS2P(false); break;
-                case "L2P Button": trading.ToggleL2P(false); break;
-                case "OCO Button": trading.OcoButton(); break;
-                case "Buy Market Button": trading.BuyMarketButton(); break;
-                case "Sell Market Button": trading.SellMarketButton(); break;
-                case "Lift Offer Button": trading.LiftOfferButton(); break;
-                case "Hit Bid Button": trading.HitBidButton(); break;
-                case "Join Bid Button": trading.JoinBidButton(); break;
-                case "Join Offer Button": trading.JoinOfferButton(); break;
-                case "Flat Button": trading.FlattenButton(); break;
-                case "Cancel Button": trading.CancelAllButton(); break;
-            }
-        }
         #endregion
 
         #region Windows
         /// <summary>
-        /// The product licence the platform reports (the indicator's SuperDom flag). Without it
-        /// the parameters dialog keeps auto-centre on and its ticks at 20 or fewer.
+        /// The product licence; the tree has no source for it, so it stays false and the
+        /// parameters dialog keeps auto-centre on and its ticks at 20 or fewer.
         /// </summary>
         public bool IsLicensed
         {
-            get { return gridDisplayFlag; }
+            get { return false; }
         }
 
         public bool HasNoAutoCenterLimit
         {
-            get { return gridDisplayFlag; }
+            get { return false; }
         }
 
         /// <summary>
