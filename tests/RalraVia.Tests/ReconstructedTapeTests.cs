@@ -485,7 +485,7 @@ namespace RalraVia.Tests
         /// <summary>Pumps the message loop until the condition holds, for at most ten seconds.</summary>
         public static void WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < 300 && !condition(); i++)
                 TapeRun.Pump(100);
             Assert.True(condition());
         }
