@@ -147,6 +147,13 @@ namespace DorvoLor.Tests
                 WaitUntil(() => (animated |= row.Volume > 100) && row.Volume == 0 && row.Equalizer.VolumeProfile > 0);
                 host.JTUpdateL1Data(101.0, 200, 100.75, 101.0, 0);
                 WaitUntil(() => row.Equalizer.VolumeProfile == 500);
+                // Each row keeps its own profile, also after the options dialog rebuilds the cells.
+                host.JTUpdateL1Data(101.5, 40, 101.25, 101.5, 0);
+                Func<int[]> profiles = () => new[] { 101.0, 101.5, 100.5 }.Select(p => Row(ladder, p).Equalizer.VolumeProfile).ToArray();
+                WaitUntil(() => profiles()[1] > 0);
+                Assert.Equal(new[] { 500, 40, 0 }, profiles());
+                Get<ToolStripMenuItem>(form, "OptionsToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { 500, 40, 0 }, profiles());
 
                 Assert.Equal(101.0, row.Equalizer.AnimationPrice);
                 Assert.NotEqual(statusBefore, status.Text);

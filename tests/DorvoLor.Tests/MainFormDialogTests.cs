@@ -14,19 +14,19 @@ namespace DorvoLor.Tests
     /// <summary>
     /// The main window's dialogs, hotkeys, settings profiles and window options, each driven from
     /// its menu item, button or label. Modal dialogs are handled and closed from a timer; message
-    /// boxes (the licence check's demo notice among them) are closed as they appear. The user's
-    /// Settings.xml is put back after each test.
+    /// boxes (the licence check's demo notice among them) are closed as they appear. Each test is a
+    /// first start: the user's DorvoLor folder is put aside and put back after it.
     /// </summary>
     public class MainFormDialogTests : IDisposable
     {
-        private static readonly string SettingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DorvoLor", "Settings.xml");
-        private readonly byte[] savedSettings = File.Exists(SettingsFile) ? File.ReadAllBytes(SettingsFile) : null;
+        private static readonly string Folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DorvoLor");
+        private static readonly string SettingsFile = Path.Combine(Folder, "Settings.xml");
         private readonly List<MainForm> forms = new List<MainForm>();
 
         public MainFormDialogTests()
         {
             LicenceServices.UseThisMachine();
-            File.Delete(SettingsFile);
+            if (Directory.Exists(Folder)) Directory.Move(Folder, Folder + ".kept");
         }
 
         public void Dispose()
@@ -37,15 +37,15 @@ namespace DorvoLor.Tests
                 form.Close();
                 form.Dispose();
             }
-            if (savedSettings != null) File.WriteAllBytes(SettingsFile, savedSettings);
-            else File.Delete(SettingsFile);
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            if (Directory.Exists(Folder + ".kept")) Directory.Move(Folder + ".kept", Folder);
         }
 
         [Fact]
         public void ProfilesAreListedChosenSavedAsNewOverwrittenAndDeleted()
         {
             MainForm form = NewForm();
-            // A fresh file gets the default profile, read from a MainForm that is closed again.
+            // A first start gets the default profile, read from a MainForm that is closed again.
             SettingsHandler.SettingsCollection defaults = SettingsHandler.OpenSettingsFromXml().SettingsList.Single();
             Assert.Equal("Default", defaults.SettingsName);
             Assert.Same(form, Application.OpenForms.OfType<MainForm>().Single());
@@ -147,6 +147,8 @@ namespace DorvoLor.Tests
                 On<About>(dialog => { about = Rows(dialog); dialog.Close(); }));
             RunModal(() => Call(Field<Label>(form, "AdvancedHelpLabel"), "OnClick", EventArgs.Empty),
                 On<ProTrialInfo>(dialog => { pro = Rows(dialog); dialog.Close(); }));
+            string version = typeof(MainForm).Assembly.GetName().Version.ToString();
+            Assert.Equal("DorvoLor=" + version, about[0]);
             Assert.Equal(licenceInfo, about.Skip(1));
             Assert.Equal(licenceInfo, pro);
 
@@ -154,7 +156,7 @@ namespace DorvoLor.Tests
             RunModal(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemLicense").PerformClick(),
                 On<LicenseForm>(licence => Field<ToolStripMenuItem>(licence, "AboutMenuItem").PerformClick()),
                 On<AboutBox>(box => { aboutBox = box.Controls.OfType<Label>().Single().Text; box.Close(); Application.OpenForms.OfType<LicenseForm>().Single().Close(); }));
-            Assert.EndsWith(" " + Application.ProductVersion, aboutBox);
+            Assert.Equal("DorvoLor " + version, aboutBox);
         }
 
         [Fact]

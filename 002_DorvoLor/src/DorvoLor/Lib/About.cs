@@ -10,8 +10,9 @@ namespace DorvoLor.Lib
     {
         public About(Dictionary<string, string> licenseInfo) : base(licenseInfo)
         {
-            details.Items.Insert(0, new ListViewItem(new[] { Application.ProductName, Application.ProductVersion }));
-            Text = "About " + Application.ProductName;
+            var assembly = typeof(About).Assembly.GetName();
+            details.Items.Insert(0, new ListViewItem(new[] { assembly.Name, assembly.Version.ToString() }));
+            Text = "About " + assembly.Name;
             ClientSize = new System.Drawing.Size(360, 200);
         }
     }

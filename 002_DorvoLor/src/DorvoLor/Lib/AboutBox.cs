@@ -9,17 +9,18 @@ namespace DorvoLor.Lib
     {
         public AboutBox()
         {
+            var assembly = typeof(AboutBox).Assembly.GetName();
             Label product = new Label
             {
                 Dock = DockStyle.Fill,
                 TextAlign = System.Drawing.ContentAlignment.MiddleCenter,
-                Text = Application.ProductName + " " + Application.ProductVersion
+                Text = assembly.Name + " " + assembly.Version
             };
             Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
             Controls.Add(product);
             Controls.Add(ok);
             AcceptButton = ok;
-            Text = "About " + Application.ProductName;
+            Text = "About " + assembly.Name;
             ClientSize = new System.Drawing.Size(300, 120);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;

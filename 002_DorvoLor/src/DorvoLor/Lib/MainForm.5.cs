@@ -240,16 +240,15 @@ namespace DorvoLor.Lib
                 if (priceRows != null && priceRows.Count > 0)
                 {
                     var oldAnimationCellsList = new List<AnimationCell>();
-                    var animationCell = new AnimationCell();
                     // Only rows whose equalizer mode is None are rebuilt. Each of them first
-                    // points at one shared blank cell, which stays in place for rows whose old
-                    // price finds no match below.
+                    // gets its own blank cell, which stays in place for rows whose old price
+                    // finds no match below.
                     var deepCopy = priceRows.Where(x => x.Equalizer.Mode == EqualizerMode.None).ToList();
                     
                     foreach (var priceData in deepCopy)
                     {
                         oldAnimationCellsList.Add(priceData.Equalizer);
-                        priceData.Equalizer = animationCell;
+                        priceData.Equalizer = new AnimationCell();
                     }
 
                     priceGrid.Refresh();

@@ -34,10 +34,8 @@ namespace DorvoLor.Lib
             }
             catch (Exception exception)
             {
-                // Only a missing file triggers the defaults. A missing DorvoLor folder raises
-                // DirectoryNotFoundException instead, which falls through to the error branch
-                // below and returns an empty settings object without writing anything.
-                if (exception is FileNotFoundException)
+                // A missing file or a missing DorvoLor folder triggers the defaults.
+                if (exception is FileNotFoundException || exception is DirectoryNotFoundException)
                 {
                     _sLog.AddLog(LogEntryType.Debug,"No Settings File Found, using defaults.");
                     var settings = new DorvoLorSettingsClass();
