@@ -300,7 +300,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void SettingsWindowPositionAndOpenMeterComeBackAfterARestart()
+        public void SettingsWindowPositionOpenMeterAndANewTapesFilterComeBackAfterARestart()
         {
             string workspace = Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
             try
@@ -308,6 +308,7 @@ namespace RalraVia.Tests
                 using (var run = new RTapeRun(workspacePath: workspace))
                 {
                     run.Indicator.Settings.NumRows = 33;
+                    run.Indicator.Settings.FilterFrom = 10;
                     run.View.Location = new Point(120, 90);
                     TapeRun.Field<ToolStripButton>(run.View, "strengthMeterButton").PerformClick();
                     TapeRun.Field<JTRTStrengthMeter>(run.View, "_strengthMeter").Location = new Point(400, 60);
@@ -322,6 +323,12 @@ namespace RalraVia.Tests
                     JTRTStrengthMeter meter = TapeRun.Field<JTRTStrengthMeter>(run.View, "_strengthMeter");
                     Assert.NotNull(meter);
                     Assert.Equal(new Point(400, 60), meter.Location);
+
+                    // The new tape's settings are not taken for older ones: it still consolidates
+                    // (5 + 7 + 9) and filters (4 is below 10).
+                    run.FeedAndFlush(Quote, Offer, Bid, "09:00:01,last,100.25,5", "09:00:01,last,100.25,7", "09:00:01,last,100.25,9");
+                    run.FeedAndFlush("09:00:02,last,100.25,4");
+                    Assert.Equal(new[] { "21" }, Volumes(run));
                 }
             }
             finally
@@ -329,6 +336,19 @@ namespace RalraVia.Tests
                 File.Delete(workspace);
             }
         }
+        [Theory]
+        [InlineData(2, true, 0, 9)]
+        [InlineData(4, false, 10, 0)]
+        public void AnOlderVersionsModeAndSizeFilterAreMigratedOnce(int mode, bool reconstruct, int from, int to)
+        {
+            using (var run = new RTapeRun(new JTRTData { Mode = mode, SizeFilter = 10 }))
+            {
+                JTRTData settings = run.Indicator.Settings;
+                Assert.Equal(new object[] { reconstruct, from, to, -1, -1 },
+                    new object[] { settings.ReconstructTrades, settings.FilterFrom, settings.FilterTo, settings.Mode, settings.SizeFilter });
+            }
+        }
+
         /// <summary>
         /// DorvoLor's licence check ends in demo mode here (its message box is closed from a
         /// timer): trades reach it but no note plays. The test then applies a valid licence result

@@ -915,14 +915,16 @@ namespace RalraVia.ReconstructedTapeV5
 		}
 
 		/// <summary>
-		/// Without stored data a new settings object is built. Otherwise the stored one is loaded
-		/// and migrated, then written back.
+		/// Without stored data a new settings object is built, already in the migrated form.
+		/// Otherwise the stored one is loaded and migrated, then written back.
 		/// </summary>
 		private void LoadSettings()
 		{
 			if (!this.platformData.DoesIndicatorHaveStoredData())
 			{
 				this.data = this.persistence.ConstructDataObject();
+				this.data.Mode = -1;
+				this.data.SizeFilter = -1;
 				this.persistence.Settings = this.data;
 				return;
 			}
