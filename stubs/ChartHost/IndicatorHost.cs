@@ -36,7 +36,8 @@ namespace ChartHost
             };
             session = new Session { BeginTime = data.SessionBegin, EndTime = data.SessionEnd };
 
-            Core.InstallDir = AppDomain.CurrentDomain.BaseDirectory;
+            // The platform's install folder ends in a separator: the indicators append "bin\" to it.
+            Core.InstallDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
             Core.DbDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db");
             Account = Globals.Accounts.Find(a => a.Name == "Sim101");
             if (Account == null)

@@ -14,7 +14,8 @@ namespace RalraVia.Tests
     /// <summary>
     /// Depth and Sales on the chart host with the stand-in Sim101 account: the ladder is built at
     /// the first five-minute bar close, after which clicks, buttons and account events run as on
-    /// the platform. Licence flags are the platform's: a run sets what it needs and puts them back.
+    /// the platform. Orders take the chart host's route, the platform's order client; licence flags
+    /// are the platform's: a run sets what it needs and puts them back.
     /// </summary>
     internal sealed class TradeRun : IDisposable
     {
@@ -36,7 +37,7 @@ namespace RalraVia.Tests
         public ChartWindow Window => run.Window;
         public Account Account => Window.Host.Account;
 
-        public TradeRun(string indicator = "JT_v5_DepthSales", bool direct = true, params LicensedFeature[] features)
+        public TradeRun(string indicator = "JT_v5_DepthSales", bool direct = false, params LicensedFeature[] features)
         {
             License.IsDirect = direct;
             License.LicensedFeatures = features;
@@ -174,6 +175,7 @@ namespace RalraVia.Tests
         [Fact]
         public void Job1_AnOrderFromTheLadderIsShownMovedAndCancelled()
         {
+            Func<string> log = TradeRun.LogFromNow();
             using (var run = new TradeRun())
             {
                 run.Click(JTGrid.Column.BidDepthHistogram, 4999.75);
@@ -200,6 +202,8 @@ namespace RalraVia.Tests
                 Assert.Equal("", run.OrderCell(4999.25));
                 Assert.Single(run.Account.Orders);
             }
+            Assert.DoesNotContain("Error in load trading methods", log());
+            Assert.DoesNotContain("Error in place order", log());
         }
 
         [Fact]
@@ -243,7 +247,7 @@ namespace RalraVia.Tests
             Account live = new Account { Name = "Live7", Id = "Live7", Mode = Mode.Live };
             try
             {
-                using (var run = new TradeRun("JT_v5_DepthSales_Live", true, LicensedFeature.LiveTrading))
+                using (var run = new TradeRun("JT_v5_DepthSales_Live", false, LicensedFeature.LiveTrading))
                 {
                     ComboBox accounts = Control<ComboBox>(run.Trading, "accountComboBox");
                     ToolStripLabel mode = Control<ToolStripLabel>(run.Grid, "modeToolStripLabel");
@@ -408,7 +412,7 @@ namespace RalraVia.Tests
         [Fact]
         public void OcoPairsTheNextTwoOrdersAndIsNotOfferedForDirectOrders()
         {
-            using (var run = new TradeRun(direct: false))
+            using (var run = new TradeRun())
             {
                 Assert.True(Control<Button>(run.Trading, "ocoButton").Enabled);
                 TradeRun.Call(run.Trading, "OcoButton");
@@ -419,8 +423,11 @@ namespace RalraVia.Tests
                 run.Click(JTGrid.Column.AskDepthHistogram, 5000.50);
                 Assert.False(TapeRun.Field<bool>(run.Trading, "ocoPending"));
                 Assert.False(TradeRun.Get<bool>(run.Trading, "OCOState"));
+                string oco = run.Account.Orders[0].Oco;
+                Assert.NotEmpty(oco);
+                Assert.Equal(new[] { oco, oco }, run.Account.Orders.Select(o => o.Oco));
             }
-            using (var run = new TradeRun())
+            using (var run = new TradeRun(direct: true))
                 Assert.False(Control<Button>(run.Trading, "ocoButton").Enabled);
         }
 
@@ -453,7 +460,7 @@ namespace RalraVia.Tests
             Globals.Accounts.Add(live);
             try
             {
-                using (var run = new TradeRun(indicator, true, liveTrading ? new[] { LicensedFeature.LiveTrading } : new LicensedFeature[0]))
+                using (var run = new TradeRun(indicator, false, liveTrading ? new[] { LicensedFeature.LiveTrading } : new LicensedFeature[0]))
                     Assert.Equal(listed, string.Join(" ", Control<ComboBox>(run.Trading, "accountComboBox").Items.Cast<string>()));
             }
             finally
@@ -463,14 +470,11 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void WithoutTheAbsentClientAndDatabaseOrdersAndAtmTemplatesEndInTheirOwnLoggedFailures()
+        public void WithoutTheAbsentDatabaseAtmTemplatesEndInTheirOwnLoggedFailures()
         {
             Func<string> log = TradeRun.LogFromNow();
-            using (var run = new TradeRun(direct: false, features: LicensedFeature.AdvancedStrategyManagement))
+            using (var run = new TradeRun(features: LicensedFeature.AdvancedStrategyManagement))
             {
-                run.Click(JTGrid.Column.BidDepthHistogram, 4999.75);
-                Assert.Empty(run.Account.Orders);
-
                 CheckBox atm = Control<CheckBox>(run.Trading, "atmStrategyCheckBox");
                 Assert.True(atm.Enabled);
                 atm.Checked = true;
@@ -478,9 +482,6 @@ namespace RalraVia.Tests
                 Assert.Empty(Control<ComboBox>(run.Trading, "strategyComboBox").Items);
             }
             string text = log();
-            Assert.Contains("Error in load trading methods: System.IO.FileNotFoundException", text);
-            Assert.Contains("NinjaTrader.Client.dll", text);
-            Assert.Contains("Error in place order", text);
             Assert.Contains("Error in load database type info: System.IO.FileNotFoundException", text);
             Assert.Contains("Error in load strategy details", text);
         }
