@@ -12,38 +12,27 @@ namespace NinjaTrader.Client
         /// PLACE creates and submits an order on the account of that name. CHANGE and CANCEL find the
         /// account's order by its token (the order id argument); CANCEL names the account by its id.
         /// </summary>
-        public int Command(string command, string account, string instrument, string action, int quantity, string orderType,
+        public void Command(string command, string account, string instrument, string action, int quantity, string orderType,
             double limitPrice, double stopPrice, string timeInForce, string oco, string orderId, string strategy, string strategyId)
         {
             Account target = Globals.Accounts.Find(a => a.Name == account || a.Id == account);
-            if (target == null)
-                return -1;
-            if (command == "PLACE")
+            Order order = target == null ? null : target.Orders.Find(o => o.Token == orderId);
+            if (command == "PLACE" && target != null)
             {
-                Order placed = target.CreateOrder(new Instrument { FullName = instrument }, Parse<OrderAction>(action), Parse<OrderType>(orderType),
-                    Parse<TimeInForce>(timeInForce), quantity, limitPrice, stopPrice, oco, strategy);
-                placed.Submit();
-                return 0;
+                target.CreateOrder(new Instrument { FullName = instrument }, Parse<OrderAction>(action), Parse<OrderType>(orderType),
+                    Parse<TimeInForce>(timeInForce), quantity, limitPrice, stopPrice, oco, strategy).Submit();
             }
-            Order order = target.Orders.Find(o => o.Token == orderId);
-            if (order == null)
-                return -1;
-            if (command == "CHANGE")
+            else if (command == "CHANGE" && order != null)
             {
                 order.Quantity = quantity;
                 order.LimitPrice = limitPrice;
                 order.StopPrice = stopPrice;
                 order.Change();
             }
-            else if (command == "CANCEL")
+            else if (command == "CANCEL" && order != null)
             {
                 order.Cancel();
             }
-            else
-            {
-                return -1;
-            }
-            return 0;
         }
 
         public string NewOrderId()
