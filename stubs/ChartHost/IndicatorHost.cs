@@ -36,9 +36,9 @@ namespace ChartHost
             };
             session = new Session { BeginTime = data.SessionBegin, EndTime = data.SessionEnd };
 
-            // The platform's install folder ends in a separator: the indicators append "bin\" to it.
+            // The platform's folders end in a separator: the indicators append "bin\" and the database's name.
             Core.InstallDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
-            Core.DbDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db");
+            Core.DbDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db") + Path.DirectorySeparatorChar;
             Account = Globals.Accounts.Find(a => a.Name == "Sim101");
             if (Account == null)
             {

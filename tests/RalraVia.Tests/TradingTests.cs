@@ -121,6 +121,8 @@ namespace RalraVia.Tests
             long start = File.Exists(path) ? new FileInfo(path).Length : 0;
             return () =>
             {
+                if (!File.Exists(path))
+                    return "";
                 using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     stream.Position = start;
@@ -470,20 +472,29 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void WithoutTheAbsentDatabaseAtmTemplatesEndInTheirOwnLoggedFailures()
+        public void Job8_NinjaListsThePlatformDatabasesTemplatesAndItsLadderOrdersCarryTheChosenOne()
         {
             Func<string> log = TradeRun.LogFromNow();
             using (var run = new TradeRun(features: LicensedFeature.AdvancedStrategyManagement))
             {
                 CheckBox atm = Control<CheckBox>(run.Trading, "atmStrategyCheckBox");
-                Assert.True(atm.Enabled);
                 atm.Checked = true;
-                Assert.False(atm.Checked);
-                Assert.Empty(Control<ComboBox>(run.Trading, "strategyComboBox").Items);
+                Assert.True(atm.Checked);
+                // only category 2 rows are templates
+                Assert.Equal(new[] { "TwoTargets" }, Control<ComboBox>(run.Trading, "strategyComboBox").Items.Cast<string>());
+                Assert.Equal("TwoTargets", run.Grid.JtPersistence.ATMStrategyName);
+                Assert.Equal("2", Control<TextBox>(run.Trading, "qtyTextBox").Text);
+
+                run.Click(JTGrid.Column.BidDepthHistogram, 4999.75);
+                Order order = run.Working(4999.75);
+                Assert.Equal("TwoTargets", order.Name);
+                Assert.Equal(2, order.Quantity);
             }
-            string text = log();
-            Assert.Contains("Error in load database type info: System.IO.FileNotFoundException", text);
-            Assert.Contains("Error in load strategy details", text);
+            Assert.DoesNotContain("Error in load database type info", log());
+            Assert.DoesNotContain("Error in load strategy details", log());
+
+            using (var run = new TradeRun())
+                Assert.False(Control<CheckBox>(run.Trading, "atmStrategyCheckBox").Enabled);
         }
     }
 }
