@@ -632,13 +632,18 @@ namespace NinjaTrader.Indicator
 					accountNames.Add(Globals.Accounts[i].Name);
 					if (flag || gridData.LastAccount == Globals.Accounts[i].Name)
 					{
+						if (currentAccount != null)
+						{
+							currentAccount.OrderStatus -= OnAccountOrderStatus;
+							currentAccount.PositionUpdate -= OnAccountPositionUpdate;
+						}
 						currentAccount = Globals.Accounts[i];
 						selectedAccount = Globals.Accounts[i];
 						accountName = Globals.Accounts[i].Name;
 						accountIndex = i;
-						// Every account chosen in this loop gets subscribed. If the saved account
-						// comes after the first one, both stay subscribed, but only the last is
-						// kept in currentAccount.
+						// An account chosen earlier in this loop is unsubscribed before the next
+						// one is subscribed, so only the one kept in currentAccount stays
+						// subscribed.
 						currentAccount.OrderStatus += OnAccountOrderStatus;
 						currentAccount.PositionUpdate += OnAccountPositionUpdate;
 						accountConnected = true;
@@ -1584,7 +1589,7 @@ namespace NinjaTrader.Indicator
 								// list does not outgrow the feed's book.
 								if (ladderRows.Count > ladderDepthCount)
 								{
-									for (int i = ladderDepthCount - 1; i < ladderRows.Count; i++)
+									for (int i = ladderRows.Count - 1; i >= ladderDepthCount; i--)
 									{
 										try
 										{
@@ -1696,7 +1701,7 @@ namespace NinjaTrader.Indicator
 								}
 								if (rows.Count > num)
 								{
-									for (int i = num; i < rows.Count; i++)
+									for (int i = rows.Count - 1; i >= num; i--)
 									{
 										try
 										{
