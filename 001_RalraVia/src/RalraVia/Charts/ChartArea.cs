@@ -522,10 +522,11 @@ namespace RalraVia.Charts
                 // assigned.
                 bufferGraphics.FillRectangle(BackgroundBrush, bounds);
                 IsRequireCalculatePlotArea = false;
+                IsRequireDrawAxies = true;
             }
 
-            // Axes are drawn once per flag onto the buffer; if the buffer is recreated without
-            // this flag, the axes are lost until it is set again.
+            // Axes are drawn once per flag onto the buffer; recreating the buffer sets this flag
+            // so the axes are drawn again.
             if (IsRequireDrawAxies)
             {
                 DrawAxies(bufferGraphics);
