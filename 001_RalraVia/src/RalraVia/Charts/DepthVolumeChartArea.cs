@@ -1736,14 +1736,14 @@ namespace RalraVia.Charts
 
         /// <summary>
         /// With a 1-second interval, times must match to the second. Otherwise the signed
-        /// difference must be below the interval.
+        /// difference must be from zero up to below the interval.
         /// </summary>
         public bool CompareDateTime(DateTime first, DateTime second)
         {
             if (dataCollector.Interval == 1)
                 return first.Year == second.Year && first.Month == second.Month && first.Day == second.Day && first.Hour == second.Hour && first.Minute == second.Minute && first.Second == second.Second;
             else
-                return first.Subtract(second).TotalSeconds < dataCollector.Interval;
+                return first >= second && first.Subtract(second).TotalSeconds < dataCollector.Interval;
 
         }
 
