@@ -154,8 +154,8 @@ namespace RalraVia.Charts
             // Angle of the chord dividing the circle at height num2 from the top, in degrees. num2
             // equal to the radius gives 0, so the split is a horizontal diameter; num2 above
             // 2*radius makes Asin return NaN.
-            var num16 = (float)((Math.Asin((double)((1f * (radius - halfHeight)) / radius)) / 3.1415926535897931) * 180.0);
-            // Sweeps symmetrically around the bottom of the circle (90 degrees) so the chord stays
+            var num16 = (float)((Math.Asin((double)((1f * (halfHeight - radius)) / radius)) / 3.1415926535897931) * 180.0);
+            // Sweeps symmetrically around the top of the circle (270 degrees) so the chord stays
             // horizontal.
             var num17 = 180f - num16;
             var num16b = 180f + (num16 * 2f);
