@@ -42,10 +42,12 @@ namespace RalraVia.Charts
                         priceLevel += mintick * priceLevelInterval;
                         levelIndex++;
                     }
-                    // The loop stops on the first level at or above value, so step back one row.
+                    // The loop stops on the first level at or above value, so step back one row
+                    // unless value is the bottom itself.
                     // Example: bottom 100, step 0.25, value 100.3 reaches 100.5 after two steps,
                     // then settles one row up.
-                    levelIndex--;
+                    if (value > bottomScaleValue)
+                        levelIndex--;
                 }
                 else
                 {
