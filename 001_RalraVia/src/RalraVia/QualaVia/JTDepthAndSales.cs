@@ -992,9 +992,9 @@ namespace RalraVia.QualaVia
                 {
                     // Records left out of this pass are zeroed only if their price lies strictly
                     // between the last bid row and the last ask row, so prices still inside the
-                    // book stay present as zero records. Both books must hold at least one row, or
-                    // the indexing throws.
-                    if (!PricesMatch(item.Price, bid[bid.Count - 1].Price) && item.Price > bid[bid.Count - 1].Price)
+                    // book stay present as zero records. If either book is empty, nothing is
+                    // zeroed.
+                    if (bid.Count > 0 && ask.Count > 0 && !PricesMatch(item.Price, bid[bid.Count - 1].Price) && item.Price > bid[bid.Count - 1].Price)
                     {
                         if (!PricesMatch(item.Price, ask[ask.Count - 1].Price) && item.Price < ask[ask.Count - 1].Price)
                         {
@@ -1350,8 +1350,8 @@ namespace RalraVia.QualaVia
                             {
                                 related.IsBid = e.IsBid;
                                 int holder = related.OtherSideTrade;
-                                related.Trade = e.OtherSideTrade;
-                                related.OtherSideTrade = holder;
+                                related.OtherSideTrade = related.Trade;
+                                related.Trade = holder;
                             }
 
                             related.DuplicateStatus = "X";
@@ -1369,8 +1369,8 @@ namespace RalraVia.QualaVia
                             {
                                 related.IsBid = e.IsBid;
                                 int holder = related.OtherSideTrade;
-                                related.Trade = e.OtherSideTrade;
-                                related.OtherSideTrade = holder;
+                                related.OtherSideTrade = related.Trade;
+                                related.Trade = holder;
                             }
 
                             related.DuplicateStatus = "Y";
