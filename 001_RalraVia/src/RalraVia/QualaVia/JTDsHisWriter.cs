@@ -83,6 +83,8 @@ namespace RalraVia.QualaVia
 		private StreamWriter tradeDetailsStreamWriter;
 		private StreamWriter tradeSummaryStreamWriter;
 		private DateTime _dateTime;
+		private DateTime tradeDetailsDate;
+		private DateTime tradeSummaryDate;
 		private string filePath;
 
 		/// <summary>
@@ -223,6 +225,7 @@ namespace RalraVia.QualaVia
 				{
 					streamWriter.Close();
 					streamWriter.Dispose();
+					streamWriter = null;
 				}
 
 				#region file in use
@@ -600,19 +603,19 @@ namespace RalraVia.QualaVia
 
 			#region create new file
 
-			// This also resets the shared filePath, so FilePath now points at the trade file until
-			// another writer rolls it.
-			if(tradeDetailsStreamWriter == null || _dateTime.Date.AddDays(1) < DateTime.Now)
+			// The trade file path is kept local, so FilePath keeps pointing at the depth file.
+			if(tradeDetailsStreamWriter == null || tradeDetailsDate.Date.AddDays(1) < DateTime.Now)
 			{
 				EnsureDataFolderExists();
 
-				_dateTime = DateTime.Now.Date;
-				filePath = string.Format("{0}\\{1}_{2}_Trade.txt", dataFolderPath, Symbol, _dateTime.ToString("yyyy-MM-dd"));
+				tradeDetailsDate = DateTime.Now.Date;
+				var tradeFilePath = string.Format("{0}\\{1}_{2}_Trade.txt", dataFolderPath, Symbol, tradeDetailsDate.ToString("yyyy-MM-dd"));
 
 				if(tradeDetailsStreamWriter != null)
 				{
 					tradeDetailsStreamWriter.Close();
 					tradeDetailsStreamWriter.Dispose();
+					tradeDetailsStreamWriter = null;
 				}
 
 				#region File In Used
@@ -621,7 +624,7 @@ namespace RalraVia.QualaVia
 
 				try
 				{
-					tradeDetailsFileStream = new FileStream(FilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
+					tradeDetailsFileStream = new FileStream(tradeFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
 					tradeDetailsStreamWriter = new StreamWriter(tradeDetailsFileStream);
 				}
 				catch(IOException)
@@ -655,17 +658,18 @@ namespace RalraVia.QualaVia
 
 			#region create new file
 
-			if(tradeSummaryStreamWriter == null || _dateTime.Date.AddDays(1) < DateTime.Now)
+			if(tradeSummaryStreamWriter == null || tradeSummaryDate.Date.AddDays(1) < DateTime.Now)
 			{
 				EnsureDataFolderExists();
 
-				_dateTime = DateTime.Now.Date;
-				filePath = string.Format("{0}\\{1}_{2}_TradeSummary.txt", dataFolderPath, Symbol, _dateTime.ToString("yyyy-MM-dd"));
+				tradeSummaryDate = DateTime.Now.Date;
+				var summaryFilePath = string.Format("{0}\\{1}_{2}_TradeSummary.txt", dataFolderPath, Symbol, tradeSummaryDate.ToString("yyyy-MM-dd"));
 
 				if(tradeSummaryStreamWriter != null)
 				{
 					tradeSummaryStreamWriter.Close();
 					tradeSummaryStreamWriter.Dispose();
+					tradeSummaryStreamWriter = null;
 				}
 
 
@@ -675,7 +679,7 @@ namespace RalraVia.QualaVia
 
 				try
 				{
-					tradeSummaryFileStream = new FileStream(FilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
+					tradeSummaryFileStream = new FileStream(summaryFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
 					tradeSummaryStreamWriter = new StreamWriter(tradeSummaryFileStream);
 				}
 				catch(IOException)
