@@ -18,8 +18,7 @@ namespace RalraVia.QualaVia
         /// </summary>
         private static string keyInput = "";
         /// <summary>
-        /// Never reset before showing, so a closed-by-title-bar dialog returns the previous call's
-        /// result.
+        /// Reset before showing, so a closed-by-title-bar dialog returns an empty result.
         /// </summary>
         private static string result = "";
         private static string previewKey = "";
@@ -43,10 +42,11 @@ namespace RalraVia.QualaVia
         }
 
         /// <summary>
-        /// Returns "OK" or "Cancel"; the keys themselves are read afterwards through KeyInput.
+        /// Returns "OK", "Cancel", or "" when closed otherwise; the keys themselves are read afterwards through KeyInput.
         /// </summary>
         public static String ShowKeys()
         {
+            result = "";
             jtkeyInputDialog = new JTKeyInputDialog();
             jtkeyInputDialog.TopMost = true;
             jtkeyInputDialog.ShowDialog();
