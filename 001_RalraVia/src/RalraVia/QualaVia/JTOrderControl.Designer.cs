@@ -86,15 +86,19 @@ namespace RalraVia.QualaVia {
 			this.Show();
 		}
 		
+		private int EditTextValue() {
+			return this.editTextBox.Text.Length == 0 ? 0 : System.Convert.ToInt32(this.editTextBox.Text);
+		}
+		
 		private void upButton_Click(object sender, EventArgs e) {
-			int num = System.Convert.ToInt32(this.editTextBox.Text);
+			int num = EditTextValue();
 			num += this.grid.Data.OrderQtyStep;
 			this.editTextBox.Text = num.ToString();
 			this.editTextBox.Focus();
 		}
 		
 		private void downButton_Click(object sender, EventArgs e) {
-			int num = System.Convert.ToInt32(this.editTextBox.Text);
+			int num = EditTextValue();
 			num -= this.grid.Data.OrderQtyStep;
 			if (num == 0 || num < 0)
 			{
@@ -105,10 +109,10 @@ namespace RalraVia.QualaVia {
 		}
 		
 		private void okButton_Click(object sender, EventArgs e) {
-			bool flag = this.order.Quantity != System.Convert.ToInt32(this.editTextBox.Text);
+			bool flag = this.order.Quantity != EditTextValue();
 			if (flag)
 			{
-				this.order.Quantity = System.Convert.ToInt32(this.editTextBox.Text);
+				this.order.Quantity = EditTextValue();
 				this.grid.EndODCEditing(this.order);
 			}
 			else
@@ -127,10 +131,10 @@ namespace RalraVia.QualaVia {
 			bool flag = e.KeyCode == Keys.Return;
 			if (flag)
 			{
-				bool flag2 = this.order.Quantity != System.Convert.ToInt32(this.editTextBox.Text);
+				bool flag2 = this.order.Quantity != EditTextValue();
 				if (flag2)
 				{
-					this.order.Quantity = System.Convert.ToInt32(this.editTextBox.Text);
+					this.order.Quantity = EditTextValue();
 					this.grid.EndODCEditing(this.order);
 				}
 				else
