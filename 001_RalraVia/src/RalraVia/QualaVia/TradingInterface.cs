@@ -222,8 +222,9 @@ namespace RalraVia.QualaVia
             {
                 // On a failure the OCO id is dropped, so the next OCO order starts a new pair
                 // instead of joining one whose first leg may not have been placed. ocoPending is
-                // left as it was.
+                // cleared as well.
                 ocoID = "";
+                ocoPending = false;
                 JTLogger.Log("Error in private trade method: " + e.ToString());
             }
         }
@@ -908,7 +909,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// Tolerant fit test: the window only needs to be reachable on this display. It fails when
         /// the top is more than its height plus 10 pixels above the display. It also fails when the
-        /// top is lower than the display height minus the caption height, or when less than about
+        /// top is lower than the display's bottom minus the caption height, or when less than about
         /// 10 pixels of it overlap horizontally. Example: on a display at X 0 with width 1920, a
         /// window at X 1915 fails (1915 &gt; 1910), while a window at X -100 and width 200 passes
         /// (100 &gt;= 10).
@@ -926,8 +927,8 @@ namespace RalraVia.QualaVia
                     inBounds = false;
             }
 
-            // The bottom check compares against the display height only, not Y plus height.
-            if (inBounds && savedRectangle.Y > (displayRectangle.Height - SystemInformation.CaptionHeight))
+            // The bottom check compares against the display's bottom edge.
+            if (inBounds && savedRectangle.Y > (displayRectangle.Bottom - SystemInformation.CaptionHeight))
                 inBounds = false;
         	 
             if (inBounds && (savedRectangle.X + savedRectangle.Width) < (displayRectangle.X + 10))
@@ -2360,7 +2361,7 @@ namespace RalraVia.QualaVia
             
             // The final client size is worked out from control positions, and with AutoSize set it
             // can only grow to fit the controls.
-            ClientSize = new Size(positionTextBox.Location.Y + positionTextBox.Height + 2, quitButton.Location.X + quitButton.Location.Y + 2);
+            ClientSize = new Size(quitButton.Location.X + quitButton.Width + 2, panicButton.Location.Y + panicButton.Height + 2);
 
             if (jtGridRef.Data.TradingWindowPosition[3] == -1)
                 Location = new Point(jtGridRef.Location.X, jtGridRef.Location.Y);
