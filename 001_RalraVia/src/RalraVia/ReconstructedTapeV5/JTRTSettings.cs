@@ -227,20 +227,20 @@ namespace RalraVia.ReconstructedTapeV5
 				alwaysOnTopCheckBox.Checked = consolidator.Data.AlwaysOnTop;
 				numberOfRowsNumericUpDown.Value = consolidator.Data.NumRows;
 				// Maximum is raised only after the stored value is applied. From here on the
-				// control accepts anything up to decimal.MaxValue instead of the smaller designer
+				// control accepts anything up to int.MaxValue instead of the smaller designer
 				// limit.
-				numberOfRowsNumericUpDown.Maximum = decimal.MaxValue;
+				numberOfRowsNumericUpDown.Maximum = int.MaxValue;
 				blockTradeNumericUpDown.Value = consolidator.Data.BlockTrade;
-				blockTradeNumericUpDown.Maximum = decimal.MaxValue;
+				blockTradeNumericUpDown.Maximum = int.MaxValue;
 				displayDurationNumericUpDown.Value = consolidator.Data.DisplayDuration;
-				displayDurationNumericUpDown.Maximum = decimal.MaxValue;
+				displayDurationNumericUpDown.Maximum = int.MaxValue;
 				reconstructTradesCheckBox.Checked = consolidator.Data.ReconstructTrades;
 				fromNumericUpDown.Value = consolidator.Data.FilterFrom;
-				fromNumericUpDown.Maximum = decimal.MaxValue;
+				fromNumericUpDown.Maximum = int.MaxValue;
 				toNumericUpDown.Value = consolidator.Data.FilterTo;
-				toNumericUpDown.Maximum = decimal.MaxValue;
+				toNumericUpDown.Maximum = int.MaxValue;
 				maxPrintsNumericUpDown.Value = consolidator.Data.MaxPrints;
-				maxPrintsNumericUpDown.Maximum = decimal.MaxValue;
+				maxPrintsNumericUpDown.Maximum = int.MaxValue;
 				// Runs after both size filter bounds are in the controls, so the consolidator can
 				// reconcile From and To as one pair.
 				consolidator.AdjustFilterValues();
