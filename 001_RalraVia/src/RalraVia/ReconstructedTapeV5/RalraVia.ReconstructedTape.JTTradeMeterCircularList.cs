@@ -74,18 +74,21 @@ private void AddBid(JTRTTrade jtTrade)
                 {
                     return;
                 }
+                // The slot written last sits one above the write position. A trade within a second
+                // of it joins that slot.
+                int lastBidPointer = (this.m_currentBidPointer + 1) % this.m_timeOutSecond;
+                if (this.m_listBid[lastBidPointer].TradeTime != 0L && this.m_listBid[lastBidPointer].TradeTime >= (jtTrade.TradeTime - 1000L))
+                {
+                    this.m_listBid[lastBidPointer].Volume += jtTrade.Volume;
+                    this.TotalBid += jtTrade.Volume;
+                    return;
+                }
                 // TradeTime 0 marks an empty slot, either never written or cleared by
                 // RemoveOldItem.
                 if (this.m_listBid[this.m_currentBidPointer].TradeTime == 0L)
                 {
                     this.m_listBid[this.m_currentBidPointer].Volume = jtTrade.Volume;
                     this.m_listBid[this.m_currentBidPointer].TradeTime = jtTrade.TradeTime;
-                }
-                else if (this.m_listBid[this.m_currentBidPointer].TradeTime < (jtTrade.TradeTime - 1000L))
-                {
-                    this.m_listBid[this.m_currentBidPointer].Volume += jtTrade.Volume;
-                    this.TotalBid += jtTrade.Volume;
-                    return;
                 }
                 else
                 {
@@ -126,6 +129,13 @@ private void AddOffer(JTRTTrade jtTrade)
                 {
                     return;
                 }
+                int lastOfferPointer = (this.m_offerCurrentPointer + 1) % this.m_timeOutSecond;
+                if (this.m_listOffer[lastOfferPointer].TradeTime != 0L && this.m_listOffer[lastOfferPointer].TradeTime >= (jtTrade.TradeTime - 1000L))
+                {
+                    this.m_listOffer[lastOfferPointer].Volume += jtTrade.Volume;
+                    this.TotalAsk += jtTrade.Volume;
+                    return;
+                }
                 if (this.m_listOffer[this.m_offerCurrentPointer].TradeTime == 0L)
                 {
                     this.m_listOffer[this.m_offerCurrentPointer].Volume = jtTrade.Volume;
@@ -133,12 +143,6 @@ private void AddOffer(JTRTTrade jtTrade)
                 }
                 else
                 {
-                    if (this.m_listOffer[this.m_offerCurrentPointer].TradeTime < (jtTrade.TradeTime - 1000L))
-                    {
-                        this.m_listOffer[this.m_offerCurrentPointer].Volume += jtTrade.Volume;
-                        this.TotalAsk += jtTrade.Volume;
-                        return;
-                    }
                     // Same order as the bid side: subtract the old slot volume before overwriting
                     // it.
                     this.TotalAsk -= this.m_listOffer[this.m_offerCurrentPointer].Volume;
