@@ -171,9 +171,9 @@ namespace RalraVia.SummaryTapeV5
                     validMatching = false;
             }
 
-            // This compares against the screen height, not its bottom edge, so for a monitor whose
-            // Y is not zero the limit is measured from Y 0.
-            if (validMatching && rec.Y > screenBounds.Height - SystemInformation.CaptionHeight)
+            // This compares against the screen's bottom edge, so for a monitor whose Y is not zero
+            // the limit is measured from that monitor's own position.
+            if (validMatching && rec.Y > screenBounds.Bottom - SystemInformation.CaptionHeight)
                 validMatching = false; // the titlebar is underlaping the screen 
 
             // The window's right edge must reach at least 50 px past the screen's left edge.
