@@ -98,9 +98,12 @@ namespace DorvoLor.Lib
                     this.Scheduler.Schedule(new NoteOnOffMessage(this.outputDevice, this.primaryChannel, this.ClampToPitch((int)this.basePitch + 7 + 7), this.MaxSoundVol, 50, this.Scheduler, this.NoteDuration));
                     this.Scheduler.Schedule(new NoteOnOffMessage(this.outputDevice, this.primaryChannel, this.ClampToPitch((int)this.basePitch + 7), this.MaxSoundVol, 60, this.Scheduler, this.NoteDuration));
                     this.Scheduler.Schedule(new NoteOnOffMessage(this.outputDevice, this.primaryChannel, this.ClampToPitch((int)this.basePitch), this.MaxSoundVol, 70, this.Scheduler, this.NoteDuration));
-                    // At time 100 the primary channel is returned to centre (63). The callback is
-                    // scheduled at that same time, so callbackFired marks the end of the preview.
+                    // At time 100 both channels are returned to centre (63), a shared channel once.
+                    // The callback is scheduled at that same time, so callbackFired marks the end of
+                    // the preview.
                     this.Scheduler.Schedule(new ControlChangeMessage(this.outputDevice, this.primaryChannel, Midi.Control.Pan, 63, 100));
+                    if (this.secondaryChannel != this.primaryChannel)
+                        this.Scheduler.Schedule(new ControlChangeMessage(this.outputDevice, this.secondaryChannel, Midi.Control.Pan, 63, 100));
                     this.Scheduler.Schedule(new CallbackMessage(new CallbackMessage.CallbackType(this.MarkCallbackFired), 100));
                     // The messages are only queued above; nothing sounds until the scheduler is
                     // started.
@@ -367,8 +370,8 @@ namespace DorvoLor.Lib
         {
             try
             {
-                int secondaryIndex = 0;
-                int primaryIndex = 0;
+                int secondaryIndex = (int)this.secondaryChannel + 1;
+                int primaryIndex = (int)this.primaryChannel + 1;
                 if (this.primaryChannel == (Channel)(-1))
                 {
                     primaryIndex = MainForm.SoundOutputDevice.Instance.GetChannel();
@@ -425,9 +428,9 @@ namespace DorvoLor.Lib
         {
             try
             {
-                int channelIndex = 0;
-                // channelIndex stays 0 when the instruments still match, and SetChannel maps 0 to
-                // Channel1.
+                int channelIndex = (int)this.primaryChannel + 1;
+                // channelIndex keeps the shared channel's 1-based number when the instruments
+                // still match.
                 if (this.primaryChannel == this.secondaryChannel)
                 {
                     if (this.instrumentBox.SelectedIndex != this.secondInstrumentBox.SelectedIndex)
