@@ -133,8 +133,8 @@ namespace DorvoLor.Lib
 						TimeAndSales next = pendingTrades.Peek();
 						// Stops merging when the next trade has a different price. Below 10 trades
 						// it also stops on a change of side; at 10 or more it stops when the next
-						// bid equals the first bid within 1e-07.
-						if (next.Price != first.Price || tradeRate < 10 && next.BidOrAsk != first.BidOrAsk || tradeRate >= 10 && Math.Abs(next.Bid - first.Bid) < 1e-07)
+						// bid differs from the first bid by 1e-07 or more.
+						if (next.Price != first.Price || tradeRate < 10 && next.BidOrAsk != first.BidOrAsk || tradeRate >= 10 && Math.Abs(next.Bid - first.Bid) >= 1e-07)
 						{
 							break;
 						}
@@ -970,9 +970,9 @@ namespace DorvoLor.Lib
 			{
 				if (comboBox.InvokeRequired)
 				{
-					// Off the UI thread, the read is queued with BeginInvoke and this method
-					// returns 0 before it runs.
-					BeginInvoke(new MethodInvoker(() => selectedIndex = comboBox.SelectedIndex));
+					// Off the UI thread, the read runs on the UI thread with Invoke and this
+					// method waits for it.
+					Invoke(new MethodInvoker(() => selectedIndex = comboBox.SelectedIndex));
 				}
 				else
 				{
