@@ -130,7 +130,7 @@ internal static partial class WinMm {
   /// stops an input handle from being given to an output call.
   /// </summary>
   public struct InputHandle {
-    public int Value;
+    public IntPtr Value;
   }
 
   /// <summary>
@@ -138,6 +138,6 @@ internal static partial class WinMm {
   /// keeps output and input handles from being mixed.
   /// </summary>
   public struct OutputHandle {
-    public int Value;
+    public IntPtr Value;
   }
 }
