@@ -173,15 +173,15 @@ namespace RalraVia.SummaryTapeV5
                 resetDeltaCheckBox.Checked = m_jtsummary.Data.ResetDelta;
                 // Each Maximum is raised only after its Value has been assigned.
                 numberOfRowsNumericUpDown.Value = m_jtsummary.Data.NumRows;
-                numberOfRowsNumericUpDown.Maximum = decimal.MaxValue;
+                numberOfRowsNumericUpDown.Maximum = int.MaxValue;
                 leastSignificantDigitsNumericUpDown.Value = m_jtsummary.Data.LeastSignificantDigits;
-                leastSignificantDigitsNumericUpDown.Maximum = decimal.MaxValue;
+                leastSignificantDigitsNumericUpDown.Maximum = int.MaxValue;
                 columnSpacingNumericUpDown.Value = m_jtsummary.Data.ColumnSpacing;
-                columnSpacingNumericUpDown.Maximum = decimal.MaxValue;
+                columnSpacingNumericUpDown.Maximum = int.MaxValue;
                 depthMultiplierNumericUpDown.Value = m_jtsummary.Data.DepthMult;
-                depthMultiplierNumericUpDown.Maximum = decimal.MaxValue;
+                depthMultiplierNumericUpDown.Maximum = int.MaxValue;
                 maxPrintsNumericUpDown.Value = m_jtsummary.Data.MaxPrints;
-                maxPrintsNumericUpDown.Maximum = decimal.MaxValue;
+                maxPrintsNumericUpDown.Maximum = int.MaxValue;
                 // Only the Cumulative button is set here. Any other delta type leaves both buttons
                 // unchecked until the user picks one.
                 if (m_jtsummary.Data.DType == (int)SummaryDeltaType.Cumulative)
@@ -191,7 +191,7 @@ namespace RalraVia.SummaryTapeV5
 
                 divergenceCheckBox.Checked = m_jtsummary.Data.DivergenceAlert;
                 divergenceMinimumNumericUpDown.Value= m_jtsummary.Data.DivAlertMin;
-                divergenceMinimumNumericUpDown.Maximum = decimal.MaxValue;
+                divergenceMinimumNumericUpDown.Maximum = int.MaxValue;
                 plotDivergenceCheckBox.Checked = m_jtsummary.Data.PlotDivergence;
                 bullishDivergenceColorButton.BackColor = m_jtsummary.BullishDivergenceColor;
                 bullishDivergenceColorNameLabel.Text = ClosestColorName(m_jtsummary.BullishDivergenceColor);
@@ -201,7 +201,7 @@ namespace RalraVia.SummaryTapeV5
 
                 icebergCheckBox.Checked = m_jtsummary.Data.IcebergAlert;
                 icebergMinimumNumericUpDown.Value = m_jtsummary.Data.IceberAlertMinQty;
-                icebergMinimumNumericUpDown.Maximum = decimal.MaxValue;
+                icebergMinimumNumericUpDown.Maximum = int.MaxValue;
                 plotIcebergCheckBox.Checked = m_jtsummary.Data.PlotIceberg;
                 bidIcebergColorButton.BackColor = m_jtsummary.BidIcebergColor;
                 bidIcebergColorNameLabel.Text = ClosestColorName(m_jtsummary.BidIcebergColor);
@@ -211,7 +211,7 @@ namespace RalraVia.SummaryTapeV5
 
                 largeQtyCheckBox.Checked = m_jtsummary.Data.LargeQtyAlert;
                 largeQtyNumericUpDown.Value = m_jtsummary.Data.LargeQtyMin;
-                largeQtyNumericUpDown.Maximum = decimal.MaxValue;
+                largeQtyNumericUpDown.Maximum = int.MaxValue;
                 plotLargeQtyCheckBox.Checked = m_jtsummary.Data.PlotLargeQty;
                 bidLargeQtyColorButton.BackColor = m_jtsummary.BidLargeQtyColor;
                 bidLargeQtyColorNameLabel.Text = ClosestColorName(m_jtsummary.BidLargeQtyColor);
