@@ -354,10 +354,11 @@ namespace RalraVia.QualaVia
 
         #region Snapshot
 
-        // This Decimal is decimal.MaxValue. Raising Maximum before setting Value keeps Value from
-        // throwing when the stored setting is above the designer's limit. The same pattern repeats
-        // for every NumericUpDown below, and the Maximum line must stay before its Value line.
-        this.snapshotFilterNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        // Maximum is int.MaxValue, the most an int setting holds. Raising Maximum before setting
+        // Value keeps Value from throwing when the stored setting is above the designer's limit.
+        // The same pattern repeats for every NumericUpDown below, and the Maximum line must stay
+        // before its Value line.
+        this.snapshotFilterNumericUpDown.Maximum = int.MaxValue;
         this.snapshotFilterNumericUpDown.Value = new Decimal(depthGrid.SnapShotFilter);
 
         // InsideSnapshotStyle true is shown as "Delta" and false as "Original". Text must match a
@@ -380,10 +381,10 @@ namespace RalraVia.QualaVia
         this.alwaysOnTopCheckBox.Checked = this.TopMost = this.depthGrid.Data.AlwaysOnTop;
         this.autoCenterCheckBox.Checked = this.depthGrid.Data.AutoCenter;
 
-        this.ticksBeforeAutoCenterNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.ticksBeforeAutoCenterNumericUpDown.Maximum = int.MaxValue;
         this.ticksBeforeAutoCenterNumericUpDown.Value = new Decimal(this.depthGrid.Data.TicksBeforeAutoCenter);
 
-        this.orderQtyStepNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.orderQtyStepNumericUpDown.Maximum = int.MaxValue;
         this.orderQtyStepNumericUpDown.Value = new Decimal(this.depthGrid.Data.OrderQtyStep);
 
         // Without a licence, auto-center is forced on, and ticks before auto-center are capped at
@@ -402,19 +403,19 @@ namespace RalraVia.QualaVia
           }
         }
 
-        this.marketDepthNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.marketDepthNumericUpDown.Maximum = int.MaxValue;
         this.marketDepthNumericUpDown.Value = new Decimal((int) this.depthGrid.Data.MarketDepth);
-        this.snapshotDepthNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.snapshotDepthNumericUpDown.Maximum = int.MaxValue;
         this.snapshotDepthNumericUpDown.Value = new Decimal((int) this.depthGrid.Data.SnapshotDepth);
-        this.clearLevelNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.clearLevelNumericUpDown.Maximum = int.MaxValue;
         this.clearLevelNumericUpDown.Value = new Decimal((int) this.depthGrid.Data.ClearLevelInterval);
-        this.updateIntervalNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.updateIntervalNumericUpDown.Maximum = int.MaxValue;
         this.updateIntervalNumericUpDown.Value = new Decimal((int) this.depthGrid.Data.UpdateInterval);
-        this.updateIntervalPrintsNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.updateIntervalPrintsNumericUpDown.Maximum = int.MaxValue;
         this.updateIntervalPrintsNumericUpDown.Value = new Decimal((int) this.depthGrid.Data.UpdateIntervalPrints);
         // orderQtyStep is set a second time here with the same value, so the result matches the
         // first assignment.
-        this.orderQtyStepNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.orderQtyStepNumericUpDown.Maximum = int.MaxValue;
         this.orderQtyStepNumericUpDown.Value = new Decimal(this.depthGrid.Data.OrderQtyStep);
         this.printOutlinersCheckBox.Checked = this.depthGrid.Data.PrintOutliners;
         this.autoCenterCheckBox.Checked = this.depthGrid.Data.AutoCenter;
@@ -425,7 +426,7 @@ namespace RalraVia.QualaVia
           this.depthGrid.Data.ESignalFactor = 100;
         else
           this.depthGrid.Data.ESignalFactor = 1;
-        this.scrollWheelSensitivityNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.scrollWheelSensitivityNumericUpDown.Maximum = int.MaxValue;
         this.scrollWheelSensitivityNumericUpDown.Value = new Decimal((int) this.depthGrid.Data.ScrollWheelCells);
         this.closeOurstandingOrdersCheckBox.Checked = this.depthGrid.Data.CancelOutstandingOrders;
         // The list is cleared first, so reopening the form does not add the scheme names twice.
@@ -466,9 +467,9 @@ namespace RalraVia.QualaVia
         bidDepthHistogramCheckBox.Checked = this.depthGrid.Data.BidDepthHistogram;
         highlightLargeAsksCheckBox.Checked = this.depthGrid.Data.HighlightLargsAsks;
         askDepthHistogramCheckBox.Checked = this.depthGrid.Data.AskDepthHistogram;
-        this.largeBidSizeNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.largeBidSizeNumericUpDown.Maximum = int.MaxValue;
         this.largeBidSizeNumericUpDown.Value = new Decimal(this.depthGrid.Data.LargeBidSize);
-        this.largeAskSizeNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.largeAskSizeNumericUpDown.Maximum = int.MaxValue;
         this.largeAskSizeNumericUpDown.Value = new Decimal(this.depthGrid.Data.LargeAskSize);
 
         // An empty shortcut table is filled with defaults before the list view is built. Otherwise
@@ -483,9 +484,9 @@ namespace RalraVia.QualaVia
         this.tradesStrengthMeterCheckBox.Checked = depthGrid.Data.StrengthMeterOn;
         this.levelsStrengthMeterCheckBox.Checked = depthGrid.Data.BidAskMeterOn;
         this.snapshotStrengthMeterCheckBox.Checked = depthGrid.Data.SnapshotMeterOn;
-        this.bidAskLevelsNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.bidAskLevelsNumericUpDown.Maximum = int.MaxValue;
         this.bidAskLevelsNumericUpDown.Value = new Decimal(depthGrid.Data.BidAskMeterLevels);
-        this.snapshotLevelsNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.snapshotLevelsNumericUpDown.Maximum = int.MaxValue;
         this.snapshotLevelsNumericUpDown.Value = new Decimal(depthGrid.Data.SnapshotMeterLevels);
         this.clearCurrentTradesNewPositionCheckBox.Checked = depthGrid.Data.ClearCurrentTradesNewPosition;
         this.clearCurrentTradesNewPositionAllWinCheckBox.Checked = depthGrid.Data.ClearCurrentTradesNewPositionAllWin;
@@ -493,9 +494,9 @@ namespace RalraVia.QualaVia
         this.reCenterNewPositionAllWinCheckBox.Checked = depthGrid.Data.ReCenterNewPositionAllWin;
         this.resetSMClearCurrentTradesCheckBox.Checked = depthGrid.Data.ResetSMClearCurrentTrades;
         this.hideAccountNameCheckBox.Checked = depthGrid.Data.HideAccountName;
-        this.hideAccountDigitsNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.hideAccountDigitsNumericUpDown.Maximum = int.MaxValue;
         this.hideAccountDigitsNumericUpDown.Value = new Decimal(depthGrid.Data.HideAccountDigits);
-        this.relativeHistogramScalingVolumeNumericUpDown.Maximum = new Decimal(-1, -1, -1, false, 0);
+        this.relativeHistogramScalingVolumeNumericUpDown.Maximum = int.MaxValue;
         this.relativeHistogramScalingVolumeNumericUpDown.Value = new Decimal(depthGrid.Data.RelativeHistogramScalingVolume);
         this.pointOfControlCheckBox.Checked = depthGrid.Data.PointOfControl;
         this.valueAreaCheckBox.Checked = depthGrid.Data.ValueArea;
