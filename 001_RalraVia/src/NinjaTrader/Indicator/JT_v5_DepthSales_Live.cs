@@ -415,10 +415,15 @@ namespace NinjaTrader.Indicator
                 {
                     cbiAccountList.Add(Globals.Accounts[num].Name);
                     // The first listed account is chosen unless the saved last account appears
-                    // later in the list. Each match re-subscribes handlers without removing those
-                    // added earlier in this loop.
+                    // later in the list. An account chosen earlier in this loop is unsubscribed
+                    // before the next one is subscribed.
                     if (flag || appearanceData.LastAccount == Globals.Accounts[num].Name)
                     {
+                        if (account != null)
+                        {
+                            account.OrderStatus -= OnAccountOrderStatus;
+                            account.PositionUpdate -= OnAccountPositionUpdate;
+                        }
                         account = Globals.Accounts[num];
                         subAccount = Globals.Accounts[num];
                         AccountName = Globals.Accounts[num].Name;
@@ -1362,10 +1367,8 @@ namespace NinjaTrader.Indicator
                                 // Trims the list back to the book size the feed reports.
                                 if (SelectedListObject.Count > ladderEntriesRequired)
                                 {
-                                    // Removing at n while n also moves forward skips every other
-                                    // surplus row. The trim can leave extra rows until a later
-                                    // event runs it again.
-                                    for (int n = ladderEntriesRequired; n < SelectedListObject.Count; n++)
+                                    // Removing from the end takes out every surplus row.
+                                    for (int n = SelectedListObject.Count - 1; n >= ladderEntriesRequired; n--)
                                     {
                                         try
                                         { SelectedListObject.RemoveAt(n); }
@@ -1470,7 +1473,7 @@ namespace NinjaTrader.Indicator
 
                                 if (SelectedJTListObject.Count > entriesRequired)
                                 {
-                                    for (int n = entriesRequired; n < SelectedJTListObject.Count; n++)
+                                    for (int n = SelectedJTListObject.Count - 1; n >= entriesRequired; n--)
                                     {
                                         try { SelectedJTListObject.RemoveAt(n); }
                                         catch (Exception)
