@@ -121,6 +121,20 @@ namespace DorvoLor.Tests
                 Assert.Equal("Pan", sent[sent.IndexOf(first) - 1].Control);
                 Assert.Contains(NoteOffs(sent), n => n.Channel == first.Channel && n.A == first.A);
                 Assert.Contains(NoteOffs(sent), n => n.Channel == second.Channel && n.A == second.A);
+
+                // At a trade rate of 10, trades queued at one price and bid make one note; a new bid
+                // starts the next.
+                Set(host.Instance, "tradeRate", 10);
+                mark = Mark();
+                lock (typeof(MainForm).GetField("tickLock", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                {
+                    for (int i = 0; i < 3; i++)
+                        host.JTUpdateL1Data(101.0, 200, 101.0, 101.25, 1);
+                    host.JTUpdateL1Data(101.0, 200, 100.75, 101.0, 0);
+                }
+                WaitFor(mark, m => NoteOns(m).Count >= 2);
+                Pump(300);
+                Assert.Equal(2, NoteOns(Sent(mark)).Count);
             }
             finally
             {

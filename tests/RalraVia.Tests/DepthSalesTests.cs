@@ -168,6 +168,7 @@ namespace RalraVia.Tests
         [Fact]
         public void Job1_LadderOpensOnTheFiveMinuteBarWithDepthSnapshotsAndHistograms()
         {
+            Func<string> log = TradeRun.LogFromNow();
             using (var run = new DsRun())
             {
                 run.Feed(DsRun.Day + "08:30:01,last,4998.00,1", DsRun.Day + "08:34:59,last,4998.00,1");
@@ -208,6 +209,10 @@ namespace RalraVia.Tests
                 Assert.True(run.CenterRow > center + 5);
                 Control<ToolStripButton>(run.Grid, "centerToolStripButton").PerformClick();
                 Assert.Equal(center, run.CenterRow);
+
+                // The whole offer side is pulled: the timer goes on without an error.
+                run.FeedAndPump(Enumerable.Repeat(DsRun.Day + "08:35:05,depth-ask,5000.50,0,0,remove", 4).ToArray());
+                Assert.DoesNotContain("Error in timer event processor", log());
             }
         }
 
@@ -632,6 +637,15 @@ namespace RalraVia.Tests
                 }
                 Assert.Equal("CNTRL T", run.Grid.Data.ShortcutDictionary["Clear Current Trades"]);
                 Assert.Equal("", run.Grid.Data.ShortcutDictionary["Page Up"]);
+
+                // Closed from its title bar after an earlier OK, the dialog changes nothing.
+                keys.Items.Cast<ListViewItem>().Single(i => i.Text == "Clear Current Trades").Selected = true;
+                using (var answer = new ModalAnswer(form => form.Close()))
+                {
+                    Press(settings, "changeShortcutsButton");
+                    Assert.Single(answer.Shown);
+                }
+                Assert.Equal("CNTRL T", run.Grid.Data.ShortcutDictionary["Clear Current Trades"]);
                 Assert.Same(run.Grid.Data, ((IJTPersistence)run.Indicator).CurrentAppearance);
             }
         }

@@ -260,6 +260,20 @@ namespace RalraVia.Tests
             }
         }
 
+        [Fact]
+        public void MeterKeepsEveryTradeOfItsWindowInOneSlotPerSecond()
+        {
+            // A 3-second meter, two trades a second for 2.5 seconds: all six are in the window.
+            var meter = new JTTradeMeterCircularList(3);
+            for (long time = 1000; time <= 3500; time += 500)
+                meter.Add(new JTRTTrade { TradeTime = time, Volume = 1 }, true);
+            Assert.Equal(6, meter.TotalBid);
+
+            // The window moves past the first second's slot (1000-2000); the last three stay.
+            meter.RemoveOldItem(2100);
+            Assert.Equal(3, meter.TotalBid);
+        }
+
         [Theory]
         [InlineData(true, 2)]
         [InlineData(false, 5)]

@@ -305,6 +305,12 @@ namespace RalraVia.Tests
                     Assert.Equal(total, working());
                     Assert.StartsWith(total.ToString(), run.OrderCell(4999.75));
                 }
+                // an emptied box leaves the order as it is
+                run.Press("OnMouseDoubleClick", JTGrid.Column.LadderPrice, 4999.75, MouseButtons.Left);
+                UserControl emptied = run.Grid.Controls.OfType<UserControl>().Single(c => c.GetType().Name == "JTOrderControl");
+                Control<TextBox>(emptied, "editTextBox").Text = "";
+                Control<Button>(emptied, "okButton").PerformClick();
+                Assert.Equal(2, working());
             }
         }
 
