@@ -130,7 +130,7 @@ namespace RalraVia.Tests
             using (var run = new HistoryRun())
             {
                 run.RecordingOn();
-                run.Grid.method_107();
+                run.Grid.OpenDepthHistoryChart();
                 TapeRun.Pump(300);
                 // The large-trade baseline, as the chart takes it from the history's last final trade.
                 run.Engine.TradeCollector.UpdateCurrentFinalTradeAvg(4);
@@ -197,7 +197,7 @@ namespace RalraVia.Tests
             using (var run = new HistoryRun())
             {
                 run.RecordingOn();
-                run.Grid.method_107();
+                run.Grid.OpenDepthHistoryChart();
                 TapeRun.Pump(300);
                 run.Feed("08:36:00,depth-ask,5000.50,90,1,update");
                 TapeRun.Pump(1300);
@@ -226,7 +226,7 @@ namespace RalraVia.Tests
         {
             using (var run = new HistoryRun())
             {
-                run.Grid.method_107();
+                run.Grid.OpenDepthHistoryChart();
                 run.Grid.LaunchSettingsWindow();
                 TapeRun.Pump(2500);
                 JTDSParameters dialog = run.Grid.Settings;
@@ -241,7 +241,7 @@ namespace RalraVia.Tests
                 Assert.Equal(Color.Navy.ToArgb(), HistoryRun.At(image, run.Cell(run.Area.NumberOfColumns - 2, 5000.75m).DrawArea).ToArgb());
                 Assert.Equal(Color.Lime, run.Area.AskSideColor);
                 // The live column's ask levels take the new shades.
-                CellRenderer ask = TapeRun.Field<CellRowManager>(run.Area, "cellRowManager").method_1()
+                CellRenderer ask = TapeRun.Field<CellRowManager>(run.Area, "cellRowManager").GetRenderers()
                     .Single(r => Array.IndexOf(run.Area.VerticalAxies.ScaleValue, 5000.50m) == r.RowNumber);
                 Assert.Contains(((SolidBrush)ask.VolumeBrush).Color, run.Area.AskLevelBrush.Cast<SolidBrush>().Select(b => b.Color));
             }

@@ -23,7 +23,7 @@ namespace RalraVia.Charts
         /// <summary>
         /// Builds the renderers from the chart's first column, one per row and in the same order.
         /// </summary>
-        public void method_0(List<JTDepthVolumeCell> firstColumnCells)
+        public void BuildRows(List<JTDepthVolumeCell> firstColumnCells)
         {
             CellRenderer[] rows = new CellRenderer[firstColumnCells.Count];
             for (int i = 0; i < firstColumnCells.Count; i++)
@@ -36,7 +36,7 @@ namespace RalraVia.Charts
             renderers = rows;
         }
 
-        public CellRenderer[] method_1()
+        public CellRenderer[] GetRenderers()
         {
             return renderers;
         }
@@ -52,30 +52,10 @@ namespace RalraVia.Charts
         {
         }
 
-        internal void method_1(Brush brush)
-        {
-            VolumeBrush = brush;
-        }
-
-        internal LargeTradeMarker method_2()
-        {
-            return GetLargeTradeMarker();
-        }
-
-        internal void method_3(LargeTradeMarker marker)
-        {
-            SetLargeTradeMarker(marker);
-        }
-
-        internal void method_4(Graphics graphics, SolidBrush brush)
-        {
-            FillDrawArea(graphics, brush);
-        }
-
         /// <summary>
         /// Moves the cell to start at x, the right edge of the time line.
         /// </summary>
-        internal void method_5(float x)
+        internal void MoveTo(float x)
         {
             drawArea.X = x;
         }

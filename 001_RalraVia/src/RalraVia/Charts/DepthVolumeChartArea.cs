@@ -553,7 +553,7 @@ namespace RalraVia.Charts
             // column of the grid, not a row.
             for (column = 0; column < cells.GetLength(1); column++)
                 list.Add(cells[0, column]);
-            cellRowManager.method_0(list);
+            cellRowManager.BuildRows(list);
 			// Listeners are told to redraw only when a usable grid exists.
 			if (NumberOfColumns != 0 && PlotArea != RectangleF.Empty)
 				OnChartAreaRedraw();
@@ -701,8 +701,8 @@ namespace RalraVia.Charts
 		{
 			if (this.IsMarkToClear)
 			{
-				foreach (CellRenderer current in this.cellRowManager.method_1())
-					current.method_4(graphics, this.BackgroundBrush);
+				foreach (CellRenderer current in this.cellRowManager.GetRenderers())
+					current.FillDrawArea(graphics, this.BackgroundBrush);
 				this.IsMarkToClear = false;
 			}
 			if (this.currentDepthPoint != null && this.timeLineRect != RectangleF.Empty)
@@ -745,9 +745,9 @@ namespace RalraVia.Charts
 							}
 						}
 					}
-					if (point.Price != null && point.Price.Length > priceIndex && this.cellRowManager.method_1().Length > i)
+					if (point.Price != null && point.Price.Length > priceIndex && this.cellRowManager.GetRenderers().Length > i)
 					{
-						CellRenderer renderer = this.cellRowManager.method_1()[i];
+						CellRenderer renderer = this.cellRowManager.GetRenderers()[i];
 						if (renderer != null && point.Price.Length > priceIndex && this.VerticalAxies.ScaleValue.Length > i && point.Price[priceIndex].HasValue && this.IsSamePrice(this.VerticalAxies.ScaleValue[i], point.Price[priceIndex].Value))
 						{
 							// Unlike the history columns, zero volumes are not drawn in the live
@@ -757,9 +757,9 @@ namespace RalraVia.Charts
 								bool isBid = point.IsBid[priceIndex].Value;
 								int level = -1;
 								Brush brush = this.GetVolumeBrush(isBid, double.IsNaN(point.VolumeSdv) ? ((decimal)point.VolumeAvg) : ((decimal)point.VolumeSdv), (decimal)point.Volume[priceIndex].Value, (decimal)point.VolumeAvg, ref level);
-								renderer.method_1(brush);
-								renderer.method_3(null);
-								renderer.method_5(timeLineRect.X + timeLineRect.Width);
+								renderer.VolumeBrush = brush;
+								renderer.SetLargeTradeMarker(null);
+								renderer.MoveTo(timeLineRect.X + timeLineRect.Width);
 								renderer.Draw(graphics);
 								// A change between bid and ask from one drawn row to the next
 								// places a marker. The grid lines under the previous live marker
@@ -777,11 +777,11 @@ namespace RalraVia.Charts
 									}
 									LargeTradeMarker marker = new LargeTradeMarker(renderer, point.TotalBidTrade, point.TotalAskTrade, GetLatestMarker(), this.VerticalScaleHeight);
 									SetLatestMarker(marker);
-									renderer.method_3(marker);
+									renderer.SetLargeTradeMarker(marker);
                                     float bottom = this.gridLineRects[1].Bottom;
                                     RectangleF drawArea = marker.DrawArea;
                                     if (drawArea.Bottom < bottom)
-										renderer.method_2().Draw(graphics);
+										renderer.GetLargeTradeMarker().Draw(graphics);
 								}
 								previousIsBid = isBid;
 							}
@@ -1323,7 +1323,7 @@ namespace RalraVia.Charts
 		}
 		private RectangleF GetCurrentDepthRect()
 		{
-            return new RectangleF(this.timeLineRect.X + this.timeLineRect.Width, this.timeLineRect.Y, this.cellRowManager.method_1()[0].DrawArea.Width + this.timeLineRect.Width, this.timeLineRect.Height);
+            return new RectangleF(this.timeLineRect.X + this.timeLineRect.Width, this.timeLineRect.Y, this.cellRowManager.GetRenderers()[0].DrawArea.Width + this.timeLineRect.Width, this.timeLineRect.Height);
 		}
         /// <summary>
         /// Drops large-trade cells for this point's trades when they are shown on a different
@@ -1784,7 +1784,7 @@ namespace RalraVia.Charts
         public void ClearCurrentArea()
         {
             Region region = new Region();
-            foreach (CellRenderer renderer in this.cellRowManager.method_1())
+            foreach (CellRenderer renderer in this.cellRowManager.GetRenderers())
                 region.Union(renderer.DrawArea);
             this.currentDepthPoint = null;
             this.IsMarkToClear = true;

@@ -672,8 +672,8 @@ public partial class JTDSParameters : System.Windows.Forms.Form {
             lblChartAskSideColor.Text = GetColorName(colorDialog.Color);
             depthGrid.Data.ChartAskColor.SetColor(colorDialog.Color);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
-            // method_9 receives the ask colour, as it stands.
-            if (depthGrid.DepthHsitoryChart != null) depthGrid.DepthHsitoryChart.method_9(colorDialog.Color);
+            // SetAskSideColor receives the ask colour, as it stands.
+            if (depthGrid.DepthHsitoryChart != null) depthGrid.DepthHsitoryChart.SetAskSideColor(colorDialog.Color);
         }
     }
 
@@ -683,8 +683,8 @@ public partial class JTDSParameters : System.Windows.Forms.Form {
             lblChartBidSideColor.Text = GetColorName(colorDialog.Color);
             depthGrid.Data.ChartBidColor.SetColor(colorDialog.Color);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
-            // method_10 receives the bid colour, as it stands.
-            if (depthGrid.DepthHsitoryChart != null) depthGrid.DepthHsitoryChart.method_10(colorDialog.Color);
+            // SetBidSideColor receives the bid colour, as it stands.
+            if (depthGrid.DepthHsitoryChart != null) depthGrid.DepthHsitoryChart.SetBidSideColor(colorDialog.Color);
         }
     }
 
@@ -712,8 +712,8 @@ public partial class JTDSParameters : System.Windows.Forms.Form {
             lblExcludedLineColor.Text = GetColorName(colorDialog.Color);
             depthGrid.Data.ExcludedLineColor.SetColor(colorDialog.Color);
             depthGrid.JtPersistence.CurrentAppearance = depthGrid.Data;
-            // method_8 receives the excluded line colour, as it stands.
-            if (depthGrid.DepthHsitoryChart != null) depthGrid.DepthHsitoryChart.method_8(colorDialog.Color);
+            // SetExcludedLineColor receives the excluded line colour, as it stands.
+            if (depthGrid.DepthHsitoryChart != null) depthGrid.DepthHsitoryChart.SetExcludedLineColor(colorDialog.Color);
         }
     }
 }

@@ -819,7 +819,7 @@ namespace RalraVia.QualaVia
                 AskTradesDuplicate = null;
                 BidTradesDuplicate = null;
 
-                jtgrid.DepthHsitoryChart.method_16(CurrentDepthDataList);
+                jtgrid.DepthHsitoryChart.UpdateCurrentDepth(CurrentDepthDataList);
             }
         }
 
@@ -1270,7 +1270,7 @@ namespace RalraVia.QualaVia
 
                     // The chart gets the written list plus the large trades of this interval.
                     if (jtgrid != null && jtgrid.DepthHsitoryChart != null && !IsIgnoreAllSessions)
-                        jtgrid.DepthHsitoryChart.method_7(LastDsHistoryDataList, LargeTradeAll, currentTime);
+                        jtgrid.DepthHsitoryChart.AddHistoryColumn(LastDsHistoryDataList, LargeTradeAll, currentTime);
                 }
                 else
                 {
@@ -1425,7 +1425,7 @@ namespace RalraVia.QualaVia
             jtdsHisWriter.WriteBackslashMarker(currentTime);
 
             if (jtgrid != null && jtgrid.DepthHsitoryChart != null)
-                jtgrid.DepthHsitoryChart.method_15(currentTime);
+                jtgrid.DepthHsitoryChart.AddSessionEnd(currentTime);
         }
 
         private void WriteDayFile(DateTime currentTime)
@@ -1439,7 +1439,7 @@ namespace RalraVia.QualaVia
                 if (jtgrid != null)
                 {
                     if (jtgrid.DepthHsitoryChart != null)
-                        jtgrid.DepthHsitoryChart.method_14(currentTime);
+                        jtgrid.DepthHsitoryChart.AddDataBreak(currentTime);
                 }
 
                 ArePriceLevelsCleared = true;
@@ -1521,7 +1521,7 @@ namespace RalraVia.QualaVia
                             jtgrid.StrengthMeter.Activate();
 
                         if (jtgrid.Data.ChartIsOpen)
-                            jtgrid.method_107();
+                            jtgrid.OpenDepthHistoryChart();
 
                         if (accountProvider.GetOCOSupported() == false)
                             jtgrid.JTTradingInterface.OCOButtonState(false);
@@ -2191,7 +2191,7 @@ namespace RalraVia.QualaVia
                 jtgrid.Close();
 
                 if (jtgrid != null)
-                    jtgrid.method_110();
+                    jtgrid.TearDown();
             }
 
             timer.Stop();
@@ -2332,7 +2332,7 @@ namespace RalraVia.QualaVia
 
         public void ForwardPriceRange(double high, double low)
         {
-            jtgrid.method_109(high, low);
+            jtgrid.FitSessionRange(high, low);
         }
 
         public bool GetResetOnStartup()
@@ -2342,7 +2342,7 @@ namespace RalraVia.QualaVia
 		
         public void ForwardGridPrice(double price)
         {
-            jtgrid.method_108(price);
+            jtgrid.ResetSession(price);
         }
 
         public long UpdateAskCurrentTrades(double currPrice, long currQty)

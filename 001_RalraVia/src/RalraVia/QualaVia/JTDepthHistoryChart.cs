@@ -11,8 +11,8 @@ namespace RalraVia.QualaVia
     /// <summary>
     /// The depth-history chart of one ladder: depth over time as a heat map, one column per
     /// collector interval. The columns left of the time line are read back from the history files
-    /// (JTDsHisReader) and then follow the engine's history writes (method_7); the live column right
-    /// of the time line follows the current depth (method_16). Opened by JTGrid.method_107.
+    /// (JTDsHisReader) and then follow the engine's history writes (AddHistoryColumn); the live column right
+    /// of the time line follows the current depth (UpdateCurrentDepth). Opened by JTGrid.OpenDepthHistoryChart.
     /// </summary>
     public class JTDepthHistoryChart : Form
     {
@@ -98,7 +98,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// The live column: the current depth right of the time line.
         /// </summary>
-        public void method_16(List<DepthSalesRecord> currentDepth)
+        public void UpdateCurrentDepth(List<DepthSalesRecord> currentDepth)
         {
             chartArea.UpdataCurrentDepthArea(ToDataPoint(currentDepth, null, DateTime.Now, false));
         }
@@ -107,7 +107,7 @@ namespace RalraVia.QualaVia
         /// One history column, as the engine has just written it, with the large trades of the
         /// interval. Levels the list does not hold keep their size from the column before.
         /// </summary>
-        public void method_7(List<DepthSalesRecord> history, List<LargeTradeData> largeTrades, DateTime time)
+        public void AddHistoryColumn(List<DepthSalesRecord> history, List<LargeTradeData> largeTrades, DateTime time)
         {
             DSVolumeDataPoint point = ToDataPoint(history, largeTrades, time, true);
             lastColumn = point;
@@ -117,7 +117,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// A data break (the feed stopped or was idle).
         /// </summary>
-        public void method_14(DateTime time)
+        public void AddDataBreak(DateTime time)
         {
             AddPoint(new DSDataBreakPoint { StartTime = time, OaDate = (decimal)dataCollector.AdjustNearestTimeInterval(time).ToOADate() });
         }
@@ -125,7 +125,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// The end of a session.
         /// </summary>
-        public void method_15(DateTime time)
+        public void AddSessionEnd(DateTime time)
         {
             AddPoint(new TimeRangeDataPoint { StartTime = time, OaDate = (decimal)dataCollector.AdjustNearestTimeInterval(time).ToOADate() });
         }
@@ -214,7 +214,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// The excluded line colour.
         /// </summary>
-        public void method_8(Color color)
+        public void SetExcludedLineColor(Color color)
         {
             chartArea.ExcludedLineColor = color;
             chartControl.ReInitializeChart();
@@ -223,7 +223,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// The ask side colour.
         /// </summary>
-        public void method_9(Color color)
+        public void SetAskSideColor(Color color)
         {
             chartArea.AskSideColor = color;
             chartControl.ReInitializeChart();
@@ -232,7 +232,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// The bid side colour.
         /// </summary>
-        public void method_10(Color color)
+        public void SetBidSideColor(Color color)
         {
             chartArea.BidSideColor = color;
             chartControl.ReInitializeChart();

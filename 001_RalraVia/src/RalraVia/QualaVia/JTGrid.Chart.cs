@@ -16,7 +16,7 @@ namespace RalraVia.QualaVia
         /// the ladder's view). ChartIsOpen follows the chart; closing the ladder leaves it set, so
         /// the chart opens again with the ladder.
         /// </summary>
-        public void method_107()
+        public void OpenDepthHistoryChart()
         {
             if (DepthHsitoryChart == null)
             {

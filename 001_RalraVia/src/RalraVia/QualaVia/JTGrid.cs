@@ -219,7 +219,7 @@ namespace RalraVia.QualaVia
             toolStrip.Items.AddRange(new ToolStripItem[] { settingsToolStripButton, tradingToolStripButton, meterToolStripButton,
                 centerToolStripButton, disableTradeToolStripButton, modeToolStripLabel });
             chartToolStripButton = new ToolStripButton("Chart");
-            chartToolStripButton.Click += delegate { method_107(); };
+            chartToolStripButton.Click += delegate { OpenDepthHistoryChart(); };
             toolStrip.Items.Add(chartToolStripButton);
 
             Controls.Add(toolStrip);
@@ -745,7 +745,7 @@ namespace RalraVia.QualaVia
         /// New session (reset on startup set): the collected trades, profile and alert triggers
         /// are cleared and the ladder is built again around price.
         /// </summary>
-        public void method_108(double price)
+        public void ResetSession(double price)
         {
             price = CleanUpPrice(price);
             Array.Clear(bidCurrent, 0, numberOfRows);
@@ -768,7 +768,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// The session range so far: the ladder is rebuilt around it when it does not fit.
         /// </summary>
-        public void method_109(double high, double low)
+        public void FitSessionRange(double high, double low)
         {
             high = CleanUpPrice(high);
             low = CleanUpPrice(low);
@@ -785,7 +785,7 @@ namespace RalraVia.QualaVia
         /// Teardown after Close: the owned windows close, the grid leaves the tracker and the
         /// drawing objects are released.
         /// </summary>
-        public void method_110()
+        public void TearDown()
         {
             closing = true;
             JTGridTracker.DeRegisterGrid(this);
