@@ -128,37 +128,34 @@ namespace RalraVia.Charts
             var q = r.Height - _MarginTop / 2.0f;
 
 
-            float num2, num3;
-            // num2 is the height of the blue segment. On bid it is the Trade share, on ask the
-            // other-side share, e.g. q 14.5, Trade 3 of 5: bid num2 = 8.7, ask num2 = 5.8.
+            float blueHeight, redHeight;
+            // On bid the blue segment's height is the Trade share, on ask the other-side share,
+            // e.g. q 14.5, Trade 3 of 5: bid blueHeight = 8.7, ask blueHeight = 5.8.
             if (LargeTradeIsBid.Value)
                 {
                 // Anteil der Box in Pixel in Relation zur Höhe der Box
-                num2 = (float)(q * ((float)Trade.Value / numOfTradesInBox));
-                num3 = q - num2;
-                float num5 = r.Y - ((float)(((double)r.Height) / 2.0));
+                blueHeight = (float)(q * ((float)Trade.Value / numOfTradesInBox));
+                redHeight = q - blueHeight;
                 }
             else
                 {
-                num3 = (float)(q * ((float)Trade.Value / numOfTradesInBox));
-                num2 = q - num3;
-                float num5 = r.Y + ((float)(((double)r.Height) / 2.0));
+                redHeight = (float)(q * ((float)Trade.Value / numOfTradesInBox));
+                blueHeight = q - redHeight;
                 }
 
             var radius = (float)(((double)r.Height) / 2.0);
-            var halfHeight = num2;
 
             var r1 = InternalLargeTradeDrawArea;
             LargeTradeDrawArea = r1;
 
-            // Angle of the chord dividing the circle at height num2 from the top, in degrees. num2
-            // equal to the radius gives 0, so the split is a horizontal diameter; num2 above
+            // Angle of the chord dividing the circle at blueHeight from the top, in degrees. A
+            // blueHeight equal to the radius gives 0, so the split is a horizontal diameter; one above
             // 2*radius makes Asin return NaN.
-            var num16 = (float)((Math.Asin((double)((1f * (halfHeight - radius)) / radius)) / 3.1415926535897931) * 180.0);
+            var chordAngle = (float)((Math.Asin((double)((1f * (blueHeight - radius)) / radius)) / Math.PI) * 180.0);
             // Sweeps symmetrically around the top of the circle (270 degrees) so the chord stays
             // horizontal.
-            var num17 = 180f - num16;
-            var num16b = 180f + (num16 * 2f);
+            var startAngle = 180f - chordAngle;
+            var sweepAngle = 180f + (chordAngle * 2f);
 
             #region draw
             try
@@ -166,9 +163,9 @@ namespace RalraVia.Charts
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
                     {
-                    // Blue arc from num17 sweeping 180 + 2*num16 degrees; AddArc closes the path
-                    // with the chord.
-                    path.AddArc(r1, num17, num16b);
+                    // Blue arc from startAngle sweeping 180 + 2*chordAngle degrees; AddArc closes the
+                    // path with the chord.
+                    path.AddArc(r1, startAngle, sweepAngle);
                     graphics.FillPath(Brushes.Blue, path);
                     using (Pen drawPen = new Pen(Brushes.White))
                         graphics.DrawPath(drawPen, path);
@@ -179,7 +176,7 @@ namespace RalraVia.Charts
                     {
                     // Same start with a negative sweep of the remaining angle, so red fills the
                     // opposite side of the same chord.
-                    path.AddArc(r1, num17, num16b - 360);
+                    path.AddArc(r1, startAngle, sweepAngle - 360);
                     graphics.FillPath(Brushes.Red, path);
                     using (Pen drawPen = new Pen(Brushes.White))
                         graphics.DrawPath(drawPen, path);
