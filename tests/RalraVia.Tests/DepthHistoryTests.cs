@@ -100,7 +100,7 @@ namespace RalraVia.Tests
     public class DepthHistoryTests
     {
         [Fact]
-        public void Job1_RecordingWritesTheDayFileOnlyWithWriteDsDataOn()
+        public void RecordingWritesTheDayFileOnlyWithWriteDsDataOn()
         {
             using (var run = new HistoryRun())
             {
@@ -125,7 +125,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job2_LargeAndFinalTradesAreWrittenAndShownAsBoxes()
+        public void LargeAndFinalTradesAreWrittenAndShownAsBoxes()
         {
             using (var run = new HistoryRun())
             {
@@ -152,7 +152,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job3_ChartOpensFromTheLadderAndDrawsTheColumnsReadBackFromTheFile()
+        public void ChartOpensFromTheLadderAndDrawsTheColumnsReadBackFromTheFile()
         {
             using (var run = new HistoryRun())
             {
@@ -192,7 +192,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job4_TheLiveColumnFollowsTheDepthAndDataAndSessionBreaksAreDrawn()
+        public void TheLiveColumnFollowsTheDepthAndDataAndSessionBreaksAreDrawn()
         {
             using (var run = new HistoryRun())
             {
@@ -222,7 +222,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job5_ChartColoursFromTheParametersDialogApplyAtOnce()
+        public void ChartColoursFromTheParametersDialogApplyAtOnce()
         {
             using (var run = new HistoryRun())
             {

@@ -166,7 +166,7 @@ namespace RalraVia.Tests
 
         #region Jobs
         [Fact]
-        public void Job1_LadderOpensOnTheFiveMinuteBarWithDepthSnapshotsAndHistograms()
+        public void LadderOpensOnTheFiveMinuteBarWithDepthSnapshotsAndHistograms()
         {
             Func<string> log = TradeRun.LogFromNow();
             using (var run = new DsRun())
@@ -227,7 +227,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job2_PrintsAtBidAndAskFillCurrentTradesTotalsLastPriceAndProfile()
+        public void PrintsAtBidAndAskFillCurrentTradesTotalsLastPriceAndProfile()
         {
             using (var run = new DsRun())
             {
@@ -248,7 +248,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job3_AlertTypedIntoTheAlertColumnIsKeptAndFiresWhenThePriceTradesThere()
+        public void AlertTypedIntoTheAlertColumnIsKeptAndFiresWhenThePriceTradesThere()
         {
             using (var run = new DsRun())
             {
@@ -272,7 +272,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job4_ParameterChangesAreKeptInTheIndicatorAndBackAfterAHostRestart()
+        public void ParameterChangesAreKeptInTheIndicatorAndBackAfterAHostRestart()
         {
             string workspace = Path.Combine(Path.GetTempPath(), "ralravia-ds-" + Guid.NewGuid().ToString("N") + ".xml");
             try
@@ -326,7 +326,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job5_StrengthMeterShowsTradeLevelAndSnapshotStrengthAndResetsEveryMeter()
+        public void StrengthMeterShowsTradeLevelAndSnapshotStrengthAndResetsEveryMeter()
         {
             using (var run = new DsRun())
             using (var other = new DsRun())
@@ -375,7 +375,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job6_LadderHidesAndShowsWithItsChartAndAllWindowsCommandsReachEveryLadder()
+        public void LadderHidesAndShowsWithItsChartAndAllWindowsCommandsReachEveryLadder()
         {
             using (var run = new DsRun())
             using (var other = new DsRun())
@@ -406,7 +406,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job7_WithoutTheLicenceAutoCentreIsForcedAndItsTicksCapped()
+        public void WithoutTheLicenceAutoCentreIsForcedAndItsTicksCapped()
         {
             using (var run = new DsRun())
             {

@@ -45,7 +45,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job1_TicksAreConsolidatedIntoTradesListedNewestFirst()
+        public void TicksAreConsolidatedIntoTradesListedNewestFirst()
         {
             using (var run = new RTapeRun(Stored()))
             {
@@ -117,7 +117,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job2_DirectModeShowsEachPrintThatPassesTheSizeFilter()
+        public void DirectModeShowsEachPrintThatPassesTheSizeFilter()
         {
             using (var run = new RTapeRun(Stored(d => { d.ReconstructTrades = false; d.FilterFrom = 5; })))
             {
@@ -218,7 +218,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job3_BlockTradeRaisesTheHostAlertTheChartSquareAndTheSound()
+        public void BlockTradeRaisesTheHostAlertTheChartSquareAndTheSound()
         {
             using (var run = new RTapeRun(Stored(d => { d.BlockTrade = 5; d.BlockTradeAlert = true; d.BlockTradeAlertMarker = true; })))
             {
@@ -239,7 +239,7 @@ namespace RalraVia.Tests
         [Theory]
         [InlineData(MouseButtons.Left)]
         [InlineData(MouseButtons.Right)]
-        public void Job4_StrengthMeterShowsBidAndAskTotalsAndItsResetButtonClearsThem(MouseButtons button)
+        public void StrengthMeterShowsBidAndAskTotalsAndItsResetButtonClearsThem(MouseButtons button)
         {
             using (var run = new RTapeRun(Stored(d => { d.ShortTermTurnPowerMeterOn = true; d.LongTermTurnPowerMeterOn = true; })))
             {
@@ -290,7 +290,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job5_SettingsDialogFromToolbarAppliesEachChangeAtOnce()
+        public void SettingsDialogFromToolbarAppliesEachChangeAtOnce()
         {
             using (var run = new RTapeRun())
             {
@@ -369,7 +369,7 @@ namespace RalraVia.Tests
         /// itself, and the queued trade plays.
         /// </summary>
         [Fact]
-        public void Job6_SquawkTakesTheTapesTradesAndQuotesAndFollowsTheChart()
+        public void SquawkTakesTheTapesTradesAndQuotesAndFollowsTheChart()
         {
             using (new ModalDialogCloser())
             using (var run = new RTapeRun(Stored()))

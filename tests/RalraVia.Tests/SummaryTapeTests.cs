@@ -20,7 +20,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job1_OneRowPerQuoteLevelWithTradedVolumeAndDelta()
+        public void OneRowPerQuoteLevelWithTradedVolumeAndDelta()
         {
             using (var run = new TapeRun(NoSessionReset()))
             {
@@ -95,7 +95,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job2_LargeQuantityAlertReachesTheHostAlertAndChartMarker()
+        public void LargeQuantityAlertReachesTheHostAlertAndChartMarker()
         {
             JTCTData settings = NoSessionReset();
             settings.LargeQtyAlert = true;
@@ -150,7 +150,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job3_SettingsDialogFromToolbarAppliesEachChangeAtOnce()
+        public void SettingsDialogFromToolbarAppliesEachChangeAtOnce()
         {
             using (var run = new TapeRun())
             {
@@ -170,7 +170,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job4_SettingsAndWindowPositionComeBackAfterARestart()
+        public void SettingsAndWindowPositionComeBackAfterARestart()
         {
             string workspace = Path.Combine(Path.GetTempPath(), "ralravia-" + Guid.NewGuid().ToString("N") + ".xml");
             try

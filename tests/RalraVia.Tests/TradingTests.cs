@@ -175,7 +175,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job1_AnOrderFromTheLadderIsShownMovedAndCancelled()
+        public void AnOrderFromTheLadderIsShownMovedAndCancelled()
         {
             Func<string> log = TradeRun.LogFromNow();
             using (var run = new TradeRun())
@@ -209,7 +209,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job2_FillsMoveThePositionAndTheRefreshPutsTheLadderBackInStep()
+        public void FillsMoveThePositionAndTheRefreshPutsTheLadderBackInStep()
         {
             using (var run = new TradeRun())
             {
@@ -244,7 +244,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job3_AConnectedAccountIsListedAndTheTradingWindowSwitchesTheLadderToIt()
+        public void AConnectedAccountIsListedAndTheTradingWindowSwitchesTheLadderToIt()
         {
             Account live = new Account { Name = "Live7", Id = "Live7", Mode = Mode.Live };
             try
@@ -279,7 +279,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job4_QuantityPresetsAndOrderQuantitiesAreEditedInPlace()
+        public void QuantityPresetsAndOrderQuantitiesAreEditedInPlace()
         {
             using (var run = new TradeRun())
             {
@@ -315,7 +315,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job5_OwnOrdersShowTheirPlaceInTheQueue()
+        public void OwnOrdersShowTheirPlaceInTheQueue()
         {
             using (var run = new TradeRun())
             {
@@ -332,7 +332,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job6_Ninja8ReadsTheTemplateFolderAndHoldsTheQuantityAtTheTemplatesMinimum()
+        public void Ninja8ReadsTheTemplateFolderAndHoldsTheQuantityAtTheTemplatesMinimum()
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "NinjaTrader 8", "templates", "AtmStrategy");
             string template = Path.Combine(folder, "TwoTargets.xml");
@@ -367,7 +367,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job7_TheLiveLadderShowsItsOwnSimOrdersInTheDepthAndItsMarketFillsAsPrints()
+        public void TheLiveLadderShowsItsOwnSimOrdersInTheDepthAndItsMarketFillsAsPrints()
         {
             using (var run = new TradeRun("JT_v5_DepthSales_Live"))
             {
@@ -478,7 +478,7 @@ namespace RalraVia.Tests
         }
 
         [Fact]
-        public void Job8_NinjaListsThePlatformDatabasesTemplatesAndItsLadderOrdersCarryTheChosenOne()
+        public void NinjaListsThePlatformDatabasesTemplatesAndItsLadderOrdersCarryTheChosenOne()
         {
             Func<string> log = TradeRun.LogFromNow();
             using (var run = new TradeRun(features: LicensedFeature.AdvancedStrategyManagement))
