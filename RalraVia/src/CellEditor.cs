@@ -17,9 +17,9 @@ internal class CellEditor : System.Windows.Forms.TextBox
 
 	private Rectangle GetEditorBounds(Rectangle cellBounds)
 	{
-		// Y is shifted down by grid.Int32_0, so a negative value moves the editor up; X, width and
+		// Y is shifted down by grid.ClientYOffset, so a negative value moves the editor up; X, width and
 		// height match the cell exactly.
-		return new Rectangle{Y = (cellBounds.Y - -1 * grid.Int32_0), X = cellBounds.X, Width = cellBounds.Width, Height = cellBounds.Height};
+		return new Rectangle{Y = (cellBounds.Y - -1 * grid.ClientYOffset), X = cellBounds.X, Width = cellBounds.Width, Height = cellBounds.Height};
 	}
 
 	public CellEditor(RalraVia.QualaVia.JTGrid ownerGrid, RalraVia.QualaVia.JTCell editedCell)

@@ -11,9 +11,9 @@ using System.Windows.Forms;
 internal class JTButtonControl : UserControl
 {
     private RalraVia.QualaVia.JTGrid grid;
-    private object editedButton;
-    private object fontSourceTextBox;
-    private object tradingInterface;
+    private Button editedButton;
+    private TextBox fontSourceTextBox;
+    private RalraVia.QualaVia.TradingInterface tradingInterface;
     private IDisposable components = null;
     private TextBox editTextBox;
     private Button cancelButton;
@@ -24,75 +24,71 @@ internal class JTButtonControl : UserControl
     private Rectangle CalculateBounds()
     {
         Rectangle rectangle = new Rectangle();
-        rectangle.Y = ((Control) this.editedButton).Location.Y;
-        TextBox editTextBox = this.editTextBox;
-        Button okButton = this.okButton;
-        int length = this.cancelButton.Height = ((Control) this.editedButton).Height;
-        int num2 = okButton.Height = length;
-        int height = editTextBox.Height = length;
+        rectangle.Y = this.editedButton.Location.Y;
+        int height = this.cancelButton.Height = this.editedButton.Height;
+        this.okButton.Height = height;
+        this.editTextBox.Height = height;
         rectangle.Height = height;
         // Up and down stack in one column and must add up to the button's height, so an odd height
         // gives up the spare pixel: 21 gives up 11 and down 10.
-        if ((((Control) this.editedButton).Height % 2) == 0)
+        if ((this.editedButton.Height % 2) == 0)
         {
-            Button upButton = this.upButton;
-            int num = this.downButton.Height = ((Control) this.editedButton).Height / 2;
-            int num3 = upButton.Height = num;
+            this.upButton.Height = this.downButton.Height = this.editedButton.Height / 2;
         }
         else
         {
-            int num4 = ((Control) this.editedButton).Height / 2;
-            this.upButton.Height = num4 + 1;
-            this.downButton.Height = num4;
+            int halfHeight = this.editedButton.Height / 2;
+            this.upButton.Height = halfHeight + 1;
+            this.downButton.Height = halfHeight;
         }
-        if (((RalraVia.QualaVia.TradingInterface) this.tradingInterface).Orientation)
+        if (this.tradingInterface.Orientation)
         {
             // These three buttons open rightwards from their own left edge; every other button
             // opens leftwards so the pop-up ends at its right edge.
-            if ((((Control) this.editedButton).Name == "qtyButton1") || ((((Control) this.editedButton).Name == "qtyButton4") || (((Control) this.editedButton).Name == "qtyButton5")))
+            if ((this.editedButton.Name == "qtyButton1") || ((this.editedButton.Name == "qtyButton4") || (this.editedButton.Name == "qtyButton5")))
             {
-                rectangle.Width = ((Form) this.tradingInterface).ClientSize.Width - ((Control) this.editedButton).Location.X;
+                rectangle.Width = this.tradingInterface.ClientSize.Width - this.editedButton.Location.X;
                 this.SizeButtons(rectangle);
                 this.ArrangeLeftToRight();
-                rectangle.X = ((Control) this.editedButton).Location.X;
+                rectangle.X = this.editedButton.Location.X;
             }
             else
             {
                 // This reduces to the button's right edge, so the pop-up spans from the form's
                 // left edge to it: X 300 and width 60 give width 360 at X 0.
-                rectangle.Width = ((Form) this.tradingInterface).ClientSize.Width - (((Form) this.tradingInterface).ClientSize.Width - (((Control) this.editedButton).Location.X + ((Control) this.editedButton).Width));
+                rectangle.Width = this.tradingInterface.ClientSize.Width - (this.tradingInterface.ClientSize.Width - (this.editedButton.Location.X + this.editedButton.Width));
                 this.SizeButtons(rectangle);
                 this.ArrangeRightToLeft();
-                rectangle.X = (((Control) this.editedButton).Location.X + ((Control) this.editedButton).Width) - rectangle.Width;
+                rectangle.X = (this.editedButton.Location.X + this.editedButton.Width) - rectangle.Width;
             }
         }
-        else if ((((Control) this.editedButton).Name == "qtyButton1") || ((((Control) this.editedButton).Name == "qtyButton4") || (((Control) this.editedButton).Name == "qtyButton5")))
+        else if ((this.editedButton.Name == "qtyButton1") || ((this.editedButton.Name == "qtyButton4") || (this.editedButton.Name == "qtyButton5")))
         {
-            if (((Control) this.editedButton).Name == "qtyButton5")
+            if (this.editedButton.Name == "qtyButton5")
             {
                 // qtyButton5 stretches to the right edge of TextBoxToHide; the other two stretch
                 // to the right edge of ButtonToHide.
-                rectangle.Width = (((RalraVia.QualaVia.TradingInterface) this.tradingInterface).TextBoxToHide.Location.X + ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).TextBoxToHide.Width) - ((Control) this.editedButton).Location.X;
+                rectangle.Width = (this.tradingInterface.TextBoxToHide.Location.X + this.tradingInterface.TextBoxToHide.Width) - this.editedButton.Location.X;
             }
             else
             {
-                rectangle.Width = (((RalraVia.QualaVia.TradingInterface) this.tradingInterface).ButtonToHide.Location.X + ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).ButtonToHide.Width) - ((Control) this.editedButton).Location.X;
+                rectangle.Width = (this.tradingInterface.ButtonToHide.Location.X + this.tradingInterface.ButtonToHide.Width) - this.editedButton.Location.X;
             }
             this.SizeButtons(rectangle);
             this.ArrangeLeftToRight();
-            rectangle.X = ((Control) this.editedButton).Location.X;
+            rectangle.X = this.editedButton.Location.X;
         }
         else
         {
             // Spans from ButtonToHide's left edge to the edited button's right edge.
-            rectangle.Width = (((Control) this.editedButton).Location.X + ((Control) this.editedButton).Width) - ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).ButtonToHide.Location.X;
+            rectangle.Width = (this.editedButton.Location.X + this.editedButton.Width) - this.tradingInterface.ButtonToHide.Location.X;
             this.SizeButtons(rectangle);
             this.ArrangeRightToLeft();
-            rectangle.X = ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).ButtonToHide.Location.X;
+            rectangle.X = this.tradingInterface.ButtonToHide.Location.X;
         }
         this.editTextBox.TextAlign = HorizontalAlignment.Center;
-        this.editTextBox.Text = ((Control) this.editedButton).Text;
-        this.editTextBox.Font = ((Control) this.fontSourceTextBox).Font;
+        this.editTextBox.Text = this.editedButton.Text;
+        this.editTextBox.Font = this.fontSourceTextBox.Font;
         this.editTextBox.BackColor = Color.Black;
         this.editTextBox.ForeColor = Color.White;
         this.editTextBox.BorderStyle = BorderStyle.Fixed3D;
@@ -107,25 +103,21 @@ internal class JTButtonControl : UserControl
     private void SizeButtons(Rectangle bounds)
     {
         int num = 0;
-        this.editTextBox.Width = ((Control) this.editedButton).Width;
+        this.editTextBox.Width = this.editedButton.Width;
         // The text box matches the button, and the rest is split into three equal parts for the
         // up/down column, OK and cancel, e.g. 200 - 50 = 150 gives 50 each. Integer division drops
         // the remainder, so 151 still gives 50.
-        int num2 = bounds.Width - this.editTextBox.Width;
-        int num3 = num2 / 3;
-        if ((num3 * 3) <= bounds.Width)
+        int partWidth = (bounds.Width - this.editTextBox.Width) / 3;
+        if ((partWidth * 3) <= bounds.Width)
         {
-            Button upButton = this.upButton;
-            int num5 = upButton.Width = this.downButton.Width = num3;
+            this.upButton.Width = this.downButton.Width = partWidth;
         }
         else
         {
-            num = (num3 * 3) - bounds.Width;
-            Button upButton = this.upButton;
-            int num8 = upButton.Width = this.downButton.Width = num3 - num;
+            num = (partWidth * 3) - bounds.Width;
+            this.upButton.Width = this.downButton.Width = partWidth - num;
         }
-        Button Button2 = this.cancelButton;
-        int num6 = Button2.Width = this.okButton.Width = num3;
+        this.cancelButton.Width = this.okButton.Width = partWidth;
     }
 
     private void ArrangeLeftToRight()
@@ -191,18 +183,18 @@ internal class JTButtonControl : UserControl
         // Only an empty box is replaced, by "1".
         if (this.editTextBox.Text != "")
         {
-            ((Control) this.editedButton).Text = this.editTextBox.Text;
+            this.editedButton.Text = this.editTextBox.Text;
         }
         else
         {
-            ((Control) this.editedButton).Text = "1";
+            this.editedButton.Text = "1";
         }
-        ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).EndButtonEditing();
+        this.tradingInterface.EndButtonEditing();
     }
 
     private void cancelButton_Click(object sender, EventArgs e)
     {
-        ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).EndButtonEditing();
+        this.tradingInterface.EndButtonEditing();
     }
 
     private void editTextBox_KeyDown(object sender, KeyEventArgs e)
@@ -211,17 +203,17 @@ internal class JTButtonControl : UserControl
         {
             if (this.editTextBox.Text != "")
             {
-                ((Control) this.editedButton).Text = this.editTextBox.Text;
+                this.editedButton.Text = this.editTextBox.Text;
             }
             else
             {
-                ((Control) this.editedButton).Text = "1";
+                this.editedButton.Text = "1";
             }
-            ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).EndButtonEditing();
+            this.tradingInterface.EndButtonEditing();
         }
         else if (e.KeyCode == Keys.Escape)
         {
-            ((RalraVia.QualaVia.TradingInterface) this.tradingInterface).EndButtonEditing();
+            this.tradingInterface.EndButtonEditing();
         }
     }
 

@@ -254,7 +254,7 @@ namespace RalraVia.Tests
             {
                 run.Open();
                 JTCell cell = run.Cell(5000.50, JTGrid.Column.Alert);
-                DsRun.Click(run.Grid, MouseButtons.Left, cell.Coordinates.X + 2, cell.Coordinates.Y + run.Grid.Int32_0 + 2);
+                DsRun.Click(run.Grid, MouseButtons.Left, cell.Coordinates.X + 2, cell.Coordinates.Y + run.Grid.ClientYOffset + 2);
                 TextBox editor = run.Grid.Controls.OfType<TextBox>().Single();
                 editor.Text = "Target";
                 DsRun.Invoke(editor, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.Return));
@@ -541,7 +541,7 @@ namespace RalraVia.Tests
                 run.Engine.alertSetup(5001.00, "Above");
                 run.Engine.alertSetup(4999.75, "Gone");
                 JTCell cell = run.Cell(4999.75, JTGrid.Column.Alert);
-                DsRun.Click(run.Grid, MouseButtons.Left, cell.Coordinates.X + 2, cell.Coordinates.Y + run.Grid.Int32_0 + 2);
+                DsRun.Click(run.Grid, MouseButtons.Left, cell.Coordinates.X + 2, cell.Coordinates.Y + run.Grid.ClientYOffset + 2);
                 TextBox editor = run.Grid.Controls.OfType<TextBox>().Single();
                 editor.Text = "";
                 DsRun.Invoke(editor, "OnKeyDown", new KeyEventArgs(Keys.Escape));

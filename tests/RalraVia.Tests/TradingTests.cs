@@ -86,7 +86,7 @@ namespace RalraVia.Tests
         public void Press(string handler, JTGrid.Column column, double price, MouseButtons button)
         {
             int x = TapeRun.Field<int[]>(Grid, "columnX")[(int)column] + 2;
-            int y = Grid.GetRowFromPrice(price) * Grid.CellHeight + Grid.Int32_0 + 2;
+            int y = Grid.GetRowFromPrice(price) * Grid.CellHeight + Grid.ClientYOffset + 2;
             typeof(Control).GetMethod(handler, Private).Invoke(Grid, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
             TapeRun.Pump(20);
         }

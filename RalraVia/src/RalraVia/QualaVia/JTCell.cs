@@ -869,7 +869,7 @@ namespace RalraVia.QualaVia
 			set 
 			{
 				itemContents = value;
-				coordinates.Y+= dsO.Int32_0;
+				coordinates.Y+= dsO.ClientYOffset;
 				// Only this cell's rectangle is invalidated, and Update repaints it synchronously.
 				dsO.Invalidate(coordinates);
 				dsO.Update();

@@ -559,7 +559,7 @@ namespace RalraVia.QualaVia
         /// <summary>
         /// Offset from world Y (row * CellHeight) to client Y: the tool strip minus the scroll.
         /// </summary>
-        public int Int32_0
+        public int ClientYOffset
         {
             get { return toolStrip.Height - scrollY; }
         }
@@ -589,7 +589,7 @@ namespace RalraVia.QualaVia
         /// </summary>
         public void GetInvalidateArea(Rectangle area)
         {
-            updateArea = new Rectangle(area.X, area.Y + Int32_0, area.Width + 1, area.Height + 1);
+            updateArea = new Rectangle(area.X, area.Y + ClientYOffset, area.Width + 1, area.Height + 1);
         }
 
         public int WorldYtoRow(int y)
@@ -863,11 +863,11 @@ namespace RalraVia.QualaVia
             if (clip.IsEmpty)
                 return;
 
-            int firstRow = Math.Max(0, (clip.Top - Int32_0) / cellHeight);
-            int lastRow = Math.Min(numberOfRows - 1, (clip.Bottom - Int32_0) / cellHeight);
+            int firstRow = Math.Max(0, (clip.Top - ClientYOffset) / cellHeight);
+            int lastRow = Math.Min(numberOfRows - 1, (clip.Bottom - ClientYOffset) / cellHeight);
 
             g.SetClip(view);
-            g.TranslateTransform(0, Int32_0);
+            g.TranslateTransform(0, ClientYOffset);
             for (int r = firstRow; r <= lastRow; r++)
             {
                 RenderRow(r);
@@ -879,7 +879,7 @@ namespace RalraVia.QualaVia
 
             if (orderMoving && IsRow(orderMoveToRow) && orderMoveToRow != orderMoveFromRow && columnWidth[(int)Column.LadderPrice] > 0)
             {
-                Rectangle target = new Rectangle(columnX[(int)Column.LadderPrice], orderMoveToRow * cellHeight + Int32_0,
+                Rectangle target = new Rectangle(columnX[(int)Column.LadderPrice], orderMoveToRow * cellHeight + ClientYOffset,
                     columnWidth[(int)Column.LadderPrice], cellHeight);
                 using (Pen pen = new Pen(data.OrderDataHighlight.GetColor(), 2f))
                     g.DrawRectangle(pen, target);
@@ -913,7 +913,7 @@ namespace RalraVia.QualaVia
         {
             if (y < toolStrip.Height)
                 return -1;
-            int row = (y - Int32_0) / cellHeight;
+            int row = (y - ClientYOffset) / cellHeight;
             return IsRow(row) ? row : -1;
         }
 

@@ -28,7 +28,7 @@ namespace RalraVia.QualaVia {
 			Rectangle result;
             result = new Rectangle();
 
-			result.Y = (orderItemBounds.Y - (-1 * (grid.Int32_0)));
+			result.Y = (orderItemBounds.Y - (-1 * (grid.ClientYOffset)));
             result.Width = editTextBox.Width + upButton.Width + okButton.Width + cancelButton.Width;
 			result.Height = orderItemBounds.Height;
 			int height;
@@ -41,9 +41,9 @@ namespace RalraVia.QualaVia {
 				this.upButton.Height = halfHeight;
 			}
 			else {
-				int num2 = orderItemBounds.Height / 2;
-				this.upButton.Height = num2+ 1;
-				this.downButton.Height = num2;
+				int halfHeight = orderItemBounds.Height / 2;
+				this.upButton.Height = halfHeight + 1;
+				this.downButton.Height = halfHeight;
 			}
             if (grid.Data.ColumnPositions[2] != grid.NumberOfColumns)
             {
@@ -109,8 +109,7 @@ namespace RalraVia.QualaVia {
 		}
 		
 		private void okButton_Click(object sender, EventArgs e) {
-			bool flag = this.order.Quantity != EditTextValue();
-			if (flag)
+			if (this.order.Quantity != EditTextValue())
 			{
 				this.order.Quantity = EditTextValue();
 				this.grid.EndODCEditing(this.order);
@@ -128,11 +127,9 @@ namespace RalraVia.QualaVia {
 		}
 		
 		private void cancelButton_KeyDown(object sender, KeyEventArgs e) {
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
-				bool flag2 = this.order.Quantity != EditTextValue();
-				if (flag2)
+				if (this.order.Quantity != EditTextValue())
 				{
 					this.order.Quantity = EditTextValue();
 					this.grid.EndODCEditing(this.order);
@@ -145,8 +142,7 @@ namespace RalraVia.QualaVia {
 			}
 			else
 			{
-				bool flag3 = e.KeyCode == Keys.Escape;
-				if (flag3)
+				if (e.KeyCode == Keys.Escape)
 				{
 					this.order.Quantity = 0;
 					this.grid.EndODCEditing(this.order);
@@ -155,11 +151,9 @@ namespace RalraVia.QualaVia {
 		}
 		
 		private void editTextBox_KeyPress(object sender, KeyPressEventArgs e) {
-			bool flag = !Char.IsDigit(e.KeyChar);
-			if (flag)
+			if (!Char.IsDigit(e.KeyChar))
 			{
-				bool flag2 = !(e.KeyChar == '\b');
-				if (flag2)
+				if (e.KeyChar != '\b')
 				{
 					e.Handled = true;
 				}
