@@ -383,26 +383,26 @@ namespace NinjaTrader.Indicator
 
 		/// <summary>
 		/// Collapses consecutive entries at the same price into one row with summed volume. Equal
-		/// prices must be adjacent to merge, and num starts at 0.0, so a leading zero price is
-		/// folded into no row.
+		/// prices must be adjacent to merge, and previousPrice starts at 0.0, so a leading zero
+		/// price is folded into no row.
 		/// </summary>
 		private void CopyMergedBidDepth(MarketDepthEventArgs marketDepthEventArgs)
 		{
-			double num = 0.0;
-			int num2 = -1;
+			double previousPrice = 0.0;
+			int lastIndex = -1;
 			List<JTDepthRow> list = new List<JTDepthRow>();
 
 			for (int i = 0; i < marketDepthEventArgs.MarketDepth.Bid.Count; i++)
 			{
-				if (marketDepthEventArgs.MarketDepth.Bid[i].Price != num)
+				if (marketDepthEventArgs.MarketDepth.Bid[i].Price != previousPrice)
 				{
-					num2++;
-					num = marketDepthEventArgs.MarketDepth.Bid[i].Price;
+					lastIndex++;
+					previousPrice = marketDepthEventArgs.MarketDepth.Bid[i].Price;
 					list.Add(new JTDepthRow(marketDepthEventArgs.MarketDepth.Bid[i].Price, (int)marketDepthEventArgs.MarketDepth.Bid[i].Volume));
 				}
 				else
 				{
-					list[num2].Volume += (int)marketDepthEventArgs.MarketDepth.Bid[i].Volume;
+					list[lastIndex].Volume += (int)marketDepthEventArgs.MarketDepth.Bid[i].Volume;
 				}
 			}
 
@@ -412,21 +412,21 @@ namespace NinjaTrader.Indicator
 
 		private void CopyMergedAskDepth(MarketDepthEventArgs marketDepthEventArgs)
 		{
-			double num = 0.0;
-			int num2 = -1;
+			double previousPrice = 0.0;
+			int lastIndex = -1;
 			List<JTDepthRow> list = new List<JTDepthRow>();
 
 			for (int i = 0; i < marketDepthEventArgs.MarketDepth.Ask.Count; i++)
 			{
-				if (marketDepthEventArgs.MarketDepth.Ask[i].Price != num)
+				if (marketDepthEventArgs.MarketDepth.Ask[i].Price != previousPrice)
 				{
-					num2++;
-					num = marketDepthEventArgs.MarketDepth.Ask[i].Price;
+					lastIndex++;
+					previousPrice = marketDepthEventArgs.MarketDepth.Ask[i].Price;
 					list.Add(new JTDepthRow(marketDepthEventArgs.MarketDepth.Ask[i].Price, (int)marketDepthEventArgs.MarketDepth.Ask[i].Volume));
 				}
 				else
 				{
-					list[num2].Volume += (int)marketDepthEventArgs.MarketDepth.Ask[i].Volume;
+					list[lastIndex].Volume += (int)marketDepthEventArgs.MarketDepth.Ask[i].Volume;
 				}
 			}
 
@@ -813,102 +813,102 @@ namespace NinjaTrader.Indicator
                                 if (currentAccount.Orders[i].OrderState == OrderState.Working || currentAccount.Orders[i].OrderState == OrderState.Accepted
                                     || currentAccount.Orders[i].OrderState == OrderState.PartFilled)
 								{
-									string text = "";
+									string stateText = "";
 									switch (currentAccount.Orders[i].OrderState)
 									{
 										case Cbi.OrderState.Filled:
-											text = "F";
+											stateText = "F";
 											break;
 
 										case Cbi.OrderState.Working:
-											text = "P";
+											stateText = "P";
 											break;
 
 										case Cbi.OrderState.Cancelled:
-											text = "C";
+											stateText = "C";
 											break;
 
 										case Cbi.OrderState.PendingChange:
-											text = "PC";
+											stateText = "PC";
 											break;
 
 										case Cbi.OrderState.Accepted:
-											text = "P";
+											stateText = "P";
 											break;
 
 										case Cbi.OrderState.PendingSubmit:
-											text = "PC";
+											stateText = "PC";
 											break;
 
 										case Cbi.OrderState.PendingCancel:
-											text = "PC";
+											stateText = "PC";
 											break;
 
 										case Cbi.OrderState.Rejected:
-											text = "R";
+											stateText = "R";
 											break;
 
 										case Cbi.OrderState.Initialized:
-											text = "PC";
+											stateText = "PC";
 											break;
                                         case Cbi.OrderState.PartFilled:
-                                            text = "PF";
+                                            stateText = "PF";
                                             break;
                                         default:
-                                            text = "R";
+                                            stateText = "R";
 											break;
 									}
 
-									string text2 = "";
+									string orderTypeText = "";
 									switch (currentAccount.Orders[i].OrderType)
 									{
 										case Cbi.OrderType.Limit:
-											text2 = "L";
+											orderTypeText = "L";
 											break;
 
 										case Cbi.OrderType.Market:
-											text2 = "M";
+											orderTypeText = "M";
 											break;
 
 										case Cbi.OrderType.StopLimit:
-											text2 = "SL";
+											orderTypeText = "SL";
 											break;
 
 										case Cbi.OrderType.Stop:
-											text2 = "S";
+											orderTypeText = "S";
 											break;
 									}
 
-									double num = depthAndSales.CleanPrice(currentAccount.Orders[i].LimitPrice);
-									double num2 = depthAndSales.CleanPrice(currentAccount.Orders[i].StopPrice);
+									double limitPrice = depthAndSales.CleanPrice(currentAccount.Orders[i].LimitPrice);
+									double stopPrice = depthAndSales.CleanPrice(currentAccount.Orders[i].StopPrice);
 									// The grid gets the unfilled quantity, which is quantity minus
 									// filled.
-									depthAndSales.AddOrder(GetOrderPrice(GetOrderTypeCode(currentAccount.Orders[i].OrderType), num, num2, currentAccount.Orders[i].Long), currentAccount.Orders[i].Quantity - currentAccount.Orders[i].Filled, currentAccount.Orders[i].Long, GetOrderTypeCode(currentAccount.Orders[i].OrderType), currentAccount.Orders[i].OrderId,0);
-									string text3 = "";
+									depthAndSales.AddOrder(GetOrderPrice(GetOrderTypeCode(currentAccount.Orders[i].OrderType), limitPrice, stopPrice, currentAccount.Orders[i].Long), currentAccount.Orders[i].Quantity - currentAccount.Orders[i].Filled, currentAccount.Orders[i].Long, GetOrderTypeCode(currentAccount.Orders[i].OrderType), currentAccount.Orders[i].OrderId,0);
+									string timeInForceText = "";
 									switch (currentAccount.Orders[i].TimeInForce)
 									{
 										case Cbi.TimeInForce.Day:
-											text3 = "D";
+											timeInForceText = "D";
 											break;
 
 										case Cbi.TimeInForce.Gtc:
-											text3 = "GC";
+											timeInForceText = "GC";
 											break;
 
 										case Cbi.TimeInForce.Ioc:
-											text3 = "L";
+											timeInForceText = "L";
 											break;
 
 										case Cbi.TimeInForce.Opg:
-											text3 = "OP";
+											timeInForceText = "OP";
 											break;
 
 										case Cbi.TimeInForce.Gtd:
-											text3 = "GD";
+											timeInForceText = "GD";
 											break;
 									}
-									orders.Add(new OrderRecord(currentAccount.Orders[i].OrderId, currentAccount.Orders[i].Quantity, currentAccount.Orders[i].Filled, text, text2, num, num2, 0, currentAccount.Orders[i].Long, currentAccount.Orders[i].Oco, "", text3, currentAccount.Orders[i].Token));
-									depthAndSales.AddOrderList(currentAccount.Orders[i].OrderId, currentAccount.Orders[i].Quantity, currentAccount.Orders[i].Filled, text, text2, num, num2, 0, currentAccount.Orders[i].Long, currentAccount.Orders[i].Oco, "", text3, currentAccount.Orders[i].Token);
+									orders.Add(new OrderRecord(currentAccount.Orders[i].OrderId, currentAccount.Orders[i].Quantity, currentAccount.Orders[i].Filled, stateText, orderTypeText, limitPrice, stopPrice, 0, currentAccount.Orders[i].Long, currentAccount.Orders[i].Oco, "", timeInForceText, currentAccount.Orders[i].Token));
+									depthAndSales.AddOrderList(currentAccount.Orders[i].OrderId, currentAccount.Orders[i].Quantity, currentAccount.Orders[i].Filled, stateText, orderTypeText, limitPrice, stopPrice, 0, currentAccount.Orders[i].Long, currentAccount.Orders[i].Oco, "", timeInForceText, currentAccount.Orders[i].Token);
 								}
 							}
 						}
@@ -1067,96 +1067,96 @@ namespace NinjaTrader.Indicator
 				try
 				{
 					ordersReady = false;
-					string text = "";
+					string stateText = "";
 					switch (e.OrderState)
 					{
 						case Cbi.OrderState.Filled:
-							text = "F";
+							stateText = "F";
 							break;
 
 						case Cbi.OrderState.Working:
-							text = "P";
+							stateText = "P";
 							break;
 
 						case Cbi.OrderState.Cancelled:
-							text = "C";
+							stateText = "C";
 							break;
 
 						// Here PendingChange maps to "P", unlike in SetCurrentPosition where it
 						// maps to "PC", so a pending change keeps the order visible as working.
 						case Cbi.OrderState.PendingChange:
-							text = "P";
+							stateText = "P";
 							break;
 
 						case Cbi.OrderState.Accepted:
-							text = "P";
+							stateText = "P";
 							break;
 
 						case Cbi.OrderState.PendingSubmit:
-							text = "PC";
+							stateText = "PC";
 							break;
 
 						case Cbi.OrderState.PendingCancel:
-							text = "PC";
+							stateText = "PC";
 							break;
 
 						case Cbi.OrderState.Rejected:
-							text = "R";
+							stateText = "R";
 							break;
 
 						case Cbi.OrderState.Initialized:
-							text = "I";
+							stateText = "I";
 							break;
 
 						case Cbi.OrderState.PartFilled:
-							text = "PF";
+							stateText = "PF";
 							break;
 						default:
-							text = "R";
+							stateText = "R";
 							break;
 					}
 					
-					string text2 = "";
+					string orderTypeText = "";
 					switch (e.Order.OrderType)
 					{
 						case OrderType.Market:
-							text2 = "M";
+							orderTypeText = "M";
 							break;
 
 						case OrderType.Limit:
-							text2 = "L";
+							orderTypeText = "L";
 							break;
 
 						case OrderType.Stop:
-							text2 = "S";
+							orderTypeText = "S";
 							break;
 
 						case OrderType.StopLimit:
-							text2 = "SL";
+							orderTypeText = "SL";
 							break;
 					}
 
-					string text3 = "";
+					string timeInForceText = "";
 					switch (e.Order.TimeInForce)
 					{
 
 						case TimeInForce.Day:
-							text3 = "D";
+							timeInForceText = "D";
 							break;
 						case TimeInForce.Ioc:
-							text3 = "L";
+							timeInForceText = "L";
 							break;
 							
 						case TimeInForce.Opg:
-							text3 = "OP";
+							timeInForceText = "OP";
 							break;
 						
 						case TimeInForce.Gtd:
-							text3 = "GD";
+							timeInForceText = "GD";
 							break;
 
 						case TimeInForce.Gtc:
-							text3 = "GC";
+							timeInForceText = "GC";
 							break;
 
 					}
@@ -1164,27 +1164,27 @@ namespace NinjaTrader.Indicator
 					// picked up later by SetCurrentPosition.
 					if (!terminated && e.Order.Instrument.FullName == instrumentName && gridReady)
 					{
-						double num = 0.0;
-						bool flag = true;
-						num = 0.0;
+						double limitPrice = 0.0;
+						bool isNewOrder = true;
+						limitPrice = 0.0;
 						double stopPrice = 0.0;
 						if (e.LimitPrice != 0.0)
 						{
-							num = depthAndSales.CleanPrice(e.LimitPrice);
+							limitPrice = depthAndSales.CleanPrice(e.LimitPrice);
 						}
 						if (e.StopPrice != 0.0)
 						{
 							stopPrice = depthAndSales.CleanPrice(e.StopPrice);
 						}
 						int i = 0;
-						// flag stays true when the order id is not yet in the local list.
+						// isNewOrder stays true when the order id is not yet in the local list.
 						while (i < orders.Count)
 						{
 							if (orders != null)
 							{
 								if (orders[i].orderId == e.OrderId)
 								{
-									flag = false;
+									isNewOrder = false;
 									break;
 								}
 							}
@@ -1192,26 +1192,26 @@ namespace NinjaTrader.Indicator
 						}
 						// A known order that is filled, cancelled or rejected is taken off the
 						// grid and out of both lists.
-						if (!flag && (text == "F" || text == "C" || text == "R"))
+						if (!isNewOrder && (stateText == "F" || stateText == "C" || stateText == "R"))
 						{
 							depthAndSales.CancelOrder(e.OrderId, false);
 							orders.RemoveAt(i);
                             depthAndSales.RemoveOrderList(e.OrderId);
 						}
-						else if (flag && text == "P")
+						else if (isNewOrder && stateText == "P")
 						{
-							depthAndSales.AddOrder(GetOrderPrice(text2, num, stopPrice, e.Order.Long), e.Quantity, e.Order.Long, GetOrderTypeCode(e.Order.OrderType), e.OrderId,0);
-							orders.Add(new OrderRecord(e.OrderId, e.Quantity, e.Filled, text, text2, num, stopPrice, 0, e.Order.Long, e.Order.Oco, "", text3,e.Order.Token));
-                            depthAndSales.AddOrderList(e.OrderId, e.Quantity, e.Filled, text, text2, num, stopPrice, 0, e.Order.Long, e.Order.Oco, "", text3,e.Order.Token);
+							depthAndSales.AddOrder(GetOrderPrice(orderTypeText, limitPrice, stopPrice, e.Order.Long), e.Quantity, e.Order.Long, GetOrderTypeCode(e.Order.OrderType), e.OrderId,0);
+							orders.Add(new OrderRecord(e.OrderId, e.Quantity, e.Filled, stateText, orderTypeText, limitPrice, stopPrice, 0, e.Order.Long, e.Order.Oco, "", timeInForceText,e.Order.Token));
+                            depthAndSales.AddOrderList(e.OrderId, e.Quantity, e.Filled, stateText, orderTypeText, limitPrice, stopPrice, 0, e.Order.Long, e.Order.Oco, "", timeInForceText,e.Order.Token);
 						}
-						else if (!flag && (text == "P" || text=="PF"))
+						else if (!isNewOrder && (stateText == "P" || stateText=="PF"))
 						{
 							orders[i].stopPrice = stopPrice;
-							orders[i].limitPrice = num;
+							orders[i].limitPrice = limitPrice;
 							orders[i].quantity = e.Quantity;
                             orders[i].filledQuantity = e.Filled;
-                            depthAndSales.UpdateOrderList(e.OrderId, stopPrice, num, e.Quantity, e.Filled);
-                            depthAndSales.ChangeOrderGrid(GetOrderPrice(text2, orders[i].limitPrice, orders[i].stopPrice, orders[i].isLong), orders[i].quantity - orders[i].filledQuantity, e.OrderId);
+                            depthAndSales.UpdateOrderList(e.OrderId, stopPrice, limitPrice, e.Quantity, e.Filled);
+                            depthAndSales.ChangeOrderGrid(GetOrderPrice(orderTypeText, orders[i].limitPrice, orders[i].stopPrice, orders[i].isLong), orders[i].quantity - orders[i].filledQuantity, e.OrderId);
 						}
 					}
 					ordersReady = true;
