@@ -294,10 +294,12 @@ namespace RalraVia.Tests
         {
             using (var run = new RTapeRun())
             {
+                run.Indicator.Settings.BlockTrade = 2000000;
                 TapeRun.Field<ToolStripButton>(run.View, "settingsButton").PerformClick();
                 TapeRun.Pump(100);
                 JTRTSettings dialog = TapeRun.Field<JTRTSettings>(run.View, "_settings");
                 Assert.True(dialog.Visible);
+                Assert.Equal(2000000, TapeRun.Field<NumericUpDown>(dialog, "blockTradeNumericUpDown").Value);
 
                 TapeRun.Field<NumericUpDown>(dialog, "numberOfRowsNumericUpDown").Value = 10;
                 TapeRun.Field<RadioButton>(dialog, "buyOnlyRadioButton").Checked = true;

@@ -154,10 +154,12 @@ namespace RalraVia.Tests
         {
             using (var run = new TapeRun())
             {
+                run.Indicator.Settings.DivAlertMin = 20000;
                 TapeRun.Field<ToolStripButton>(run.View, "settingsButton").PerformClick();
                 TapeRun.Pump(100);
                 JTSTSettings dialog = TapeRun.Field<JTSTSettings>(run.View, "_ctst");
                 Assert.True(dialog.Visible);
+                Assert.Equal(20000, TapeRun.Field<NumericUpDown>(dialog, "divergenceMinimumNumericUpDown").Value);
 
                 TapeRun.Field<NumericUpDown>(dialog, "numberOfRowsNumericUpDown").Value = 10;
                 TapeRun.Field<RadioButton>(dialog, "nonCumulativeRadioButton").Checked = true;

@@ -225,22 +225,21 @@ namespace RalraVia.ReconstructedTapeV5
 			{
 				loading = true;
 				alwaysOnTopCheckBox.Checked = consolidator.Data.AlwaysOnTop;
-				numberOfRowsNumericUpDown.Value = consolidator.Data.NumRows;
-				// Maximum is raised only after the stored value is applied. From here on the
-				// control accepts anything up to int.MaxValue instead of the smaller designer
-				// limit.
+				// Maximum is raised before the stored value is applied, so a value above the
+				// smaller designer limit loads; the control accepts anything up to int.MaxValue.
 				numberOfRowsNumericUpDown.Maximum = int.MaxValue;
-				blockTradeNumericUpDown.Value = consolidator.Data.BlockTrade;
+				numberOfRowsNumericUpDown.Value = consolidator.Data.NumRows;
 				blockTradeNumericUpDown.Maximum = int.MaxValue;
-				displayDurationNumericUpDown.Value = consolidator.Data.DisplayDuration;
+				blockTradeNumericUpDown.Value = consolidator.Data.BlockTrade;
 				displayDurationNumericUpDown.Maximum = int.MaxValue;
+				displayDurationNumericUpDown.Value = consolidator.Data.DisplayDuration;
 				reconstructTradesCheckBox.Checked = consolidator.Data.ReconstructTrades;
-				fromNumericUpDown.Value = consolidator.Data.FilterFrom;
 				fromNumericUpDown.Maximum = int.MaxValue;
-				toNumericUpDown.Value = consolidator.Data.FilterTo;
+				fromNumericUpDown.Value = consolidator.Data.FilterFrom;
 				toNumericUpDown.Maximum = int.MaxValue;
-				maxPrintsNumericUpDown.Value = consolidator.Data.MaxPrints;
+				toNumericUpDown.Value = consolidator.Data.FilterTo;
 				maxPrintsNumericUpDown.Maximum = int.MaxValue;
+				maxPrintsNumericUpDown.Value = consolidator.Data.MaxPrints;
 				// Runs after both size filter bounds are in the controls, so the consolidator can
 				// reconcile From and To as one pair.
 				consolidator.AdjustFilterValues();

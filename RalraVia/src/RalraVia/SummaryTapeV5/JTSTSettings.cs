@@ -171,17 +171,18 @@ namespace RalraVia.SummaryTapeV5
                 alwaysOnTopCheckBox.Checked = m_jtsummary.Data.AlwaysOnTop;
                 showDepthCheckBox.Checked = m_jtsummary.Data.ShowDepth;
                 resetDeltaCheckBox.Checked = m_jtsummary.Data.ResetDelta;
-                // Each Maximum is raised only after its Value has been assigned.
-                numberOfRowsNumericUpDown.Value = m_jtsummary.Data.NumRows;
+                // Each Maximum is raised before its Value is assigned, so a stored value above the
+                // designer limit loads.
                 numberOfRowsNumericUpDown.Maximum = int.MaxValue;
-                leastSignificantDigitsNumericUpDown.Value = m_jtsummary.Data.LeastSignificantDigits;
+                numberOfRowsNumericUpDown.Value = m_jtsummary.Data.NumRows;
                 leastSignificantDigitsNumericUpDown.Maximum = int.MaxValue;
-                columnSpacingNumericUpDown.Value = m_jtsummary.Data.ColumnSpacing;
+                leastSignificantDigitsNumericUpDown.Value = m_jtsummary.Data.LeastSignificantDigits;
                 columnSpacingNumericUpDown.Maximum = int.MaxValue;
-                depthMultiplierNumericUpDown.Value = m_jtsummary.Data.DepthMult;
+                columnSpacingNumericUpDown.Value = m_jtsummary.Data.ColumnSpacing;
                 depthMultiplierNumericUpDown.Maximum = int.MaxValue;
-                maxPrintsNumericUpDown.Value = m_jtsummary.Data.MaxPrints;
+                depthMultiplierNumericUpDown.Value = m_jtsummary.Data.DepthMult;
                 maxPrintsNumericUpDown.Maximum = int.MaxValue;
+                maxPrintsNumericUpDown.Value = m_jtsummary.Data.MaxPrints;
                 // Only the Cumulative button is set here. Any other delta type leaves both buttons
                 // unchecked until the user picks one.
                 if (m_jtsummary.Data.DType == (int)SummaryDeltaType.Cumulative)
@@ -190,8 +191,8 @@ namespace RalraVia.SummaryTapeV5
                     cummulativeRadioButton.Checked = false;
 
                 divergenceCheckBox.Checked = m_jtsummary.Data.DivergenceAlert;
-                divergenceMinimumNumericUpDown.Value= m_jtsummary.Data.DivAlertMin;
                 divergenceMinimumNumericUpDown.Maximum = int.MaxValue;
+                divergenceMinimumNumericUpDown.Value= m_jtsummary.Data.DivAlertMin;
                 plotDivergenceCheckBox.Checked = m_jtsummary.Data.PlotDivergence;
                 bullishDivergenceColorButton.BackColor = m_jtsummary.BullishDivergenceColor;
                 bullishDivergenceColorNameLabel.Text = ClosestColorName(m_jtsummary.BullishDivergenceColor);
