@@ -285,6 +285,8 @@ namespace RalraVia.Tests
             {
                 DateTime now = DateTime.Now;
                 var writer = new JTDsHisWriter("ES 03-25", null);
+                // No price yet: nothing is written, and the next write starts the file.
+                writer.WriteDiffernt2(new List<DepthSalesRecord> { new DepthSalesRecord { Price = 0, Volume = 5, IsBid = true } }, null, now, 0.25, true, true, false);
                 var rows = new List<DepthSalesRecord>
                 {
                     new DepthSalesRecord { Price = 4999.50, Volume = 31, IsBid = true },
@@ -292,7 +294,7 @@ namespace RalraVia.Tests
                     new DepthSalesRecord { Price = 5000.25, Volume = 48, IsBid = false, AskNumberOfContract = 2, IsUpdateData = true }
                 };
                 writer.WriteDiffernt2(rows, null, now, 0.25, true, true, false);
-                rows[2].Volume = 20;
+                rows[2].Volume = 31;
                 rows[2].AskNumberOfContract = 5;
                 writer.WriteDiffernt2(rows, null, now, 0.25, false, false, false);
                 WriteMarker(writer, "WriteDashMarker", now);
@@ -310,8 +312,11 @@ namespace RalraVia.Tests
                 Assert.Equal(7, snapshot.TotalBidTrade);
                 Assert.Equal(2, snapshot.TotalAskTrade);
                 var change = (DSVolumeDataPoint)points[1];
-                Assert.Equal(new float?[] { 31, 40, 20 }, change.Volume);
+                Assert.Equal(new float?[] { 31, 40, 31 }, change.Volume);
                 Assert.Equal(5, change.TotalAskTrade);
+                Assert.Equal(31, change.MaxAskVolume);
+                Assert.Equal(31, change.MinBidVolume);
+                Assert.Equal(34, change.VolumeAvg);
                 Assert.IsType<DSDataBreakPoint>(points[2]);
                 Assert.IsType<TimeRangeDataPoint>(points[3]);
             }

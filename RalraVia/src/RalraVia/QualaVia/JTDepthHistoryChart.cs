@@ -171,7 +171,7 @@ namespace RalraVia.QualaVia
             point.MaxBidVolume = (int)maxBid;
             point.MinAskVolume = (int)minAsk;
             point.MaxAskVolume = (int)maxAsk;
-            List<double> volumes = bidVolumes.Union(askVolumes).ToList();
+            List<double> volumes = bidVolumes.Concat(askVolumes).ToList();
             point.VolumeSdv = volumes.CalculateStdDev();
             point.VolumeAvg = volumes.Count > 0 ? volumes.Average() : 0;
 

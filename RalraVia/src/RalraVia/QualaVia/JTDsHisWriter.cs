@@ -200,9 +200,9 @@ namespace RalraVia.QualaVia
 		}
 
 		/// <summary>
-		/// Returns true when the file could not be opened, and the caller then skips the write. The
-		/// first line of a new file is "time|basePrice|tickSize", and every later offset depends on
-		/// it.
+		/// Returns true when the file could not be opened or a new file got no header, and the
+		/// caller then skips the write. The first line of a new file is "time|basePrice|tickSize",
+		/// and every later offset depends on it.
 		/// </summary>
 		private bool InitStreamWriter(double firstPrice, DateTime eventTime, double tickSize)
 		{
@@ -255,8 +255,8 @@ namespace RalraVia.QualaVia
 
 				if(depthHistoryFileStream.Length == 0) //new line only when the file is empty
 				{
-					// With a nonpositive first price no header is written. BasePrice then stays
-					// unset and the next line lands on the first row.
+					// With a nonpositive first price no header is written: the empty file is closed
+					// and the write skipped, so a later call with a price writes the header.
 					if(firstPrice > 0)
 					{
 						streamWriter.Write(string.Format("{0}|{1}|{2}", time, firstPrice, tickSize));
@@ -265,6 +265,12 @@ namespace RalraVia.QualaVia
 						SetBasePriceAndFormat(Ticksize);
 
 						streamWriter.WriteLine();
+					}
+					else
+					{
+						streamWriter.Dispose();
+						streamWriter = null;
+						return true;
 					}
 				}
 				else

@@ -514,7 +514,7 @@ namespace RalraVia.Charts.DepthHistoryChart
                 returnDSVolumeDataPoint.AskTradeData = tradeAskList.ToArray();
                 returnDSVolumeDataPoint.TotalAskTrade = totalAskTrade;
                 returnDSVolumeDataPoint.TotalBidTrade = totalBidTrade;
-                var avgList = bidAvg.Union(askAvg).ToList();
+                var avgList = bidAvg.Concat(askAvg).ToList();
                 returnDSVolumeDataPoint.VolumeSdv = avgList.CalculateStdDev();
                 returnDSVolumeDataPoint.VolumeAvg = avgList.Average();
             }
@@ -616,10 +616,12 @@ namespace RalraVia.Charts.DepthHistoryChart
                 returnDSVolumeDataPoint.AskTradeData = newAskTradeList.ToArray();
                 returnDSVolumeDataPoint.TotalAskTrade = newAskTradeList.Where(x => x.HasValue).Select(x => x).Sum().Value; ;
                 returnDSVolumeDataPoint.TotalBidTrade = newBidTradeList.Where(x => x.HasValue).Select(x => x).Sum().Value; ;
+                returnDSVolumeDataPoint.MaxAskVolume = (int)maxAskVolume;
                 returnDSVolumeDataPoint.MinAskVolume = (int)minAskVolume;
                 returnDSVolumeDataPoint.MaxBidVolume = (int)maxBidVolume;
+                returnDSVolumeDataPoint.MinBidVolume = (int)minBidVolume;
 
-                var avgList = bidAvg.Union(askAvg).ToList();
+                var avgList = bidAvg.Concat(askAvg).ToList();
                 returnDSVolumeDataPoint.VolumeSdv = avgList.CalculateStdDev();
                 returnDSVolumeDataPoint.VolumeAvg = avgList.Average();
                 skip = 0;
