@@ -1438,8 +1438,8 @@ namespace NinjaTrader.Indicator
 
 		protected override void OnMarketData(MarketDataEventArgs marketDataEventArgs)
 		{
-			// As with depth, only alternate level-one events are forwarded. The toggle flips on
-			// every call.
+			// The platform calls this once per series, so the five-minute series added in
+			// Initialize repeats each event; the toggle forwards the first call of each pair.
 			if (!marketDataToggle)
 			{
 				depthAndSales.OnLevelOne(marketDataEventArgs.MarketDataType.ToString(), marketDataEventArgs.Time, marketDataEventArgs.Price, (int)marketDataEventArgs.Volume);
@@ -1455,8 +1455,8 @@ namespace NinjaTrader.Indicator
 		{
 		    bool flag = false;
 			bool flag2 = false;
-			// Only every other depth event is processed. The toggle flips on each call, so
-			// alternate updates are skipped entirely.
+			// As in OnMarketData, each event arrives once per series; the toggle processes the
+			// first call of each pair and skips its repeat.
 			if (!marketDepthToggle)
 			{
 				// Any failure while applying a depth event is swallowed. The toggle still flips

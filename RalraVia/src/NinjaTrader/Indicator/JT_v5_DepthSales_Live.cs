@@ -1235,8 +1235,8 @@ namespace NinjaTrader.Indicator
 
         protected override void OnMarketData(MarketDataEventArgs e)
         {
-            // Only every second level-one event is forwarded, by the same alternating toggle used
-            // for depth.
+            // The platform calls this once per series, so the five-minute series added in
+            // Initialize repeats each event; the toggle forwards the first call of each pair.
             if (!marketDataToggle)
             {
                 
@@ -1253,9 +1253,8 @@ namespace NinjaTrader.Indicator
         {
             bool flagBidAdded = false; bool flagAskAdded = false;
             
-            // Only every second depth event is processed; the toggle flips on each call. A skipped
-            // Insert or Remove event leaves the ladder lists out of step with the feed until the
-            // trim below runs.
+            // As in OnMarketData, each event arrives once per series; the toggle processes the
+            // first call of each pair and skips its repeat.
             if(!marketDepthToggle)
             {
                 try
